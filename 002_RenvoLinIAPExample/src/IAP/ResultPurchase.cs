@@ -1,0 +1,11 @@
+using UnityEngine.Purchasing;
+
+namespace RenvoLin.IAP.Example.IAP
+{
+	public class ResultPurchase
+	{
+		public bool IsSuccess { get; }
+		public Product Product { get; }
+		public PurchaseFailureReason PurchaseFailureReason { get; }
+	}
+}

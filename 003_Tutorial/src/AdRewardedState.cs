@@ -1,0 +1,72 @@
+using System;
+
+public class AdRewardedState : IAdsRewardedListener
+{
+    protected string placementId;
+
+    private IAdWindow _window;
+    private Action _addRewardCallback;
+
+    public void Init(IAdWindow window, Action addRewardCallback)
+    {
+        _window = window;
+        _addRewardCallback = addRewardCallback;
+
+        _window.SetState(WindowState.Locked);
+        updateButton();
+        Ads.AddListener(this);
+    }
+
+    public void Deinit()
+    {
+        Ads.RemoveListener(this);
+        _window = null;
+        _addRewardCallback = null;
+    }
+
+    public void ShowAd()
+    {
+        Ads.ShowRewarded(placementId);
+    }
+
+    public void OnRewardedAdsDidReward(string id)
+    {
+        if (id != placementId) return;
+        _window.SetState(WindowState.Viewed);
+        _addRewardCallback();
+    }
+
+    private void updateButton()
+    {
+        if (Ads.IsRewardedReady(placementId) == true)
+        {
+            if (_window.State == WindowState.Locked)
+                _window.SetState(WindowState.Unviewed);
+        }
+        else
+        {
+            if (_window.State != WindowState.Locked)
+                _window.SetState(WindowState.Locked);
+        }
+    }
+
+    public void OnRewardedAdsDidFinish(string id, ShowAdsResult showResult)
+    {
+        if (id != placementId) return;
+        switch (showResult)
+        {
+            case ShowAdsResult.None:
+                return;
+            case ShowAdsResult.Failed:
+                return;
+            default:
+                _window.SetState(WindowState.Viewed);
+                _addRewardCallback();
+                break;
+        }
+    }
+
+    public void OnRewardedAdsReady(string id)
+    {
+    }
+}

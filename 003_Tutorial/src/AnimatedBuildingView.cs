@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AnimatedBuildingView : BuildingView
+{
+    protected override bool TryToStartAnimation() => false;
+}

@@ -1,0 +1,17 @@
+using Entitas;
+using System.Collections.Generic;
+
+public sealed class AnyUpgradeEventSystem : ReactiveSystem<GameEntity>
+{
+    private readonly IGroup<GameEntity> _listeners;
+    private readonly List<GameEntity> _entityBuffer;
+    private readonly List<IAnyUpgradeListener> _listenerBuffer;
+    
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) => 
+        context.CreateCollector(GameMatcher.Upgrade.Added());
+
+    protected override bool Filter(GameEntity entity) => true;
+
+    protected override void Execute(List<GameEntity> entities) {
+    }
+}

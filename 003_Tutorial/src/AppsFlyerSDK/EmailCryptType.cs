@@ -1,0 +1,6 @@
+namespace AppsFlyerSDK {
+    /// <summary>
+    /// Zero value is EmailCryptTypeNone, so an unset field selects it.
+    /// </summary>
+    public enum EmailCryptType{EmailCryptTypeNone,EmailCryptTypeSHA256}
+}

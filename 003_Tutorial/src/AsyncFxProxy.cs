@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+
+public class AsyncFxProxy : MonoBehaviour, ViewProxy<AnimationCallback> {
+	private Coroutine _currentRoutine;
+	private AnimationCallback _fx;
+	private object[] _args;
+
+	public void ShowFx(AssetReference prefabRef, params object[] args) {
+		if (this._currentRoutine != null) {
+			this.StopCoroutine(this._currentRoutine);
+			this._currentRoutine = null;
+			this._fx.finished -= this.OnFxEnded;
+		}
+
+		this._currentRoutine = this.StartCoroutine(AsyncUtils.InstantiatePrefab(prefabRef, this));
+		this._args = args;
+	}
+
+	public void SetPrefab(AnimationCallback prefab) {
+		this._fx = Object.Instantiate(prefab, this.transform);
+		this._currentRoutine = null;
+		this._fx.finished += this.OnFxEnded;
+		this._fx.init(this._args);
+	}
+
+	private void OnFxEnded() {
+		this._fx.finished -= this.OnFxEnded;
+		this.StopCoroutine(this._currentRoutine);
+		Object.Destroy(this._fx.gameObject);
+	}
+}

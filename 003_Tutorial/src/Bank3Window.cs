@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Bank3Window : MonoBehaviour, IAdWindow
+{
+	public SimpleButton buttonAds;
+
+	public SimpleButton buttonInapp;
+
+	public BillingButton inappPurchase;
+
+	public Image markAds;
+
+	public Image markInapp;
+
+	public TMPro.TMP_Text descTextAds;
+
+	public TMPro.TMP_Text timerTextAds;
+
+	public TMPro.TMP_Text buttonPercentTextAds;
+
+	public GameObject Activated;
+
+	public TMPro.TMP_Text ActivatedProductivityText;
+
+	public TMPro.TMP_Text ActivatedTimer;
+
+	public TMPro.TMP_Text descTextInapp;
+
+	public TMPro.TMP_Text timerTextInapp;
+
+	public TMPro.TMP_Text buttonPercentTextInapp;
+
+	private Bank3State _state;
+
+	private IMapLogicInfo _logic;
+
+	private EconomicEntity _boostEntity;
+
+	private bool adReady;
+
+	public void Show()
+	{
+	}
+
+	public void Hide()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	public void Init(IMapLogicInfo logic, EconomicEntity buildingsBoostEntity)
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void UpdateAdButton(bool isReady)
+	{
+	}
+
+	public void OnCloseClick()
+	{
+	}
+}

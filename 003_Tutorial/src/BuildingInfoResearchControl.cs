@@ -1,0 +1,10 @@
+using TMPro;
+
+public class BuildingInfoResearchControl : BuildingInfoControl
+{
+	public TMP_Text incomeText;
+
+	public override void UpdateInfo(BuildingData data, MapLogic logic, BuildingProtoComponent proto, GameEntity entity, BuildingWarning warning)
+	{
+	}
+}

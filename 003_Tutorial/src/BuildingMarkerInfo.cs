@@ -1,0 +1,7 @@
+using UnityEngine.AddressableAssets;
+
+public class BuildingMarkerInfo
+{
+    public Point pos;
+    public AssetReference spriteRef;
+}

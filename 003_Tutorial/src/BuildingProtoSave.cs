@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class BuildingProtoSave
+{
+    public string buildingId;
+    public int upgradeLevel;
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class BuildingSave
+{
+    public Point p;
+    public int t;
+}

@@ -1,0 +1,8 @@
+public enum BuildingState
+{
+    Ok,
+    Zzz,
+    Sparks,
+    Lightning,
+    Exclamation,
+}

@@ -1,0 +1,11 @@
+public enum BuildingType
+{
+    Energy,
+    Research,
+    Battery,
+    Office,
+    OreConverter,
+    Ship,
+    Refiller,
+    Engineers,
+}

@@ -1,0 +1,6 @@
+public class BusBuildingItemInfo
+{
+    public BuildingData data;
+    public IMapLogicInfo logic;
+    public BuildingProtoComponent proto;
+}

@@ -1,0 +1,7 @@
+public enum BusItemState
+{
+    Active,
+    NotEnoughResources,
+    NotAvailable,
+    MaxLevel,
+}

@@ -1,0 +1,8 @@
+public class BusUpgradeItemInfo
+{
+    public IMapLogicInfo logic;
+    public UpgradeData data;
+    public BuildingData buildingData;
+    public UpgradeComponent component;
+    public bool isUnlocked;
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+
+public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
+{
+	private string _tutorialUpgrade;
+	
+	protected override void OnEntered()
+	{
+	}
+
+	public override void Exit()
+	{
+	}
+
+	public void OnUpgradeClick(UpgradeData data)
+	{
+	}
+
+	public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey, string building, bool show)
+	{
+	}
+
+	public override void SetTutorialUpgrade(AssetReference imageRef, string captionKey, string windowKey, string upgrade, bool show)
+	{
+	}
+
+	public override void SetTutorialResearch(AssetReference imageRef, string captionKey, string windowKey, string research, bool show)
+	{
+	}
+
+	private void OnScrollUpdated(Vector2 arg0)
+	{
+	}
+
+	public override void SetTutorialSellEnergy(AssetReference imageRef, string captionKey, string windowKey, bool show)
+	{
+	}
+
+	public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey, string buttonKey, bool show)
+	{
+	}
+
+	public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show)
+	{
+	}
+
+	public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey, bool show)
+	{
+	}
+
+	public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show)
+	{
+	}
+
+	public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey, string windowKey, bool show)
+	{
+	}
+}

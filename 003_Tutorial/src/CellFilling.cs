@@ -1,0 +1,11 @@
+public enum CellFilling
+{
+    Empty,
+    Full,
+    InnerCorner,
+    OuterCorner,
+    HorizontalLine,
+    HorizontalLineCorner,
+    VerticalLine,
+    VerticalLineCorner,
+}

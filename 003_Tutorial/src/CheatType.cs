@@ -1,0 +1,6 @@
+public enum CheatType
+{
+    AddResources,
+    AddResourcesx2,
+    ResetResources,
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class EconomyWarningUI : IStateGUIWithWindow<EconomyWarningWindow>
+{
+    public override void Awake()
+    {
+        window.Init(logic);
+    }
+    
+    public override void Show(){
+        base.Show();
+    
+        if(!window.gameObject.activeInHierarchy)
+        {
+            window.gameObject.SetActive(true);
+            window.Show();
+        }
+    }
+    
+    public override void Hide()
+    {
+        base.Hide();
+        window.Hide();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EditorOnlyFakeADS : MonoBehaviour
+{
+    public static EditorOnlyFakeADS instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Unique]
+public sealed class EngineersComponent : IComponent
+{
+    public int free;
+    public int maxFree;
+}

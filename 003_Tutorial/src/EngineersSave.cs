@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class EngineersSave
+{
+    public Point p;
+    public int t;
+}

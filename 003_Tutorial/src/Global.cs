@@ -1,0 +1,350 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.Networking;
+using Facebook.Unity;
+using Assets.SimpleAndroidNotifications;
+using UnityEngine.AddressableAssets;
+using Debug = UnityEngine.Debug;
+
+public class Global : MonoBehaviour
+{
+    #region variables
+
+    [NonSerialized] public Action<bool> OnApplicationPaused;
+    public Language[] supportedLanguages;
+    public Language language;
+    public Vector3 asteroidPosition;
+
+    public AssetReference GroundSelectionIcon;
+    public AssetReference GroundEraserIcon;
+    public AssetReference ForestIcon;
+    public AssetReference MountainIcon;
+    public AssetReference ObstacleEraserIcon;
+    public FieldCellView fieldCellPrefab;
+
+    public ObstacleView forestObstaclePrefab;
+    public ObstacleView mountainObstaclePrefab;
+    public BuildingMarker buildingMarkerPrefab;
+    public BuildingMarker buildingDeleteMarkerPrefab;
+
+    public BuildingViewProxy buildingPrefab;
+    public EngineersBuildingViewProxy engineersBuildingPrefab;
+    public ConveyorView conveyorPrefab;
+
+    public AnimationCallback buildFx;
+    public AnimationCallback destroyFx;
+    public AnimationCallback startFx;
+    public Animator buildingStatusZzzPrefab;
+    public GameObject buildingStatusSparksPrefab;
+    public GameObject buildingStatusLightningPrefab;
+    public GameObject buildingStatusSmokePrefab;
+    public GameObject buildingStatusExclPrefab;
+
+    public Sprite moneyIcon;
+    public Sprite scienceIcon;
+
+    public AssetReference x2Fx, adFx, superShipPrefab;
+
+    public AssetReference fieldFull;
+    public AssetReference[] fieldInnerCorners, fieldOuterCorners;
+    public AssetReference[] fieldHorizontalLines, fieldVerticalLines;
+
+    public AssetReference lineFull;
+    public AssetReference[] lineInnerCorners, lineOuterCorners;
+    public AssetReference[] lineHorizontalLines, lineVerticalLines;
+
+    public SkinData skin1, skin2, skin3, skinLine;
+
+    public PlayerPreferences preferences;
+
+    public PlatformConfig platformConfig { get; set; }
+    private static Global _instance;
+    private static bool applicationIsQuitting;
+    private DateTime nextAdsShowTime;
+    
+    public Material font2White;
+    public Material font2RedRed;
+    
+    private float highFpsActivationTime;
+    private bool isHighFpsEnabled;
+
+    #endregion
+
+    public AssetReference GetToolIcon(MapDrawerTool tool)
+    {
+        switch (tool)
+        {
+            case MapDrawerTool.GROUND:
+                return GroundSelectionIcon;
+            case MapDrawerTool.GROUND_ERASER:
+                return GroundEraserIcon;
+            case MapDrawerTool.FOREST:
+                return ForestIcon;
+            case MapDrawerTool.MOUNTAIN:
+                return MountainIcon;
+            case MapDrawerTool.OBSTACLE_ERASER:
+                return ObstacleEraserIcon;
+            default:
+                throw new Exception();
+        }
+    }
+
+    public Action<string> OnDataLoaded;
+
+    void Awake()
+    {
+    }
+
+    public DateTime firstStartDateTime { get; set; }
+
+
+    private void Init()
+    {
+        var configResources = Resources.Load<PlayerPreferences>("PlayerPreferences/PlayerPreferences");
+        if (DateTime.Now.Subtract(firstStartDateTime).TotalDays >= configResources.installTime
+            || PlayerPrefs.GetInt("FirstStart", 0) == 1)
+        {
+            var configLibrary = Resources.Load<ConfigLibrary>("Remote/RemoteConfigLibrary");
+
+            for (var i = 0; i < configLibrary.playerPreferences.Length; i++)
+                if (PlayerPrefs.GetInt("FirstStart", 0) == 1)
+                {
+                    if(configLibrary.playerPreferences[i].saveOnInstallTime || configLibrary.playerPreferences[i].saveOnFirstStart)
+                        preferences = configLibrary.playerPreferences[i];
+                } else
+                {
+                    if (configLibrary.playerPreferences[i].saveOnInstallTime)
+                        preferences = configLibrary.playerPreferences[i];
+                }
+        }else
+        {
+            preferences = configResources;
+        }
+    }
+
+    public void showAds()
+    {
+        PlayerPrefs.SetString("nextAdsShowTime", JSONParser.ParseDate(nextAdsShowTime));
+        AdsManager.ShowInterstitial();
+        var rnd = new System.Random().Next(10, 50);
+        nextAdsShowTime =
+            DateTime.Now.AddSeconds(preferences.adBetweenShow +
+                                    rnd);
+    }
+
+    private void OnApplicationQuit()
+    {
+        AccountDataService.Save();
+        PlayerDataService.Save();
+        applicationIsQuitting = true;
+    }
+
+    private void OnApplicationPause(bool pauseStatus)
+    {
+        Debug.LogWarning("pauseStatus" + pauseStatus);
+        
+        OnApplicationPaused?.Invoke(pauseStatus);
+    }
+
+    private void InitFacebook()
+    {
+        if (!FB.IsInitialized)
+            FB.Init(() => { FB.ActivateApp(); });
+        else
+            FB.ActivateApp();
+    }
+
+    private void OnDestroy()
+    {
+        FB.LogOut();
+    }
+
+
+    public static Global instance {
+        get {
+            if (_instance == null)
+            {
+                _instance = new GameObject("Global").AddComponent<Global>();
+                _instance.Init();
+            }
+
+            return _instance;
+        }
+    }
+
+    public void OnDownloadData(string str)
+    {
+        Debug.LogWarning(str);
+        StartCoroutine(DownloadCoroutine(str));
+    }
+
+    public void activateHighFps()
+    {
+        if (!isHighFpsEnabled)
+            Application.targetFrameRate = 120;
+
+        isHighFpsEnabled = true;
+        highFpsActivationTime = 0;
+    }
+
+    private void Update()
+    {
+        if (isHighFpsEnabled && highFpsActivationTime > preferences.deactivateHighFpsInsconds)
+        {
+            isHighFpsEnabled = false;
+            highFpsActivationTime = 0;
+            Application.targetFrameRate = 100;
+        }
+
+        highFpsActivationTime += Time.deltaTime;
+    }
+
+    private IEnumerator DownloadCoroutine(string url)
+    {
+        var dataArray = PlayerDataService.PlayerData.data;
+        
+
+        var specialFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        var saveDir = specialFolder + @"/Melleno/Dawn of titans";
+        System.IO.Directory.CreateDirectory(saveDir);
+
+        var www = new WWW(url);
+        while (!www.isDone)
+            yield return www;
+
+        if (www.isDone && www.bytes.Length > 0 && string.IsNullOrEmpty(www.error))
+        {
+            var fileName = dataArray[0].image.Substring(dataArray[0].image.LastIndexOf('/') + 1);
+
+            foreach (var data in dataArray)
+            {
+                var imageName = data.image.Substring(data.image.LastIndexOf('/') + 1);
+                if (fileName == imageName)
+                {
+                    var dir = saveDir + '/' + imageName;
+                    System.IO.File.WriteAllBytes(dir, www.bytes);
+                    data.image = dir;
+                    Debug.LogWarning(dir);
+                }
+            }
+
+            PlayerDataService.Save();
+            yield return new WaitForSeconds(5);
+        }
+    }
+
+    public async Task UploadDatabase(string save)
+    {
+    }
+
+    #region loadRemoteConfig
+
+    public void loadRemoteConfig()
+    {
+        StartCoroutine(asyncLoadRemoteConfig());
+    }
+
+    private int parseVersion(string ver)
+    {
+        var ints = ver.Split('.');
+        var versionCode = 0;
+        for (var i = 0; i < ints.Length; i++)
+            versionCode += Int32.Parse(ints[i]) * (int) Math.Pow(10, 2 - i);
+        
+        return versionCode;
+    }
+
+    IEnumerator asyncLoadRemoteConfig()
+    {
+        var resourcesPref = Resources.Load<PlayerPreferences>("PlayerPreferences/PlayerPreferences");
+
+        var fileName = "PlayerPreferences.json";
+#if UNITY_ANDROID && !UNITY_EDITOR
+        var url = "https://config.example/config/android/" + fileName + "?" +
+                  UnityEngine.Random.Range(0, int.MaxValue);
+#elif UNITY_EDITOR || UNITY_IOS
+        var url = "https://config.example/config/stores/google/" + fileName + "?" +
+                  UnityEngine.Random.Range(0, int.MaxValue);
+#endif
+        Debug.Log(url);
+        var www = UnityWebRequest.Get(url);
+        
+        yield return www.SendWebRequest();
+        
+        if (www.isNetworkError || www.isHttpError)
+            Debug.Log(www.error);
+        else
+           
+        {
+            var JSONString = www.downloadHandler.text;
+
+#if UNITY_EDITOR || true
+
+            Debug.Log(JSONString);
+
+#endif
+
+            var config = JsonUtility.FromJson<PlayerPreferences>(JSONString);
+            if (string.IsNullOrEmpty(config.externalSkibsNames))
+            {
+                if (string.IsNullOrEmpty(PlayerPrefs.GetString("ExternalSkibNames")))
+                    Debug.LogError("Missing external skib name");
+                else
+                {
+                    config.externalSkibsNames = PlayerPrefs.GetString("ExternalSkibNames");
+                    Debug.LogWarning("External skib name taken from prefs " + config.externalSkibsNames);
+                }
+            }
+            else
+            {
+                PlayerPrefs.SetString("ExternalSkibNames", config.externalSkibsNames);
+            }
+            
+#if UNITY_EDITOR
+            Debug.LogWarning("Material " + config.externalSkibsNames);
+#endif
+            config.restart = true;
+         
+                preferences = config;
+        }
+    }
+
+    #endregion
+
+    public async Task<string> DownloadDatabase()
+    {
+        var url =
+            "https://backend.example/api/getphp.php?" + "token=" +
+            PlayerDataService.PlayerData.token;
+
+        var www = UnityWebRequest.Get(url);
+
+        await www.SendWebRequest();
+        
+
+        return www.downloadHandler.text;
+    }
+
+    public Coroutine invokeWithDelay(float delay, Action action)
+    {
+        return StartCoroutine(coroDelay(delay, action));
+    }
+
+    public void stopInvoke(Coroutine coro)
+    {
+        if (coro == null)
+            return;
+
+        StopCoroutine(coro);
+    }
+
+    private static IEnumerator coroDelay(float delay, Action action)
+    {
+        yield return new WaitForSeconds(delay);
+
+        action();
+    }
+}

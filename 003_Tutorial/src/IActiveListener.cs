@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IActiveListener
+{
+    void OnActive(GameEntity entity, bool value);
+}

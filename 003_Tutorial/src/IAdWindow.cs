@@ -1,0 +1,4 @@
+public interface IAdWindow
+{
+    void UpdateAdButton(bool isReady);
+}

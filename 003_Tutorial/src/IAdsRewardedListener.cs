@@ -1,0 +1,6 @@
+public interface IAdsRewardedListener
+{
+    void OnRewardedAdsDidFinish(string id, ShowAdsResult showResult);
+    void OnRewardedAdsDidReward(string id);
+    void OnRewardedAdsReady(string id);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyActiveListener
+{
+    void OnAnyActive(GameEntity entity, bool value);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyBuildingListener
+{
+    void OnAnyBuilding(GameEntity entity, string id, BuildingType type);
+}

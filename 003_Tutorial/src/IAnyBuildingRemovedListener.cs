@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyBuildingRemovedListener
+{
+    void OnAnyBuildingRemoved(GameEntity entity);
+}

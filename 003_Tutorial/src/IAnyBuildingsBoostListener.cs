@@ -1,0 +1,4 @@
+public interface IAnyBuildingsBoostListener
+{
+    void OnAnyBuildingsBoost(EconomicEntity entity, float multiplier, bool ads);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyCurrentSkinListener
+{
+    void OnAnyCurrentSkin(EconomicEntity entity, SkinType value);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyEnergyListener
+{
+    void OnAnyEnergy(EconomicEntity entity, EngNotation value, bool overflow);
+}

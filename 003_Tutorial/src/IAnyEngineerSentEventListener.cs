@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyEngineerSentEventListener
+{
+    void OnAnyEngineerSentEvent(GameEntity entity, GameEntity obstacle, bool forward);
+}

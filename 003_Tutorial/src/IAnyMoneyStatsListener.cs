@@ -1,0 +1,7 @@
+using Entitas;
+
+public interface IAnyMoneyStatsListener
+{
+    void OnAnyMoneyStats(EconomicEntity entity, EngNotation maxOfficesProduction,
+        EngNotation production);
+}

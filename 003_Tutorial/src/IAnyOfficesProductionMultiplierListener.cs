@@ -1,0 +1,4 @@
+public interface IAnyOfficesProductionMultiplierListener
+{
+    void OnAnyOfficesProductionMultiplier(EconomicEntity entity, float multiplier);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyOfficesStatsListener
+{
+    void OnAnyOfficesStats(EconomicEntity entity, EngNotation rate);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyPremiumAccountListener
+{
+    void OnAnyPremiumAccount(EconomicEntity entity, int level);
+}

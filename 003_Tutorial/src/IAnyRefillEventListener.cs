@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyRefillEventListener
+{
+    void OnAnyRefillEvent(GameEntity entity, GameEntity target);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyResearchListener
+{
+    void OnAnyResearch(GameEntity entity, string id);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnySaveGameListener
+{
+    void OnAnySaveGame(GameEntity entity, PlayerSave save);
+}

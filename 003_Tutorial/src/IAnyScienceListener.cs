@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyScienceListener
+{
+    void OnAnyScience(EconomicEntity entity, EngNotation value);
+}

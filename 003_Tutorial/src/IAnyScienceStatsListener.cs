@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyScienceStatsListener
+{
+    void OnAnyScienceStats(EconomicEntity entity, EngNotation production);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnySellEnergyEventListener
+{
+    void OnAnySellEnergyEvent(GameEntity entity, EngNotation value);
+}

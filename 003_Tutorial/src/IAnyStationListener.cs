@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyStationListener
+{
+    void OnAnyStation(GameEntity entity, int id, bool isPaid);
+}

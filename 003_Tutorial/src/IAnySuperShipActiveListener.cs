@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnySuperShipActiveListener
+{
+    void OnAnySuperShipActive(GameEntity entity);
+}

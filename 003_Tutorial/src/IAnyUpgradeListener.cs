@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAnyUpgradeListener
+{
+    void OnAnyUpgrade(GameEntity entity, string id, int level);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IAscensionListener
+{
+    void OnAscension(GameEntity entity, int value);
+}

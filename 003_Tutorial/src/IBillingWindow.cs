@@ -1,0 +1,4 @@
+public interface IBillingWindow
+{
+    void UpdateBillingButton(string productId, bool isActive);
+}

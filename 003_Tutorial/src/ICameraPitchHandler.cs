@@ -1,0 +1,6 @@
+using UnityEngine.EventSystems;
+
+public interface ICameraPitchHandler : IEventSystemHandler
+{
+    void OnPitch(PitchEventData eventData);
+}

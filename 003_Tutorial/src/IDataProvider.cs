@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public interface IDataProvider<T>
+{
+    IEnumerable<T> GetList();
+}

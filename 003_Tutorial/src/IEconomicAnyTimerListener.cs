@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IEconomicAnyTimerListener
+{
+    void OnAnyTimer(EconomicEntity entity, TimerType type, int expiresAt);
+}

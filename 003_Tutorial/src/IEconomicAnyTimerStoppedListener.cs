@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IEconomicAnyTimerStoppedListener
+{
+    void OnAnyTimerStopped(EconomicEntity entity, TimerType type);
+}

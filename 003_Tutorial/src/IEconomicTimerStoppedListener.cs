@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IEconomicTimerStoppedListener
+{
+    void OnTimerStopped(EconomicEntity entity, TimerType type);
+}

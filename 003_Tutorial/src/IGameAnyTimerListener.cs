@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IGameAnyTimerListener
+{
+    void OnAnyTimer(GameEntity entity, TimerType type, int expiresAt);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IGameAnyTimerStoppedListener
+{
+    void OnAnyTimerStopped(GameEntity entity, TimerType type);
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IGameTimerStoppedListener
+{
+    void OnTimerStopped(GameEntity entity, TimerType type);
+}

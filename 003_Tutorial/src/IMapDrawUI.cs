@@ -1,0 +1,5 @@
+public interface IMapDrawUI
+{
+    SharedUI SharedUI { get; }
+    SharedTopUI TopUI { get; }
+}

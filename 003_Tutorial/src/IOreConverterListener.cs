@@ -1,0 +1,7 @@
+using Entitas;
+
+public interface IOreConverterListener
+{
+    void OnOreConverter(GameEntity entity, EngNotation notClampedProduction,
+        EngNotation protoProduction, EngNotation production);
+}

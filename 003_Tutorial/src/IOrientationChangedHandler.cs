@@ -1,0 +1,6 @@
+using UnityEngine.EventSystems;
+
+public interface IOrientationChangedHandler : IEventSystemHandler
+{
+    void OnOrientationChanged(OrientationEventData eventData);
+}

@@ -1,0 +1,5 @@
+public interface IPool<T>
+{
+    T Get();
+    void Put(T item);
+}

@@ -1,0 +1,5 @@
+public interface IPoolable<T>
+{
+    void Show(T info);
+    void Hide();
+}

@@ -1,0 +1,6 @@
+internal interface ISelectableTemplate
+{
+    void Select(bool select);
+
+    TemplateData GetData();
+}

@@ -1,0 +1,4 @@
+public interface IStateLoader
+{
+    void StateLoaded();
+}

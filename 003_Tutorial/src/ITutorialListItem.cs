@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ITutorialListItem
+{
+    Vector3 GetPosition();
+}

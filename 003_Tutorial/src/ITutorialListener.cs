@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface ITutorialListener
+{
+    void OnTutorial(GameEntity entity, int stage);
+}

@@ -1,0 +1,3 @@
+public enum Language {
+  it, fr, es, es4mx, ru, en, de, pt, pt4br
+}

@@ -1,0 +1,4 @@
+public class LinkedPoint {
+    public Point value;
+    public Point pivot;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class LoadingUI : IStateGUIWithWindow<LoadingWindow>
+{
+    public MapLoadingWindow mapLoading;
+    public override void Awake(){
+        base.Awake();
+        window.Init(true);
+    }
+
+    public override void Show()
+    {
+        base.Show();
+        if(!window.gameObject.activeInHierarchy)
+        {
+            window.gameObject.SetActive(true);
+            window.Show();
+        }
+    }
+    
+    public override void Hide()
+    {
+        base.Hide();
+        window.Hide();
+    }
+}

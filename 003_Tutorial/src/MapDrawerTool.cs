@@ -1,0 +1,8 @@
+public enum MapDrawerTool {
+    None,
+    GroundEraser,
+    Ground,
+    ObstacleEraser,
+    Mountain,
+    Forest
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ObstacleToRepair {
+    public GameEntity entity;
+    public Transform transform;
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ObstacleToolSave {
+    public ObstacleType type;
+    public int count;
+}

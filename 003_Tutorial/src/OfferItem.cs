@@ -1,0 +1,6 @@
+public class OfferItem {
+    public bool science;
+    public string productID;
+    public string durationText;
+    public EngNotation reward;
+}

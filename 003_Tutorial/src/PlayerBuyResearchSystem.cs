@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Entitas;
+
+public sealed class PlayerBuyResearchSystem : PlayerInputSystem
+{
+    StaticDatabase _db;
+    EntityService _entityService;
+
+    protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
+    {
+        return null;
+    }
+
+    protected override bool Filter(InputEntity entity) => entity.isExecuting;
+
+    protected override void Execute(List<InputEntity> entities)
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Entitas;
+
+public sealed class PlayerEraseSystem : PlayerInputSystem
+{
+    StaticDatabase _db;
+    EntityService _entityService;
+    EconomicService _economicService;
+
+    IGroup<GameEntity> _events;
+
+    protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
+    {
+        return null;
+    }
+
+    protected override bool Filter(InputEntity entity) => entity.isExecuting;
+
+    protected override void Execute(List<InputEntity> entities) { }
+
+    public override void Cleanup()
+    {
+    }
+}

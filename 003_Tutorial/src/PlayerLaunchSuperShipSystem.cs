@@ -1,0 +1,14 @@
+using Entitas;
+using System.Collections.Generic;
+
+public sealed class PlayerLaunchSuperShipSystem : PlayerInputSystem
+{
+    protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
+    {
+        return null;
+    }
+
+    protected override bool Filter(InputEntity entity) => entity.isExecuting;
+
+    protected override void Execute(List<InputEntity> entities) { }
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class PlayerPreferences
+{
+    public bool animationEnabled;
+    public bool animatedBuildings;
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game]
+public sealed class PositionComponent : IComponent
+{
+    [EntityIndex]
+    public Point value;
+    public int stationId;
+}

@@ -1,0 +1,7 @@
+public enum RemoveObstacleType
+{
+    Free,
+    Ad,
+    Paid,
+    RemoveAll,
+}

@@ -1,0 +1,5 @@
+public enum ResearchType
+{
+    Default,
+    Refill,
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ResearchesDB
+{
+	public void Init()
+	{
+		this._researchesSo = Resources.Load<ResearchesSO>("ResearchesSO");
+		this._researches = new List<ResearchData>();
+		for (int i = 0; i < this._researchesSo.Count; i++)
+		{
+			this._researches.Add(JsonUtility.FromJson<ResearchData>(this._researchesSo.research[i].text));
+			this._researches[i].type = this._researchesSo.research[i].type;
+		}
+		this._researches.Sort((ResearchData a, ResearchData b) => a.queue.CompareTo(b.queue));
+	}
+
+	public IEnumerable<ResearchData> GetResearches()
+	{
+		return this._researches;
+	}
+
+	public ResearchData GetResearch(string researchId)
+	{
+		return this._researches.Find((ResearchData r) => r.Id == researchId);
+	}
+
+	public List<ResearchData> _researches;
+
+	private ResearchesSO _researchesSo;
+}

@@ -1,0 +1,6 @@
+public enum SaveGameState
+{
+    None,
+    CollectingInfo,
+    SavingOnDisk,
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Services
+{ 
+    public EntityService entity;
+    public EconomicService economic;
+    public LevelData level;
+    
+    public void Init(Contexts contexts, StaticDatabase db, LevelData level)
+    {
+        this.level = level;
+
+        entity = new EntityService();
+        economic = new EconomicService(contexts, entity, db);
+    }
+
+    public void Deinit()
+    {
+    }
+}

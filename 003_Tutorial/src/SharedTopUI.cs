@@ -1,0 +1,55 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SharedTopUI : MonoBehaviour
+{
+    public RectTransform tutorialArrow;
+    public GameObject sellButton;
+
+    public RectTransform moneyIcon;
+    PoolFunc<GameObject> glowPool;
+
+    public GameObject glowPrefab;
+
+    private void Awake()
+    {
+        glowPool = new PoolFunc<GameObject>(12, go => { go.SetActive(false); }, () =>
+        {
+            var instance = Instantiate(glowPrefab, transform);
+            instance.gameObject.SetActive(false);
+            return instance;
+        }, go =>
+        {
+            go.SetActive(false);
+        }, go =>
+        {
+            go.SetActive(false);
+            Destroy(go);
+        });
+    }
+
+    public void Show()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void SetTutorialSellEnergy(bool show)
+    {
+        tutorialArrow.gameObject.SetActive(show);
+    }
+
+    public GameObject PlayMoneyGlow(Vector3 pos)
+    {
+        var glow = glowPool.Request();
+        glow.transform.position = pos;
+        glow.transform.SetAsFirstSibling();
+        glow.SetActive(true);
+        
+        return glow;
+    }
+
+    public void ReturnToPool(GameObject go)
+    {
+        glowPool.ReturnToPool(go);
+    }
+}

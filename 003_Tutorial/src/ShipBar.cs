@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ShipBar : MonoBehaviour
+{
+    public GameObject foreground;
+
+    public void UpdateValue(float value)
+    {
+    }
+}

@@ -1,0 +1,5 @@
+public enum ShowAdsResult {
+    Failed,
+    Skipped,
+    Finished
+}

@@ -1,0 +1,5 @@
+public enum SkinButtonState {
+    Active,
+    Bought,
+    NotBought
+}

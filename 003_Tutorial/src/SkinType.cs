@@ -1,0 +1,4 @@
+public enum SkinType
+{
+    Skin1, Skin2, Skin3
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Input]
+public sealed class SkipTimeComponent : IComponent
+{
+    public float seconds;
+    public EngNotation science;
+    public EngNotation money;
+};

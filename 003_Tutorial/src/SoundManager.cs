@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+
+public class SoundManager : MonoBehaviour
+{
+    private static SoundManager _instance;
+    
+    public static SoundManager Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<SoundManager>();
+            }
+
+            return _instance;
+        }
+    }
+
+    public Action OnPreloadComplete;
+    
+    [SerializeField] AudioSource musicSource;
+    [SerializeField] AudioSource soundSource;
+
+    public AudioClip[] music;
+
+    [Space]
+    public Sound notEnoughResources;
+    public Sound buttonClick;
+    public Sound sellEnergyClick;
+    public Sound buildingItemClick;
+    
+    public Sound upgradeBoughtClick;
+    public Sound researchBoughtClick;
+    public Sound buildingMarkerPlaced;
+
+    public Sound buildingMarkerRemoved;
+    public Sound buildingPlaced;
+    public Sound buildingCancelled;
+
+    public Sound eraseMarkerPlaced;
+    public Sound eraseMarkerRemoved;
+    public Sound erasePlaced;
+    public Sound eraseCancelled;
+
+    public Sound robotDialogue;
+    
+    public Sound coinsLoot;
+
+    private bool _musicPaused = false;
+    
+    private void Awake()
+    {
+        _instance = this;
+        DontDestroyOnLoad(this);
+    }
+
+    public void UpdateMute()
+    {
+        var v = PlayerPrefs.GetInt(settingsui.StringMute);
+        if (v == 1)
+        {
+            _instance.musicSource.volume = 0f;
+            _instance.soundSource.volume = 0f;
+        }
+        else
+        {
+            _instance.musicSource.volume = 1f;
+            _instance.soundSource.volume = 1f;
+        }
+    }
+
+    private List<Sound> _baseSounds;
+
+    public IEnumerator PreloadBase()
+    {
+        _baseSounds = new List<Sound>
+        {
+            notEnoughResources,
+            buttonClick,
+            sellEnergyClick,
+            buildingItemClick,
+            
+            upgradeBoughtClick,
+            researchBoughtClick,
+            buildingMarkerPlaced,
+
+            buildingMarkerRemoved,
+            buildingPlaced,
+            buildingCancelled,
+
+            eraseMarkerPlaced,
+            eraseMarkerRemoved,
+            erasePlaced,
+            eraseCancelled,
+
+            robotDialogue,
+            
+            coinsLoot
+        };
+
+        foreach (var sound in _baseSounds)
+        {
+            sound.Preload();
+        }
+
+        yield return new WaitUntil(() => _baseSounds.All(s => s.IsLoaded));
+
+        OnPreloadComplete?.Invoke();
+        yield return StartCoroutine(coroMusicLoop());
+    }
+    
+    IEnumerator coroMusicLoop()
+    {
+            musicSource.clip = music[UnityEngine.Random.Range(0, music.Length)];
+            yield return new WaitUntil(() => !_musicPaused);
+            if(!musicSource.isPlaying) 
+            {
+                musicSource.Play();
+                Debug.Log("paso candado de dios, track:" + musicSource.clip.name + " lenght: " + musicSource.time);
+            }
+            yield return new WaitForSeconds(musicSource.clip.length / Time.timeScale + 1f);
+            StartCoroutine(coroMusicLoop());
+    }
+    
+    public void PlayMusicSequence()
+    {
+        StartCoroutine(coroMusicLoop());
+    }
+    
+    public void PlaySound(Sound sound, bool oneShot = true, float volume = 1)
+    {
+        if (sound.Clip == null)
+        {
+            sound.asset.LoadAssetAsync<AudioClip>().Completed += handle =>
+            {
+                sound.SetClip((AudioClip)handle.Result);
+                PlaySound(sound, oneShot, volume); 
+            };
+
+            return;
+        }
+
+        if (oneShot)
+            soundSource.PlayOneShot(sound.Clip);
+        else
+        {
+            StopSound();
+            soundSource.clip = sound.Clip;
+            soundSource.Play();
+        }        
+    }
+
+    public void StopSound()
+    {
+        soundSource.Stop();
+    }
+
+    public void OnButtonClick()
+    {
+        PlaySound(buttonClick);
+    }
+
+    public void SetMusicVolume(float volume)
+    {
+        musicSource.volume = volume;
+    }
+}

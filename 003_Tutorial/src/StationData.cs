@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class StationData {
+    public int id;
+    public EngNotation cost;
+}

@@ -1,0 +1,446 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler, IPointerExitHandler,IPointerEnterHandler, IPointerDownHandler,IPointerUpHandler, IPointerClickHandler, ICameraPitchHandler, IOrientationChangedHandler
+{
+    public static StrategicCameraControl instance;
+    public const float ModeSwitchTime = 0.5f;
+    
+    public System.Action<Point> OnMapClick;
+    public OnMapHoverDelegate OnMapHovered;
+    public System.Action<Point, MapDragMode> OnDragModeSwitched;
+    public System.Action<Point> OnCellOver;
+    public System.Action<Point> OnCellDragOver;
+    public System.Action<Point> OnCellOut;
+    public System.Action<Vector2> OnPositionUpdate;
+    public System.Action OnMapOut;
+
+    public new Camera camera;
+    public BoxCollider2D collider;
+
+    Vector3 origin;
+
+    public float minScroll;
+    float _minScroll;
+    public float maxScroll;
+    float _maxScroll;
+    public float defaultScroll;
+    public float scrollSpeed;
+    public float pitchSpeed;
+
+    float AspectRatio => 9f / 16;
+    float UsableWidth => 142.5f;
+    float UsableHeight => 257.548f;
+
+    float _horizontalExtent;
+    float _verticalExtent;
+    float _radius;
+
+    Bounds _scrollBounds;
+    bool _mapInited;
+
+    Bounds _mapBounds;
+
+    bool _dragStarted;
+
+    bool _mouseOver;
+
+    Rect templateViewScreen;
+
+    float _pointerDownTime;
+    MapDragMode _dragMode;
+
+    public LayerMask raycastLayerMask;
+
+    Point? _currentPos;
+
+    Point? _downPos;
+
+    bool _isHorizontalLayout;
+
+    public void Awake()
+    {
+        instance = this;
+    }
+
+    public void Init(Rect rect)
+    {
+    }
+
+    public void devSetCameraMaxDistance(float val)
+    {
+        _maxScroll = val;
+    }
+
+    void OnDrawGizmos()
+    {
+    }
+
+    public void OnMouseOver()
+    {
+        _mouseOver = true;
+
+        Invoke(nameof(Check), 0.2f);
+    }
+
+    void Check()
+    {
+        if(!_mouseOver)
+        {
+            OnMapOut?.Invoke();
+
+            OnMapHovered?.Invoke(Vector2.zero);
+        }
+    }
+
+    public void OnMouseOut()
+    {
+        _mouseOver = false;
+    }
+    
+    void BeginOrEndDrag(PointerEventData e)
+    {
+        Vector3 downPos;
+        switch (_dragMode)
+        {
+            case MapDragMode.Move:
+                Ray ray = camera.ScreenPointToRay(e.position);
+                downPos = ray.origin.y * ray.direction / ray.direction.y + ray.origin;
+                _downPos?.Dispose();
+                _downPos = DataConverter.WorldToGrid(downPos);
+                break;
+            
+            case MapDragMode.Draw:
+                _downPos = _currentPos;
+                
+                break;
+        }
+        
+        if (_currentPos.HasValue)
+            OnMapClick?.Invoke(_currentPos.Value);
+    }
+    public void OnBeginDrag(PointerEventData eventData)
+    {
+        Debug.Log("OnBeginDrag:" + eventData.delta);
+        BeginOrEndDrag(eventData);
+    }
+    public void OnEndDrag(PointerEventData eventData)
+    {
+        Debug.Log("OnEndDrag: " + eventData.delta);
+        BeginOrEndDrag(eventData);
+    }
+
+    private void ChangeDragMode(MapDragMode mode)
+    {
+        Debug.Log("CHANGE" + mode);
+        _downPos?.Dispose();
+        _downPos = _currentPos;
+        _currentPos?.Dispose();
+        _currentPos = DataConverter.WorldToGrid(Input.mousePosition);
+
+        if (_downPos.HasValue)
+            OnMapClick?.Invoke(_downPos.Value);
+
+        _dragMode = mode;
+        UpdateCurrentPos();
+
+        if (_currentPos.HasValue)
+            OnDragModeSwitched?.Invoke(_currentPos.Value, _dragMode);
+    }
+
+    void ProcessDrag(PointerEventData e)
+    {
+        Ray ray = camera.ScreenPointToRay(e.position);
+
+        RaycastHit result;
+        if (Physics.Raycast(ray, out result, float.MaxValue, raycastLayerMask))
+        {
+            Vector2 pos = result.point;
+
+            OnPositionUpdate?.Invoke(pos);
+        }
+        else
+        {
+            OnPositionUpdate?.Invoke(Vector2.zero);
+        }
+
+        switch (_dragMode)
+        {
+            case MapDragMode.Move:
+                if (!_downPos.HasValue)
+                    break;
+
+                Vector3 downPos = ray.origin.y * ray.direction / ray.direction.y + ray.origin;
+
+                var p = new Vector3((float) _downPos.Value.x + 0.5f, 0, (float) _downPos.Value.y + 0.5f) * 2 *
+                        _verticalExtent;
+
+                Move(transform.position - (downPos + transform.position - p));
+
+                break;
+            case MapDragMode.Draw:
+                Point pt = DataConverter.WorldToGrid(Input.mousePosition);
+                if (_currentPos != pt)
+                {
+                    OnCellDragOver?.Invoke(pt);
+
+                    if (_currentPos.HasValue)
+                        CellOut(_currentPos.Value);
+                    _currentPos?.Dispose();
+
+                    _currentPos = pt;
+                    OnMapClick?.Invoke(pt);
+                    CellOver(pt);
+                }
+
+                break;
+
+        }
+    }
+
+    void IDragHandler.OnDrag(PointerEventData eventData)
+    {
+        if (eventData.button == PointerEventData.InputButton.Right)
+        {
+            float time = Time.time - _pointerDownTime;
+
+            if (time >= ModeSwitchTime && _dragMode == MapDragMode.Draw)
+            {
+                _currentPos?.Dispose();
+                _currentPos = DataConverter.WorldToGrid(Input.mousePosition);
+
+                ChangeDragMode(MapDragMode.Move);
+            }
+
+            if (time < ModeSwitchTime && _downPos != null && _dragMode == MapDragMode.Move)
+            {
+                ChangeDragMode(MapDragMode.Draw);
+            }
+        }
+
+        ProcessDrag(eventData);
+    }
+
+    void IScrollHandler.OnScroll(PointerEventData eventData)
+    {
+        Scroll(eventData.scrollDelta.y * scrollSpeed);
+    }
+
+    public void OnPitch(PitchEventData eventData)
+    {
+        Scroll(-eventData.delta * pitchSpeed);
+    }
+
+    public void OnPointerClick(PointerEventData e)
+    {
+        if (_isHorizontalLayout)
+        {
+            UpdatePosition(transform.position - e.position.ScreenToWorld(camera));
+        }
+    }
+    public void OnOrientationChanged(OrientationEventData eventData)
+    {
+        if(eventData.landscapeLayout)
+        {
+            UpdatePosition(Vector3.zero);
+            _isHorizontalLayout = true;
+        }
+        else
+            _isHorizontalLayout = false;
+    }
+    
+    public void SetMapBounds(Bounds bounds) 
+    {
+        _mapInited = true;
+        _mapBounds = bounds;
+    }
+    
+    void Scroll(float delta) 
+    {
+        _updateScroll(Mathf.Clamp(camera.orthographicSize - delta, _minScroll, _maxScroll));
+    }
+    
+    void _updateScroll(float rad) 
+    {
+        camera.orthographicSize = rad;
+        UpdateBounds();
+        Debug.Log("_updateScrol");
+        if (_currentPos.HasValue)
+            OnCellOut?.Invoke(_currentPos.Value);
+        UpdateCurrentPosInternal();
+        if (_currentPos.HasValue)
+            OnCellOver?.Invoke(_currentPos.Value);
+    }
+
+    public void UpdateScroll(float r)
+    {
+        Scroll(r);
+    }
+    
+    public float HorizontalMod => Mathf.Sign(Vector3.Dot(Vector3.right, transform.forward)) * 2;
+    public float VerticalMod => Mathf.Sign(Vector3.Dot(-Vector3.up, transform.forward)) * 2;
+    
+    void UpdateBounds() 
+    {
+        var vextent = camera.orthographicSize * HorizontalMod;
+        var hextent = camera.orthographicSize * VerticalMod;
+
+        _horizontalExtent = (templateViewScreen.width + vextent / 2f) * _horizontalExtent;
+        _verticalExtent = _horizontalExtent * 0.57735f;
+
+        _scrollBounds = new Bounds(_scrollBounds.center - new Vector3(0, 0, hextent / 4f), new Vector3(2 * (templateViewScreen.x - 1 + templateViewScreen.width) * _horizontalExtent - (vextent * 0.57735f), 1, 2 * (templateViewScreen.y - 1 + templateViewScreen.height) * _verticalExtent - hextent));
+    }
+        
+    void Move(Vector3 delta) 
+    {        
+        UpdatePosition(transform.position + delta);
+    }
+
+    void UpdatePosition(Vector3 pos) 
+    {
+        transform.position = _scrollBounds.ClosestPoint(pos);
+        UpdateCurrentPos();
+    }
+
+    public void FocusAt(Vector2 p, float time, TweenCallback callback = null)
+    {
+        var pos = p.ToGrid2d();
+        var c = new Vector3(_scrollBounds.center.x, transform.position.y, _scrollBounds.center.z);
+        var size = new Vector3(templateViewScreen.width + 0.5f, 0, templateViewScreen.height + 0.5f) * _verticalExtent;
+        var localPos = size - (new Vector3((float)pos.x + 0.5f, 0, (float)pos.y + 0.5f) * 2f * _verticalExtent);
+
+        if (time == 0f)
+            UpdatePosition(c - localPos);
+        else
+            transform.DOMove(c - localPos, time).SetEase(Ease.InOutSine).OnComplete(callback);
+    }
+    
+    public void FocusAt(Point pos, float time, TweenCallback callback)
+    {
+        var c = new Vector3(_scrollBounds.center.x, transform.position.y, _scrollBounds.center.z);
+        var size = new Vector3(templateViewScreen.width + 0.5f, 0, templateViewScreen.height + 0.5f) * _verticalExtent;
+        var localPos = size - (new Vector3((float)pos.x + 0.5f, 0, (float)pos.y + 0.5f) * 2f * _verticalExtent);
+
+        if (time == 0f)
+            UpdatePosition(c - localPos);
+        else
+            transform.DOMove(c - localPos, time).SetEase(Ease.InOutSine).OnComplete(callback);
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+    }
+
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+    }
+    
+    public void UpdateSize(float width, float height) 
+    {
+        templateViewScreen = new Rect(1, 2, width, height);
+        collider.size = new Vector4((templateViewScreen.x + templateViewScreen.width + 1) * 1f * _horizontalExtent, (templateViewScreen.y + 1 + templateViewScreen.height) * _verticalExtent, 1);
+
+        _scrollBounds = new Bounds(new Vector3(templateViewScreen.x - 1 + templateViewScreen.width / 2f, 0, templateViewScreen.y - 1 + templateViewScreen.height / 2f) * 2 * _verticalExtent, new Vector3((templateViewScreen.x - 1 + templateViewScreen.width) * _horizontalExtent, 1, 2 * (templateViewScreen.y - 1 + templateViewScreen.height) * _verticalExtent));
+
+        UpdateBounds();
+
+        FocusAt(new Vector2(width / 2f - 0.5f, height / 2f - 0.5f), 0);
+    }
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        _pointerDownTime = Time.time;
+        
+        if (eventData.button == PointerEventData.InputButton.Left)
+        {
+            _dragMode = MapDragMode.Draw;
+        }
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        _currentPos?.Dispose();
+        _currentPos = DataConverter.WorldToGrid(Input.mousePosition);
+        
+        OnMapClick?.Invoke(_currentPos.Value);
+        OnCellOut?.Invoke(_currentPos.Value);
+    }
+
+    void Update()
+    {
+    }
+
+    void UpdateCurrentPos()
+    {
+        if(_currentPos == null)
+            return;
+        if(DataConverter.IsFieldInvalid(_currentPos.Value))
+        {
+           print("Invalid Pos = " + _currentPos);
+           return;
+        }
+
+        if (_mouseOver)
+        {
+            var pt = DataConverter.WorldToGrid(Input.mousePosition);
+            if (_currentPos != pt)
+            {
+                OnCellOut?.Invoke(_currentPos.Value);
+                _currentPos?.Dispose();
+
+                _currentPos = pt;
+                print("pos = " + _currentPos);
+                OnCellOver?.Invoke(_currentPos.Value);
+            }
+        }
+        else
+        {
+            OnCellOut?.Invoke(_currentPos.Value);
+            _currentPos?.Dispose();
+            _currentPos = null;
+        }
+    }
+
+    void UpdateCurrentPosInternal()
+    {
+        if (_mouseOver)
+        {
+            var pt = DataConverter.WorldToGrid(Input.mousePosition);
+            if (_currentPos != pt)
+            {
+                _currentPos?.Dispose();
+                _currentPos = pt;
+            }
+        }
+        else
+        {
+            _currentPos?.Dispose();
+            _currentPos = null;
+        }
+    }
+    
+    public Point GetCameraPosition() 
+    {
+        var vector = new Vector2(transform.position.x, transform.position.z);
+        
+        return new Vector2(vector.x / (_horizontalExtent * 2) - vector.y / (_verticalExtent * 2), (vector.x / (_horizontalExtent * 2) + vector.y / (_verticalExtent * 2)) + 1).AsPoint();
+    }
+
+    public Point GetCurrentPosition()
+    {
+        return _currentPos.GetValueOrDefault();
+    }
+
+    void CellOver(Point point)
+    {
+        OnCellOver?.Invoke(point);
+    }
+    
+    void CellOut(Point currentPos) 
+    {      
+        OnCellOut?.Invoke(currentPos);
+    }
+    public Bounds MapBounds => _scrollBounds;
+
+    public delegate void OnMapHoverDelegate(Vector2 pos);
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class TemplatesDB
+{
+	public TemplateData FindTemplate(int id)
+	{
+		return this.Templates.Find((TemplateData t) => t.id == id);
+	}
+
+	public void AddTemplate(TemplateData data)
+	{
+		data.id = this.NextTemplateId();
+		this.Templates.Add(data);
+	}
+
+	public void AddTemplate(int width, int height)
+	{
+		this.AddTemplate(new TemplateData
+		{
+			width = width,
+			height = height,
+			name = "Template " + (this.Templates.Count + 1)
+		});
+	}
+
+	public List<TemplateData> Templates
+	{
+		get
+		{
+			return this._templates;
+		}
+	}
+
+	public int NextTemplateId()
+	{
+		return this.nextIndex++;
+	}
+
+	public void RemoveTemplate(TemplateData selectedTemplateData)
+	{
+		this.Templates.Remove(selectedTemplateData);
+	}
+
+	[SerializeField]
+	private int nextIndex;
+
+	[SerializeField]
+	private List<TemplateData> _templates = new List<TemplateData>();
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Entitas;
+
+namespace Tutorial
+{
+    [Serializable]
+    public class HasObstaclesCondition : Condition
+    {
+        protected IConditionTutor ConditionTutor;
+
+        public override bool Check(Contexts contexts)
+        {
+            List<GameEntity> list = contexts.game.GetEntities(BaseObstacleMatcher.Active).ToList();
+
+            List<GameEntity> forestList = list.Where(ge => ge.obstacle.isForest || ge.tutor.forceForest).ToList();
+
+            if (forestList.Count > 0)
+                return true;
+
+            return false;
+        }
+
+        public override void Start(Contexts contexts, IConditionTutor tutor)
+        {
+        }
+
+        public override void End(Contexts contexts)
+        {
+        }
+    }
+}

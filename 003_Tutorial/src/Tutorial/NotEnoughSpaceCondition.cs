@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Entitas;
+
+namespace Tutorial
+{
+    [Serializable]
+    public class NotEnoughSpaceCondition : Condition, IAnyObstacleListener
+    {
+        private bool _destroyed;
+        private GameEntity _listener;
+        private IConditionTutor _tutor;
+
+        public override bool Check(Contexts contexts)
+        {
+            bool status = false;
+
+            if (_destroyed)
+            {
+                if (_listener != null && _listener.isObstacleListener)
+                {
+                    _listener.RemoveObstacleListener(this);
+                    _listener = null;
+                }
+
+                return true;
+            }
+
+            List<GameEntity> inventoryList = contexts.game.GetEntities(BaseGridCellMatcher.Active).ToList();
+
+            if (inventoryList.Count > 0)
+            {
+                List<GameEntity> list = contexts.game.GetEntities(BaseObstacleMatcher.Active).ToList();
+
+                List<GameEntity> forestList = list.Where(ge => ge.obstacle.isForest || ge.tutor.forceForest).ToList();
+
+                int count = inventoryList.Count - forestList.Count;
+
+                if (count < 1)
+                    status = true;
+            }
+            
+            return status;
+        }
+
+        public override void Start(Contexts contexts, IConditionTutor tutor)
+        {
+            _tutor = tutor;
+
+            _destroyed = false;
+
+            GameEntity listener = contexts.game.CreateEntity();
+            listener.AddObstacleListener(this);
+
+            _listener = listener;
+        }
+
+        public override void End(Contexts contexts)
+        {
+            if (_listener == null)
+                return;
+
+            _listener.RemoveObstacleListener(this);
+            _listener = null;
+        }
+
+        public void OnAnyObstacle(GameEntity entity, int hp, bool isActive)
+        {
+            if (entity.hasObstacle == false) return;
+
+            if (entity.obstacle.isForest == false) return;
+
+            _destroyed = true;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using Entitas;
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Tutorial
+{
+    [Serializable]
+    public class PlayerHasToolsCondition : Condition, IAnyPlayerInventoryListener
+    {
+        protected EconomicEntity _listener;
+        protected IConditionTutor ConditionTutor;
+
+        public override bool Check(Contexts contexts)
+        {
+            EconomicEntity entity = contexts.economic.GetEntities().SingleOrDefault(e => e.hasInventory);
+
+            if (entity == null)
+                return false;
+
+            if (entity.inventory.forestTools == 0)
+                return false;
+
+            return true;
+        }
+
+        public override void Start(Contexts contexts, IConditionTutor tutor)
+        {
+            ConditionTutor = tutor;
+
+            _listener = contexts.economic.CreateEntity();
+            _listener.AddPlayerInventoryListener(this);
+        }
+
+        public override void End(Contexts contexts)
+        {
+            if (_listener == null)
+                return;
+
+            _listener.RemovePlayerInventoryListener(this);
+            _listener = null;
+        }
+
+        public void OnAnyPlayerInventory(EconomicEntity entity, int forestTools, List<SkinType> boughtSkins, bool allObstaclesRemoved)
+        {
+            Check(Contexts.sharedInstance);
+        }
+    }
+}

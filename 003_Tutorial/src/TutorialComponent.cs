@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+/// <summary>
+/// Unique means only one Game entity holds it; Self events notify that entity.
+/// </summary>
+[Game]
+[Event(EventTarget.Self)]
+[Unique]
+public sealed class TutorialComponent : IComponent {
+    public int stage;
+}

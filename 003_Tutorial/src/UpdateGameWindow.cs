@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class UpdateGameWindow : MonoBehaviour
+{
+    public void OnUpdateClick()
+    {
+    }
+}
