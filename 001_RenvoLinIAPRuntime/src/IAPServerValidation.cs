@@ -34,7 +34,7 @@ namespace RenvoLin.IAP.Runtime
                 reciept = reciept,
                 productId = product.definition.id,
                 bundleID = Application.identifier,
-                timestamp = Utility.GetCurrentUTCTime(),
+                timestamp = TimeUtility.GetCurrentUTCTime(),
                 appVersion = appVersion,
                 Subscription = isSubscription,
                 appsflyer_id = appsflyer_id

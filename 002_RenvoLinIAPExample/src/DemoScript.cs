@@ -16,19 +16,26 @@ namespace RenvoLin.IAP.Example
         
         private void Awake()
         {
+            _storeListener = new IAPStoreListener();
+            _inappController = new InappController(_storeListener);
+            Initialize();
         }
 
         private async void Initialize()
         {
             await _inappController.Initialize();
             _inappController.OnResultPurchase += GetPurchaseResult;
+            _inappController.ProcessBoughtQueue();
 
             _isInitialized = true;
         }
         
         private void GetPurchaseResult(ResultPurchase result)
         {
-            
+            if (result.IsSuccess)
+                Debug.Log($"Purchase succeeded: {result.Product.definition.id}");
+            else
+                Debug.Log($"Purchase failed: {result.Product?.definition.id}, {result.PurchaseFailureReason}");
         }
 
         public void Purchase()

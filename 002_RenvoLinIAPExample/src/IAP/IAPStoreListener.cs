@@ -67,7 +67,12 @@ namespace RenvoLin.IAP.Example.IAP
 		private static ConfigurationBuilder InitializeProducts(ProductCatalog iapConfig)
 		{
 			var configuration = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-			
+
+			foreach (var product in iapConfig.allProducts)
+			{
+				configuration.AddProduct(product.id, product.type);
+			}
+
 			return configuration;
 		}
 	}

@@ -18,12 +18,20 @@ namespace RenvoLin.IAP.Example.IAP
 		
 		public IStoreController StoreController => _storeController;
 
+		public InappController(IAPStoreListener iapStoreListener)
+		{
+			_iapStoreListener = iapStoreListener;
+			_boughtProducts = new Queue<Product>();
+			_iapStoreListener.OnInitializedEvent += controller => _storeController = controller;
+		}
+
 		public async Task Initialize()
 		{
 			var iapConfig = ProductCatalog.LoadDefaultCatalog();
 
 			_iapStoreListener.SetInAppController(this);
-			await _iapStoreListener.InitializeAsync(iapConfig);
+			_initPromiseAsync = _iapStoreListener.InitializeAsync(iapConfig);
+			await _initPromiseAsync;
 		}
         
 		public async Task<Product> GetProductAsync(string id)
@@ -62,8 +70,6 @@ namespace RenvoLin.IAP.Example.IAP
 				_storeController.ConfirmPendingPurchase(product);
 				_iapStoreListener.ExtensionProvider.GetExtension<IAppleExtensions>().FinishTransaction(product);
 			}
-
-			_isAvailableCollectProduct = false;
 		}
 
 		public void RestorePurchases()
@@ -92,6 +98,7 @@ namespace RenvoLin.IAP.Example.IAP
 
 		private void OnTransactionsRestored(bool success)
 		{
+			UnityEngine.Debug.Log($"Transactions restored: {success}");
 		}
 	}
 }
