@@ -64,6 +64,35 @@ namespace Tests
         protected override bool IsValid(Newtonsoft.Json.Linq.JObject request) => true;
     }
 
+    /// <summary>A local web page that answers every request with 200, standing for the internet the game checks for.</summary>
+    public sealed class LocalWeb : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+
+        public LocalWeb()
+        {
+            var address = $"http://127.0.0.1:{HostRun.FreePort()}/";
+            _listener.Prefixes.Add(address);
+            _listener.Start();
+            _listener.BeginGetContext(Answer, null);
+            Environment.SetEnvironmentVariable("UNITY_HOST_MAP", "google.com=" + address);
+        }
+
+        private void Answer(IAsyncResult result)
+        {
+            try
+            {
+                var context = _listener.EndGetContext(result);
+                _listener.BeginGetContext(Answer, null);
+                context.Response.StatusCode = 200;
+                context.Response.Close();
+            }
+            catch (Exception) { }
+        }
+
+        public void Dispose() => _listener.Close();
+    }
+
     /// <summary>A validation server stand-in on a free local port, reached through the host-name setting.</summary>
     public static class LocalServer
     {

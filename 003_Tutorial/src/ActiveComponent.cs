@@ -12,4 +12,7 @@ public sealed class ActiveComponent : IComponent
     /// </summary>
     [EntityIndex]
     public bool value;
+
+    // The generated entity code writes the fields under these names.
+    public bool Value { get => this.value; set => this.value = value; }
 }

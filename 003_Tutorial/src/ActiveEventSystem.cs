@@ -5,6 +5,10 @@ public sealed partial class ActiveEventSystem : ReactiveSystem<GameEntity> {
 
     readonly List<IActiveListener> _listenerBuffer;
 
+    public ActiveEventSystem(Contexts contexts) : base(contexts.game) {
+        _listenerBuffer = new List<IActiveListener>();
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
         return context.CreateCollector(GameMatcher.Active.Added());
     }

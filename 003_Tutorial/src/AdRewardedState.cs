@@ -7,6 +7,11 @@ public class AdRewardedState : IAdsRewardedListener
     private IAdWindow _window;
     private Action _addRewardCallback;
 
+    public AdRewardedState(string placementId)
+    {
+        this.placementId = placementId;
+    }
+
     public void Init(IAdWindow window, Action addRewardCallback)
     {
         _window = window;
@@ -32,6 +37,7 @@ public class AdRewardedState : IAdsRewardedListener
     public void OnRewardedAdsDidReward(string id)
     {
         if (id != placementId) return;
+        if (_window == null) return;
         _window.SetState(WindowState.Viewed);
         _addRewardCallback();
     }
@@ -53,13 +59,15 @@ public class AdRewardedState : IAdsRewardedListener
     public void OnRewardedAdsDidFinish(string id, ShowAdsResult showResult)
     {
         if (id != placementId) return;
+        if (_window == null) return;
         switch (showResult)
         {
-            case ShowAdsResult.None:
+            case ShowAdsResult.Skipped:
                 return;
             case ShowAdsResult.Failed:
                 return;
             default:
+                if (_window.State == WindowState.Viewed) return;
                 _window.SetState(WindowState.Viewed);
                 _addRewardCallback();
                 break;
@@ -68,5 +76,6 @@ public class AdRewardedState : IAdsRewardedListener
 
     public void OnRewardedAdsReady(string id)
     {
+        if (_window != null) updateButton();
     }
 }

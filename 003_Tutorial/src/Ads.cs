@@ -52,8 +52,13 @@ public static class Ads
         _rewardedListeners.Remove(rewardedListener);
     }
 
+    private static bool _initialized;
+
+    /// <summary>Starts the ad SDK once: the startup screen's ad tests and the loading screen both ask for it.</summary>
     public static void Init()
     {
+        if (_initialized) return;
+        _initialized = true;
 
         // Subscribe to MAX API callbacks
         MaxSdkCallbacks.OnSdkInitializedEvent += sdkConfiguration =>
@@ -87,7 +92,7 @@ public static class Ads
 
     private static void Log(string str)
     {
-        
+        Debug.Log(str);
     }
 
 
@@ -101,6 +106,10 @@ public static class Ads
         AdsView.Instance?.SetRewardedInactive();
 
         rewardedRetryAttempt = 0;
+
+        foreach (var li in _rewardedListeners.ToArray())
+            if (li != null)
+                li.OnRewardedAdsReady(currentRewardedPlacement);
 
         
     }
@@ -117,9 +126,9 @@ public static class Ads
         rewardedRetryAttempt++;
         var retryDelay = Math.Pow(2, Math.Min(6, rewardedRetryAttempt));
 
-        if (App.executionDelayService != null)
+        if (Global.instance != null)
         {
-            App.executionDelayService.Execute(retryDelay, () =>
+            Global.instance.invokeWithDelay((float) retryDelay, () =>
             {
                 MaxSdk.LoadRewardedAd(adUnitId_);
             });
@@ -135,7 +144,11 @@ public static class Ads
     {
 
         var error = $"[{adUnitId_}] AdsManager displayFail: {errorCode}"; Log(error);
+        AudioListener.volume = 1.0f;
 
+        foreach (var li in _rewardedListeners.ToArray())
+            if (li != null)
+                li.OnRewardedAdsDidFinish(currentRewardedPlacement, ShowAdsResult.Failed);
 
         // AppLovin recommends that you load the next ad.
         MaxSdk.LoadRewardedAd(adUnitId_);
@@ -146,7 +159,6 @@ public static class Ads
     public static void ShowRewarded(string placementID)
     {
         currentRewardedPlacement = placementID;
-        if (YgServices.instance.NO_ADS == false)
         {
             AudioListener.volume = 0.0f;
 
@@ -161,11 +173,6 @@ public static class Ads
 
             MaxSdk.ShowRewardedAd(MAX_REWARDED_ID);
         }
-        else
-        {
-            OnRewardedAdReceivedRewardEvent(placementID, default);
-            OnRewardedAdHiddenEvent(placementID);
-        }
     }
 
 
@@ -177,7 +184,7 @@ public static class Ads
 
 
 
-        foreach (var li in _rewardedListeners)
+        foreach (var li in _rewardedListeners.ToArray())
             if (li != null)
                 li.OnRewardedAdsReady(currentRewardedPlacement);
 
@@ -194,9 +201,10 @@ public static class Ads
     {
         var error = $"[{adUnitId_}] AdsManager hide";
         Log(error);
+        AudioListener.volume = 1.0f;
 
 
-        foreach (var li in _rewardedListeners)
+        foreach (var li in _rewardedListeners.ToArray())
             if (li != null)
                 li.OnRewardedAdsDidFinish(currentRewardedPlacement, ShowAdsResult.Finished);
 
@@ -210,10 +218,11 @@ public static class Ads
         // The rewarded ad displayed and the user should receive the reward.
         var error = $"[{adUnitId_}] AdsManager_complete ### reward:{reward.Label}";
         Log(error);
+        Analytics.AdComplete(true, UnityEngine.Analytics.AdvertisingNetwork.None, currentRewardedPlacement);
 
 
 
-        foreach (var li in _rewardedListeners)
+        foreach (var li in _rewardedListeners.ToArray())
             if (li != null)
                 li.OnRewardedAdsDidReward(currentRewardedPlacement);
     }
@@ -254,9 +263,9 @@ public static class Ads
 
         var retryDelay = Math.Pow(2, Math.Min(6, interstitialRetryAttempt));
 
-        if (App.executionDelayService != null)
+        if (Global.instance != null)
         {
-            App.executionDelayService.Execute(retryDelay, () => { MaxSdk.LoadInterstitial(adUnitId_); });
+            Global.instance.invokeWithDelay((float) retryDelay, () => { MaxSdk.LoadInterstitial(adUnitId_); });
         }
         else
         {
@@ -267,6 +276,8 @@ public static class Ads
     private static void InterstitialFailedToDisplayEvent(string adUnitId_, int errorCode)
     {
         // Interstitial ad failed to display. AppLovin recommends that you load the next ad.
+        AudioListener.volume = 1.0f;
+        PauseSystem.RemoveActiveScreen();
         MaxSdk.LoadInterstitial(adUnitId_);
     }
 
@@ -276,7 +287,6 @@ public static class Ads
     {
 
         PauseSystem.AddActiveScreen();
-        if (YgServices.instance.NO_ADS == false)
         {
             AudioListener.volume = 0.0f;
 
@@ -292,15 +302,13 @@ public static class Ads
                 MaxSdk.ShowInterstitial(MAX_INTERSTITIAL_ID);
             }
         }
-        else
-        {
-            OnInterstitialHiddenEvent(placementID);
-        }
     }
 
     private static void OnInterstitialHiddenEvent(string adUnitId_)
     {
         lastRewardedShow = DateTime.UtcNow;
+        AudioListener.volume = 1.0f;
+        Analytics.AdComplete(false, UnityEngine.Analytics.AdvertisingNetwork.None, currentInterstitialPlacement);
         PauseSystem.RemoveActiveScreen();
         // Interstitial ad is hidden. Pre-load the next ad
         MaxSdk.LoadInterstitial(adUnitId_);

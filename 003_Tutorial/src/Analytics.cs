@@ -36,6 +36,8 @@ public static class Analytics
     public static void Init(List<IAnalyticsImplementation> services)
     {
         _services = services;
+        foreach (var service in _services)
+            service.Init();
     }
 
     #region Events
@@ -43,97 +45,97 @@ public static class Analytics
     public static void Research(string id)
     {
         foreach (var service in _services)
-            service.SendEvent(RESEARCH_ID, ("research", id));
+            service.Research(id);
     }
 
     public static void Upgrade(string id, int level)
     {
         foreach (var service in _services)
-            service.SendEvent(UPGRADE_ID, ("research", id), ("level", level.ToString()));
+            service.Upgrade(id, level);
     }
 
     public static void EngineerSent(int stationId)
     {
         foreach (var service in _services)
-            service.SendEvent(ENGINEER_SENT_ID, ("station_id", stationId.ToString()));
+            service.EngineerSent(stationId);
     }
 
     public static void Ascension(int value)
     {
         foreach (var service in _services)
-            service.SendEvent(ASCENSION_ID, ("iteration", value.ToString()));
+            service.Ascension(value);
     }
 
     public static void StationBought(int id, bool isPaid)
     {
         foreach (var service in _services)
-            service.SendEvent(STATION_BOUGHT_ID, ("station_id", id.ToString()), ("paid", isPaid ? "1" : "0"));
+            service.StationBought(id, isPaid);
     }
 
     public static void TutorialStart(string tutorialId)
     {
         foreach (var service in _services)
-            service.SendEvent(TUTORIAL_START_ID, ("tutorial_id", tutorialId));
+            service.TutorialStart(tutorialId);
     }
 
     public static void TutorialStep(int step, string tutorialId)
     {
         foreach (var service in _services)
-            service.SendEvent(TUTORIAL_STEP_ID, ("tutorial_id", tutorialId), ("step", step.ToString()));
+            service.TutorialStep(step, tutorialId);
     }
 
     public static void TutorialComplete(string tutorialId)
     {
         foreach (var service in _services)
-            service.SendEvent(TUTORIAL_COMPLETE_ID, ("tutorial_id", tutorialId));
+            service.TutorialComplete(tutorialId);
     }
 
     public static void TutorialSkip(string tutorialId)
     {
         foreach (var service in _services)
-            service.SendEvent(TUTORIAL_SKIP_ID, ("tutorial_id", tutorialId));
+            service.TutorialSkip(tutorialId);
     }
 
     public static void FirstInteraction(string actionId)
     {
         foreach (var service in _services)
-            service.SendEvent(FIRST_INTERACTION, ("action_id", actionId));
+            service.FirstInteraction(actionId);
     }
 
     public static void StoreOpened(StoreId store, string window = "")
     {
         foreach (var service in _services)
-            service.SendEvent(STORE_OPENED_ID, ("store_id", store.ToString()), ("window", window));
+            service.StoreOpened(store, window);
     }
 
     public static void StoreItemClick(StoreId store, string itemId, decimal amount, string currency)
     {
         foreach (var service in _services)
-            service.SendEvent(STORE_ITEM_CLICK_ID, ("store_id", store.ToString()), ("item", itemId), ("amount", amount.ToString()), ("currency", currency));
+            service.StoreItemClick(store, itemId, amount, currency);
     }
 
     public static void Transaction(string productId, string sku_store, decimal amount, string currency, string transactionID, string valRe)
     {
         foreach (var service in _services)
-            service.SendEvent(TRANSACTION_ID, ("productId", productId), ("product_id", sku_store), ("amount", amount.ToString()), ("currency", currency), ("transaction_id", transactionID));
+            service.Transaction(productId, sku_store, amount, currency, transactionID);
     }
 
     public static void AdStart(bool rewarded, UnityEngine.Analytics.AdvertisingNetwork network, string placementId)
     {
         foreach (var service in _services)
-            service.SendEvent(AD_START_ID, ("rewarded", rewarded ? "1" : "0"), ("network", network.ToString()), ("placement",placementId));
+            service.AdStart(rewarded, network, placementId);
     }
 
     public static void AdComplete(bool rewarded, UnityEngine.Analytics.AdvertisingNetwork network, string placementId)
     {
         foreach (var service in _services)
-            service.SendEvent(AD_COMPLETE_ID, ("rewarded", rewarded ? "1" : "0"), ("network", network.ToString()), ("placement", placementId));
+            service.AdComplete(rewarded, network, placementId);
     }
 
     public static void AdSkip(bool rewarded, UnityEngine.Analytics.AdvertisingNetwork network, string placementId)
     {
         foreach (var service in _services)
-            service.SendEvent(AD_SKIP_ID, ("rewarded", rewarded ? "1" : "0"), ("network", network.ToString()), ("placement", placementId));
+            service.AdSkip(rewarded, network, placementId);
     }
 
     /// <summary>

@@ -29,32 +29,31 @@ public class AnalyticsListener :
 	}
 
 	public void OnAnyResearch(GameEntity entity, string id) {
-		if (entity.isResearch) {
-			Analytics.instance.research(id);
+		if (entity.hasResearch) {
+			Analytics.Research(id);
 		}
 	}
 
 	public void OnAnyUpgrade(GameEntity entity, string id, int level) {
-		if (entity.isUpgrade) {
-			Analytics.instance.upgrade(id, level);
+		if (entity.hasUpgrade) {
+			Analytics.Upgrade(id, level);
 		}
 	}
 
 	public void OnAnyEngineerSentEvent(GameEntity entity, GameEntity obstacle, bool forward) {
-		if (entity.hasUniqueId && !forward) {
-			Analytics.instance.engineerSent(entity.uniqueId.value);
+		if (entity.hasPosition && !forward) {
+			Analytics.EngineerSent(entity.position.stationId);
 		}
 	}
 
 	public void OnAscension(GameEntity entity, int value) {
-		Analytics.instance.ascension(value);
-		AnalyticsTracker.instance.devResetState();
-		MapEventTracker.instance.devResetState();
+		Analytics.Ascension(value);
+		AnalyticsTracker.instance?.devResetState();
 	}
 
 	public void OnAnyStation(GameEntity entity, int id, bool isPaid) {
-		if (entity.hasAnyStation) {
-			Analytics.instance.stationBought(id, isPaid);
+		if (entity.hasStation) {
+			Analytics.StationBought(id, isPaid);
 		}
 	}
 }

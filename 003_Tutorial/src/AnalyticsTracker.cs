@@ -24,13 +24,13 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	private void Start() {
 		init();
 		load();
-		AdsManager.instance.addListener(this);
+		Ads.AddListener(this);
 	}
 
 	public void init() {
-		onSave += Analytics.instance.save;
+		onSave += store;
 		
-		state.SessionStarted += NumberState.logicFrom(delegate(int a, int b) {
+		AnalyticsState.SessionStartedChanged += (delegate(int a, int b) {
 			long time = getTime();
 			
 			if (2 == b) {
@@ -48,23 +48,23 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 				MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(90,"user_become_paying");
 #endif
 			} else if (a > 3 && a <= 6) {
-				MetricaManager.ReportEvent("day 1 institutional players");
+				Analytics.Custom("day 1 institutional players");
 			} else if (a > 6) {
-				MetricaManager.ReportEvent("day 1 regular players");
+				Analytics.Custom("day 1 regular players");
 			}
 		});
 		
-		state.SessionPlayed += NumberState.logicFrom(delegate(int a, int b) {
+		AnalyticsState.SessionPlayedChanged += (delegate(int a, int b) {
 			long diff = (getTime() - state.FirstSessionEnded) / DAY;
 
 			if (diff == 1) {
 				long session_total_played = a;
 				if (session_total_played <= 3) {
-					MetricaManager.ReportEvent("day 1 new players");
+					Analytics.Custom("day 1 new players");
 				} else if (session_total_played > 3 && session_total_played <= 6) {
-					MetricaManager.ReportEvent("day 1 institutional players");
+					Analytics.Custom("day 1 institutional players");
 				} else if (session_total_played > 6) {
-					MetricaManager.ReportEvent("day 1 regular players");
+					Analytics.Custom("day 1 regular players");
 				}
 #if MAX_SDK_PRESENT
 				if (session_total_played > 23) {
@@ -115,6 +115,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	}
 
 	private void nextSession() {
+		if (state == null) load();
 		long now = getTime();
 		long last = state.SessionLastPlayed;
 		
@@ -132,6 +133,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 
 	private void save() {
 		state.SessionPlayed++;
+		onSave?.Invoke();
 	}
 
 	private void Update() {
@@ -155,7 +157,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	public void OnRewardedAdsDidReward(string id) { }
 
 	public void OnRewardedAdsDidFinish(string id, ShowAdsResult showResult) {
-		if (id == SystemManager.instance.getEnvironmentSettings().AdsRewardedAutoMining) {
+		if (showResult == ShowAdsResult.Finished) {
 			state.PlacementShown++;
 		}
 	}
@@ -166,11 +168,11 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	}
 
 	public void eventReset() {
-		MetricaManager.ReportEvent("reset");
+		Analytics.Custom("reset");
 	}
 
 	public void eventLevelUp(int level) {
-		MetricaManager.ReportEvent("levelup", string.Concat("{\"to\":", level, "}"));
+		Analytics.Custom("levelup", "to", level.ToString());
 	}
 
 	public void OnRewardedAdsReady(string id) { }

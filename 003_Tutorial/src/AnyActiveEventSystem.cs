@@ -7,6 +7,12 @@ public sealed partial class AnyActiveEventSystem : ReactiveSystem<GameEntity> {
     readonly List<GameEntity> _entityBuffer;
     readonly List<IAnyActiveListener> _listenerBuffer;
 
+    public AnyActiveEventSystem(Contexts contexts) : base(contexts.game) {
+        _listeners = contexts.game.GetGroup(GameMatcher.AnyActiveListener);
+        _entityBuffer = new List<GameEntity>();
+        _listenerBuffer = new List<IAnyActiveListener>();
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
         return context.CreateCollector(GameMatcher.Active.Added());
     }

@@ -7,6 +7,12 @@ public sealed partial class AnyBuildingEventSystem : ReactiveSystem<GameEntity> 
     readonly List<GameEntity> _entityBuffer;
     readonly List<IAnyBuildingListener> _listenerBuffer;
 
+    public AnyBuildingEventSystem(Contexts contexts) : base(contexts.game) {
+        _listeners = contexts.game.GetGroup(GameMatcher.AnyBuildingListener);
+        _entityBuffer = new List<GameEntity>();
+        _listenerBuffer = new List<IAnyBuildingListener>();
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
         return context.CreateCollector(GameMatcher.Building.Added());
     }
@@ -22,7 +28,7 @@ public sealed partial class AnyBuildingEventSystem : ReactiveSystem<GameEntity> 
                 _listenerBuffer.Clear();
                 _listenerBuffer.AddRange(listenerEntity.anyBuildingListener.value);
                 foreach (var listener in _listenerBuffer) {
-                    listener.OnAnyBuilding(e, component.value);
+                    listener.OnAnyBuilding(e, component.id, component.type);
                 }
             }
         }

@@ -7,6 +7,12 @@ public sealed partial class AnyBuildingProtoEventSystem : ReactiveSystem<GameEnt
     readonly List<GameEntity> _entityBuffer;
     readonly List<IAnyBuildingProtoListener> _listenerBuffer;
 
+    public AnyBuildingProtoEventSystem(Contexts contexts) : base(contexts.game) {
+        _listeners = contexts.game.GetGroup(GameMatcher.AnyBuildingProtoListener);
+        _entityBuffer = new List<GameEntity>();
+        _listenerBuffer = new List<IAnyBuildingProtoListener>();
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
         return context.CreateCollector(GameMatcher.BuildingProto.Added());
     }
@@ -22,7 +28,8 @@ public sealed partial class AnyBuildingProtoEventSystem : ReactiveSystem<GameEnt
                 _listenerBuffer.Clear();
                 _listenerBuffer.AddRange(listenerEntity.anyBuildingProtoListener.value);
                 foreach (var listener in _listenerBuffer) {
-                    listener.OnAnyBuildingProto(e, component.value);
+                    listener.OnAnyBuildingProto(e, component.id, component.isUnlocked, component.lifetimeSeconds,
+                        component.visualUpgradeLevel, component.production);
                 }
             }
         }

@@ -7,12 +7,18 @@ public sealed partial class AnyBuildingRemovedEventSystem : ReactiveSystem<GameE
     readonly List<GameEntity> _entityBuffer;
     readonly List<IAnyBuildingRemovedListener> _listenerBuffer;
 
+    public AnyBuildingRemovedEventSystem(Contexts contexts) : base(contexts.game) {
+        _listeners = contexts.game.GetGroup(GameMatcher.AnyBuildingRemovedListener);
+        _entityBuffer = new List<GameEntity>();
+        _listenerBuffer = new List<IAnyBuildingRemovedListener>();
+    }
+
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context) {
-        return context.CreateCollector(GameMatcher.DestroyEntity.Added());
+        return context.CreateCollector(new TriggerOnEvent<GameEntity>(GameMatcher.Building, GroupEvent.Removed));
     }
 
     protected override bool Filter(GameEntity entity) {
-        return entity.hasBuilding;
+        return !entity.hasBuilding;
     }
 
     protected override void Execute(List<GameEntity> entities) {
@@ -22,7 +28,7 @@ public sealed partial class AnyBuildingRemovedEventSystem : ReactiveSystem<GameE
                 _listenerBuffer.AddRange(listenerEntity.anyBuildingRemovedListener.value);
             }
             foreach (var listener in _listenerBuffer) {
-                listener.OnAnyBuildingRemoved(e, e.building.value);
+                listener.OnAnyBuildingRemoved(e);
             }
         }
     }

@@ -8,5 +8,5 @@ public sealed class AnyBuildingsBoostListenerComponent : IComponent
     /// <summary>
     /// Listeners for building boost changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyBuildingsBoostListener> value;
+    public List<IAnyBuildingsBoostListener> anyBuildingsBoostList;
 }

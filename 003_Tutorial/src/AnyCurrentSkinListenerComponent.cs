@@ -8,5 +8,5 @@ public sealed class AnyCurrentSkinListenerComponent : IComponent
     /// <summary>
     /// Listeners for current skin changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyCurrentSkinListener> value;
+    public List<IAnyCurrentSkinListener> anyCurrentSkinList;
 }

@@ -8,5 +8,5 @@ public sealed class AnyEnergyListenerComponent : IComponent
     /// <summary>
     /// Listeners for energy changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyEnergyListener> value;
+    public List<IAnyEnergyListener> anyEnergyList;
 }

@@ -8,5 +8,5 @@ public sealed class AnyEnergyStatsListenerComponent : IComponent
     /// <summary>
     /// Listeners for energy stats changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyEnergyStatsListener> value;
+    public List<IAnyEnergyStatsListener> anyEnergyStatsList;
 }

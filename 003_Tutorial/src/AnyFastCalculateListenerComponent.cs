@@ -8,5 +8,5 @@ public sealed class AnyFastCalculateListenerComponent : IComponent
     /// <summary>
     /// Listeners for fast-calculate changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyFastCalculateListener> value;
+    public List<IAnyFastCalculateListener> anyFastCalculateList;
 }

@@ -8,5 +8,5 @@ public sealed class AnyMoneyListenerComponent : IComponent
     /// <summary>
     /// Listeners for money changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyMoneyListener> value;
+    public List<IAnyMoneyListener> anyMoneyList;
 }

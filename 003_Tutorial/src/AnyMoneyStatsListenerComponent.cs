@@ -8,5 +8,5 @@ public sealed class AnyMoneyStatsListenerComponent : IComponent
     /// <summary>
     /// Listeners for money stats changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyMoneyStatsListener> value;
+    public List<IAnyMoneyStatsListener> anyMoneyStatsList;
 }

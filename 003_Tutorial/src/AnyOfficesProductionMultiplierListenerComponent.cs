@@ -8,5 +8,5 @@ public sealed class AnyOfficesProductionMultiplierListenerComponent : IComponent
     /// <summary>
     /// Listeners for office production multiplier changes; null until assigned.
     /// </summary>
-    public List<IAnyOfficesProductionMultiplierListener> value;
+    public List<IAnyOfficesProductionMultiplierListener> anyOfficesProductionMultiplierList;
 }

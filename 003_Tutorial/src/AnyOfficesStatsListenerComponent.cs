@@ -8,5 +8,5 @@ public sealed class AnyOfficesStatsListenerComponent : IComponent
     /// <summary>
     /// Listeners for office stats changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyOfficesStatsListener> value;
+    public List<IAnyOfficesStatsListener> anyOfficesStatsList;
 }

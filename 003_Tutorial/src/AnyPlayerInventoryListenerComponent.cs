@@ -8,5 +8,5 @@ public sealed class AnyPlayerInventoryListenerComponent : IComponent
     /// <summary>
     /// Listeners for player inventory changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyPlayerInventoryListener> value;
+    public List<IAnyPlayerInventoryListener> anyPlayerInventoryList;
 }

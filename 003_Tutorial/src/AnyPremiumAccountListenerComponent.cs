@@ -8,5 +8,5 @@ public sealed class AnyPremiumAccountListenerComponent : IComponent
     /// <summary>
     /// Listeners for premium account changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyPremiumAccountListener> value;
+    public List<IAnyPremiumAccountListener> anyPremiumAccountList;
 }

@@ -8,5 +8,5 @@ public sealed class AnyScienceListenerComponent : IComponent
     /// <summary>
     /// Listeners for science changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyScienceListener> value;
+    public List<IAnyScienceListener> anyScienceList;
 }

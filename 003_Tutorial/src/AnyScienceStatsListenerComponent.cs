@@ -8,5 +8,5 @@ public sealed class AnyScienceStatsListenerComponent : IComponent
     /// <summary>
     /// Listeners for science stats changes; null until a list is assigned.
     /// </summary>
-    public List<IAnyScienceStatsListener> value;
+    public List<IAnyScienceStatsListener> anyScienceStatsList;
 }

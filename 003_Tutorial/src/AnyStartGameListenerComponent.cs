@@ -8,5 +8,5 @@ public sealed class AnyStartGameListenerComponent : IComponent
     /// <summary>
     /// Listeners for start-game events; null until a list is assigned.
     /// </summary>
-    public List<IAnyStartGameListener> value;
+    public List<IAnyStartGameListener> anyStartGameList;
 }

@@ -20,4 +20,5 @@ public class AppsFlyerAnalytics :
 	public void LevelUp(int level) { }
 	public void Custom(string id) { }
 	public void Custom(string id, string p1, string v1, string p2, string v2, string p3, string v3) { }
+	public void CustumEvent(string id, System.Collections.Generic.Dictionary<string, object> data) { }
 }

@@ -29,7 +29,7 @@ public partial class AppsFlyerObjectScript : MonoBehaviour, IAppsFlyerConversion
 				AppsFlyer.CallbackStringToDictionary(conversionData);
 
 			if (conversionDataDictionary.TryGetValue("install_time", out object deepLink)) {
-				SystemManager.instance.getDeviceSettings().InstallTime = (string) deepLink;
+				PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) deepLink);
 			}
 		}
 	}
@@ -44,7 +44,7 @@ public partial class AppsFlyerObjectScript : MonoBehaviour, IAppsFlyerConversion
 
 		if (attributionDataDictionary.TryGetValue("install_time", out object deepLink)) {
 			update(attributionDataDictionary);
-			SystemManager.instance.getDeviceSettings().InstallTime = (string) deepLink;
+			PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) deepLink);
 		}
 	}
 

@@ -8,4 +8,7 @@ using Entitas.CodeGeneration.Attributes;
 public sealed class AscensionComponent : IComponent
 {
     public int value;
+
+    // The generated entity code writes the fields under these names.
+    public int Value { get => this.value; set => this.value = value; }
 }

@@ -22,6 +22,7 @@ public class AscensionLoadingWindow : MonoBehaviour, IStateLoader
 
     public void Init(int value)
     {
+        _state = FSM.instance.GetState<AscensionLoadingState>();
         text.text = "loading... " + value;
         slider.value = value;
         StartCoroutine(WaitCoroutine());
@@ -42,6 +43,7 @@ public class AscensionLoadingWindow : MonoBehaviour, IStateLoader
 
     public void StateLoaded()
     {
-        _state.Exit();
+        if (FSM.instance.CurrentState == _state)
+            FSM.instance.PopState();
     }
 }

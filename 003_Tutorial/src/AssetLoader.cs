@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.ResourceManagement.AsyncOperations;
 
 /// <summary>
-/// T is the loaded asset type; S describes which asset to load.
+/// S describes which asset to load; T is the loaded asset type.
 /// </summary>
-public abstract class AssetLoader<T,S> {
+public abstract class AssetLoader<S,T> {
 	/// <summary>
 	/// Loading is asynchronous; the asset is read from the handle once complete.
 	/// </summary>

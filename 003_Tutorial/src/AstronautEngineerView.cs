@@ -17,7 +17,7 @@ public class AstronautEngineerView : FOView
         
         if (_animationRoutine != null)
         {
-            _game.coroutine.Stop(_animationRoutine);
+            StopCoroutine(_animationRoutine);
         }
 
         var hasAnimator = TryGetComponent<Animator>(out var animator);
@@ -28,7 +28,7 @@ public class AstronautEngineerView : FOView
         {
             animator.enabled = true;
         
-            _animationRoutine = _game.coroutine.Run(IdleRoutine(), "PlayTargetAnimation");
+            _animationRoutine = StartCoroutine(IdleRoutine());
         }
             
     }
@@ -46,10 +46,12 @@ public class AstronautEngineerView : FOView
         
         if (_animationRoutine != null)
         {
-            _game.coroutine.Stop(_animationRoutine);
+            StopCoroutine(_animationRoutine);
         }
         
-        _animationRoutine = _game.coroutine.Run(FlyForwardRoutine(from, to), "FlyForward");
+        // A coroutine runs only on an active object: the astronaut shows itself as it leaves.
+        gameObject.SetActive(true);
+        _animationRoutine = StartCoroutine(FlyForwardRoutine(from, to));
 
         return;
     }
@@ -97,10 +99,11 @@ public class AstronautEngineerView : FOView
         
         if (_animationRoutine != null)
         {
-            _game.coroutine.Stop(_animationRoutine);
+            StopCoroutine(_animationRoutine);
         }
         
-        _animationRoutine = _game.coroutine.Run(FlyBackwardRoutine(from), "FlyBack");
+        gameObject.SetActive(true);
+        _animationRoutine = StartCoroutine(FlyBackwardRoutine(from));
     }
     
     private IEnumerator FlyBackwardRoutine(Vector3 from)
@@ -124,6 +127,8 @@ public class AstronautEngineerView : FOView
         transform.localPosition = from;
         
         gameObject.SetActive(false);
+
+        OnLanded?.Invoke(this);
         
         yield break; 
     }

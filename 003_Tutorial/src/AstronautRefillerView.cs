@@ -26,7 +26,7 @@ public class AstronautRefillerView : FlyingObjectView
         LinearEaseTypes type2 = LinearEaseTypes.EaseInOutSine;
 
         _last_useFixedSpeed = _useFixedSpeed;
-        object2D.up = to - object2D.position;
+        PointUpTo(to - object2D.position);
 
         object2D.GetComponent<Animator>().speed = 0;
 
@@ -36,7 +36,7 @@ public class AstronautRefillerView : FlyingObjectView
         while (t2 > 0 && this._destroyTime + 0.1f > Time.time)
         {
             objPos = object2D.position;
-            t2 -= RealTime.deltaTime / totalTime;
+            t2 -= Time.deltaTime / totalTime;
             if (t2 < 0)
             {
                 t2 = 0;
@@ -87,7 +87,7 @@ public class AstronautRefillerView : FlyingObjectView
         Vector3 objPos = to + buildingOffset + Vector3.up * Random.Range(0, 0.1f);
         LinearEaseTypes type = LinearEaseTypes.EaseOutSine;
 
-        object2D.up = to - object2D.position;
+        PointUpTo(to - object2D.position);
 
         object2D.GetComponent<Animator>().speed = 0;
 

@@ -10,7 +10,7 @@ public class AsyncFxProxy : MonoBehaviour, ViewProxy<AnimationCallback> {
 		if (this._currentRoutine != null) {
 			this.StopCoroutine(this._currentRoutine);
 			this._currentRoutine = null;
-			this._fx.finished -= this.OnFxEnded;
+			this._fx.OnAnimEnded -= this.OnFxEnded;
 		}
 
 		this._currentRoutine = this.StartCoroutine(AsyncUtils.InstantiatePrefab(prefabRef, this));
@@ -18,15 +18,21 @@ public class AsyncFxProxy : MonoBehaviour, ViewProxy<AnimationCallback> {
 	}
 
 	public void SetPrefab(AnimationCallback prefab) {
+		if (prefab == null) {
+			this._currentRoutine = null;
+			return;
+		}
 		this._fx = Object.Instantiate(prefab, this.transform);
 		this._currentRoutine = null;
-		this._fx.finished += this.OnFxEnded;
-		this._fx.init(this._args);
+		this._fx.OnAnimEnded += this.OnFxEnded;
+		this._fx.Init(this._args);
 	}
 
 	private void OnFxEnded() {
-		this._fx.finished -= this.OnFxEnded;
-		this.StopCoroutine(this._currentRoutine);
+		this._fx.OnAnimEnded -= this.OnFxEnded;
+		if (this._currentRoutine != null) {
+			this.StopCoroutine(this._currentRoutine);
+		}
 		Object.Destroy(this._fx.gameObject);
 	}
 }

@@ -12,7 +12,7 @@ public class AsyncUtils {
             new Dictionary<Type, Dictionary<S, AsyncOperationHandle<T>>>();
 
         public AsyncOperationHandle<T> CheckRequest(AssetLoader<S, T> loader, S asset) {
-            Type state = HostFSM.instance.getState().GetType();
+            Type state = FSM.instance?.getState()?.GetType() ?? typeof(FSM);
             Dictionary<S, AsyncOperationHandle<T>> map;
 
             if (!this._requestedByStates.TryGetValue(state, out map)) {
@@ -23,7 +23,7 @@ public class AsyncUtils {
             AsyncOperationHandle<T> handle;
 
             if (!map.TryGetValue(asset, out handle)) {
-                handle = loader.Load(map, asset);
+                handle = map[asset] = loader.LoadAsset(asset);
             }
 
             return handle;
@@ -53,11 +53,11 @@ public class AsyncUtils {
     }
 
     public static IEnumerator SetSpriteToImage(AssetReference spriteRef, Image image) {
-        yield return SetSpriteToImage(spritesCache, new AssetRefLoader<UnityEngine.Sprite>(), spriteRef, image);
+        yield return SetSpriteToImage(spritesCache, new AssetReferenceLoader<UnityEngine.Sprite>(), spriteRef, image);
     }
 
     public static IEnumerator SetSpriteToImage(string path, Image image) {
-        yield return SetSpriteToImage(spritesStringCache, new PathLoader<UnityEngine.Sprite>(), path, image);
+        yield return SetSpriteToImage(spritesStringCache, new AssetPathLoader<UnityEngine.Sprite>(), path, image);
     }
 
     private static IEnumerator SetSpriteToImage<T>(AssetCache<T, Sprite> cache, AssetLoader<T, Sprite> loader, T path,
@@ -71,7 +71,7 @@ public class AsyncUtils {
     }
 
     public static IEnumerator SetSpriteToSpriteRenderer(AssetReference spriteRef, SpriteRenderer renderer) {
-        AsyncOperationHandle<Sprite> handle = spritesCache.CheckRequest(new AssetRefLoader<Sprite>(), spriteRef);
+        AsyncOperationHandle<Sprite> handle = spritesCache.CheckRequest(new AssetReferenceLoader<Sprite>(), spriteRef);
 
         yield return handle;
 
@@ -80,10 +80,11 @@ public class AsyncUtils {
 
     public static IEnumerator InstantiatePrefab<T>(AssetReference prefabRef, ViewProxy<T> content)
         where T : MonoBehaviour {
-        AsyncOperationHandle<UnityEngine.Object> handle = prefabsCache.CheckRequest(new AssetRefLoader<UnityEngine.Object>(), prefabRef);
+        AsyncOperationHandle<UnityEngine.Object> handle = prefabsCache.CheckRequest(new AssetReferenceLoader<UnityEngine.Object>(), prefabRef);
 
         yield return handle;
 
-        content.SetPrefab(handle.Result as T);
+        // A prefab loads as its GameObject; the view is the component on it.
+        content.SetPrefab(handle.Result as T ?? (handle.Result as GameObject)?.GetComponent<T>());
     }
 }

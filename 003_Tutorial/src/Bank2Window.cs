@@ -20,10 +20,12 @@ public class Bank2Window : MonoBehaviour, IAdWindow
 
 	public void Show()
 	{
+		gameObject.SetActive(true);
 	}
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	private void Start()
@@ -32,14 +34,34 @@ public class Bank2Window : MonoBehaviour, IAdWindow
 
 	public void Init(IMapLogicInfo logic, EconomicEntity economicEntity, float mult)
 	{
+		_state = FSM.instance.GetState<Bank2State>();
+		_logic = logic;
+		_entity = economicEntity;
+		UpdateCurrentUpgrades(mult);
 	}
 
 	public void UpdateCurrentUpgrades(float multiplier)
 	{
+		currentImprovesText.text = Localization.GetBankCurrentOfficesUpgrade(multiplier);
+	}
+
+	public void OnOfficesUpgradeClick()
+	{
+		_state.OnOfficesUpgradeClick();
 	}
 
 	private void Update()
 	{
+	}
+
+	private WindowState _adState;
+
+	public WindowState State => _adState;
+
+	public void SetState(WindowState state)
+	{
+		_adState = state;
+		UpdateAdButton(state == WindowState.Unviewed);
 	}
 
 	public void UpdateAdButton(bool isReady)
@@ -48,5 +70,7 @@ public class Bank2Window : MonoBehaviour, IAdWindow
 
 	public void OnCloseClick()
 	{
+		if (FSM.instance.CurrentState == _state)
+			FSM.instance.PopState();
 	}
 }

@@ -41,10 +41,12 @@ public class Bank3Window : MonoBehaviour, IAdWindow
 
 	public void Show()
 	{
+		gameObject.SetActive(true);
 	}
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	private void Start()
@@ -53,10 +55,30 @@ public class Bank3Window : MonoBehaviour, IAdWindow
 
 	public void Init(IMapLogicInfo logic, EconomicEntity buildingsBoostEntity)
 	{
+		_state = FSM.instance.GetState<Bank3State>();
+		_logic = logic;
+		_boostEntity = buildingsBoostEntity;
+		inappPurchase.PredefinedProductID = IAPGoods.buildings_boost;
+		inappPurchase.Init();
+	}
+
+	public void OnShowAdsClick()
+	{
+		_state.ShowAdsClick();
 	}
 
 	private void Update()
 	{
+	}
+
+	private WindowState _adState;
+
+	public WindowState State => _adState;
+
+	public void SetState(WindowState state)
+	{
+		_adState = state;
+		UpdateAdButton(state == WindowState.Unviewed);
 	}
 
 	public void UpdateAdButton(bool isReady)
@@ -65,5 +87,7 @@ public class Bank3Window : MonoBehaviour, IAdWindow
 
 	public void OnCloseClick()
 	{
+		if (FSM.instance.CurrentState == _state)
+			FSM.instance.PopState();
 	}
 }

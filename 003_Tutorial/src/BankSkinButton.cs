@@ -38,13 +38,20 @@ public class BankSkinButton : MonoBehaviour
         SetSkinState(state);
     }
 
+    public void SetDiscount(int discount)
+    {
+        discountGameObject.gameObject.SetActive(discount != 0);
+        if (discount != 0)
+            discountText.text = $"-{discount}%";
+    }
+
     public void SetSkinState(SkinButtonState state)
     {
         _state = state;
         
         switch (state)
         {
-            case SkinButtonState.Chosen:
+            case SkinButtonState.Active:
                 Debug.Log("what???");
                 billingButton.gameObject.SetActive(false);
                 
@@ -55,7 +62,7 @@ public class BankSkinButton : MonoBehaviour
                 greyButton.SetActive(true);
                 break;
             
-            case SkinButtonState.Unchosen:
+            case SkinButtonState.Bought:
                 billingButton.gameObject.SetActive(true);
 
                 boughtImage.SetActive(true);

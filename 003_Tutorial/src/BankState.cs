@@ -7,34 +7,61 @@ public class BankState : MapDerivedState<BankUI>, IAnyCurrentSkinListener, IAnyP
 
 	protected override void OnEntered()
 	{
+		base.OnEntered();
+		Analytics.StoreOpened(Analytics.StoreId.Bank);
+
+		_listener = Contexts.sharedInstance.economic.CreateEntity();
+		_listener.AddAnyCurrentSkinListener(this);
+		_listener.AddAnyPremiumAccountListener(this);
+
+		ui.Show();
+		UpdateButtons();
 	}
 
 	public override void Exit()
 	{
+		_listener?.Destroy();
+		_listener = null;
+		base.Exit();
 	}
 
 	private void UpdateButtons()
 	{
+		ui.window.button1.SetSkinState(GetSkinState(SkinType.Skin1));
+		ui.window.button2.SetSkinState(GetSkinState(SkinType.Skin2));
+		ui.window.button3.SetSkinState(GetSkinState(SkinType.Skin3));
 	}
 
 	private SkinButtonState GetSkinState(SkinType skin)
 	{
-		return default(SkinButtonState);
+		return MenuState.GetSkinState(skin);
 	}
 
 	public void OnSetSkin(SkinType type)
 	{
+		if (GetSkinState(type) != SkinButtonState.NotBought)
+		{
+			Logic.PlayerSetCurrentSkin(type);
+			return;
+		}
+
+		var product = Iaps.GetProduct(MenuState.GetSkinProductId(type));
+		if (product != null)
+			Iaps.initiatePurchase(product);
 	}
 
 	public void OnAnyCurrentSkin(EconomicEntity entity, SkinType value)
 	{
+		UpdateButtons();
 	}
 
 	public void OnAnyPremiumAccount(EconomicEntity entity, int level)
 	{
+		UpdateButtons();
 	}
 
 	public void CheatBuy(Product product)
 	{
+		Logic.CheatPurchase(product);
 	}
 }

@@ -2,10 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using UnityEngine;
 using UnityEngine.UI;
+using static Analytics;
 using TMPro;
 using UnityEngine.Purchasing;
-using Analytics;
-
 public class BillingButton : MonoBehaviour
 {
     public StoreId storeId;
@@ -33,39 +32,38 @@ public class BillingButton : MonoBehaviour
     void onClick2()
     {
         var m_productId = String.IsNullOrEmpty(customProductId) ? PredefinedProductID : customProductId;
-        Log.Info(this, "Click on BillingButton with productID: " + m_productId);
+        Debug.Log("Click on BillingButton with productID: " + m_productId);
 
         if (!string.IsNullOrEmpty(m_productId))
         {
-            storeId = !string.IsNullOrEmpty(customProductId) ? StoreId.overlay : storeId;
-
             try
             {
-                var product = CodelessIAPStoreListener.Instance.StoreController.products.WithID(m_productId);
+                var product = Iaps.GetProduct(m_productId);
                 if (product != null)
                 {
+                    Analytics.StoreItemClick(storeId, m_productId, product.metadata.localizedPrice, product.metadata.isoCurrencyCode);
                     if (!string.IsNullOrEmpty(customProductId))
                     {
-                        CodelessIAPStoreListener.Instance.InitiatePurchase(m_productId, type: PaymentType.OfferWall);
+                        Iaps.initiatePurchase(product);
                         return;
                     }
 
-                    CodelessIAPStoreListener.Instance.InitiatePurchase(m_productId);
+                    Iaps.initiatePurchase(product);
                 }
                 else
                 {
-                    Log.Error(this, String.Format("CodelessIAPButton.OnClick: FAIL. Cannot purchase, product not found: {0}", m_productId));
+                    Debug.LogError(String.Format("CodelessIAPButton.OnClick: FAIL. Cannot purchase, product not found: {0}", m_productId));
                 }
             }
             catch (Exception)
             {
-                Log.Error(this, "CodelessIAPButton.OnClick: FAIL. Exception in parsing of purchase data. productId: " + m_productId);
+                Debug.LogError("CodelessIAPButton.OnClick: FAIL. Exception in parsing of purchase data. productId: " + m_productId);
                 throw;
             }
         }
         else
         {
-            Log.Error(this, "There is no current store listener");
+            Debug.LogError("There is no current store listener");
         }
     }
     public Button.ButtonClickedEvent onClick => _button.onClick;
@@ -76,7 +74,7 @@ public class BillingButton : MonoBehaviour
 
         if (null == TextPrice.text || TextPrice.text.Equals(""))
         {
-            if (CodelessIAPStoreListener.hasSavedProduct)
+            if (getProduct() != null)
             {
                 var p = getProduct();
                 if (p != null)
@@ -86,7 +84,7 @@ public class BillingButton : MonoBehaviour
                 }
                 else
                 {
-                    Log.Warning(this, "BillingButtton.getProduct: NULL from CodelessIAPStoreListener!");
+                    Debug.LogWarning("BillingButtton.getProduct: NULL from CodelessIAPStoreListener!");
                 }
             }
             else
@@ -94,7 +92,6 @@ public class BillingButton : MonoBehaviour
                 if (!String.IsNullOrEmpty(productId))
                 {
                     TextPrice.text = "";
-                    CodelessIAPStoreListener.Instance.discountRegisterListener(productId, TextPrice);
                 }
             }
         }
@@ -111,6 +108,6 @@ public class BillingButton : MonoBehaviour
 
     public Product getProduct()
     {
-        return CodelessIAPStoreListener.Instance.StoreController.products.WithID(PredefinedProductID);
+        return Iaps.GetProduct(PredefinedProductID);
     }
 }

@@ -14,4 +14,8 @@ public sealed class BuildingComponent : IComponent
     /// </summary>
     [EntityIndex]
     public BuildingType type;
+
+    // The generated entity code writes the fields under these names.
+    public string Id { get => this.id; set => this.id = value; }
+    public BuildingType Type { get => this.type; set => this.type = value; }
 }

@@ -10,5 +10,6 @@ public class BuildingDrawerToolUIControl : ToolUIControl
     public void Init(BuildingData data, AssetReference iconRef)
     {
         this.data = data;
+        Init(iconRef);
     }
 }

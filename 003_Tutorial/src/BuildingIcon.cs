@@ -57,6 +57,6 @@ public class BuildingIcon : MonoBehaviour
     IEnumerator SetBackCoroutine(AssetReference asset)
     {
         back.enabled = true;
-        yield return icon.InitWithImage(asset);
+        yield return AsyncUtils.SetSpriteToImage(asset, icon);
     }
 }

@@ -9,4 +9,9 @@ public sealed class BuildingRemovedInfoComponent : IComponent
     public int stationId;
 
     public GameEntity e;
+
+    // The generated entity code writes the fields under these names.
+    public string Id { get => this.id; set => this.id = value; }
+    public int StationId { get => this.stationId; set => this.stationId = value; }
+    public GameEntity E { get => this.e; set => this.e = value; }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 public class BuildingView : MonoBehaviour
@@ -20,6 +21,9 @@ public class BuildingView : MonoBehaviour
     private AnimationCallback _destroyFx;
 
     protected BuildingData _data;
+
+    /// <summary>The visual level of the building's kind, as its proto entity tells.</summary>
+    protected int VisualUpgradeLevel => _proto != null && _proto.hasBuildingProto ? _proto.buildingProto.visualUpgradeLevel : 0;
     
     private void Awake()
     {
@@ -31,36 +35,25 @@ public class BuildingView : MonoBehaviour
         this._logic = logic;
         this._game = contexts.game;
         this._entity = entity;
-        this._proto = _game.GetEntityWithId(entity.planet.planetId + entity.building.built.id);
+        this._proto = _game.GetEntitiesWithBuildingProto(entity.building.id).FirstOrDefault();
         this._data = data;
 
         _isDestroyed = false;
 
-        if (this._data != null)
+        if (this._data != null && sprite != null)
         {
-            Sprite spriteFront = mapView.mapSkin.getSpriteById(this._data.id);
+            // The building's art is the sprite its prefab (for its visual level) carries.
+            Sprite spriteFront = sprite.sprite;
             if (spriteFront != null)
             {
-                this._entity.ReplaceSpriteRenderer(new Vec2(sprite.transform.localScale.x, Mathf.Abs(sprite.transform.localScale.y)), spriteFront.name);
                 sprite.sprite = spriteFront;
-                BoundsInt bounds = this._logic.ViewOrigin;
-                sprite.transform.localScale = new Vector3(bounds.size.z, bounds.size.z, 1);
-                _entity.gameObject.height = this.sprite.bounds.size.y;
-                _entity.gameObject.width = this.sprite.bounds.size.x;
                 sprite.transform.localPosition = new Vector3((sprite.bounds.size.x - 1f) / -2f + 0.5f,
                     0,
                     0);
-
-                _entity.viewGameObject.value = gameObject;
-                _entity.viewGameObject.spriteRenderer = sprite;
             }
             else
             {
-                this._entity.ReplaceSpriteRenderer(new Vec2(sprite.transform.localScale.x, sprite.transform.localScale.y));
-                sprite.sprite = CacheSystem.GetCachedOperationById(DataBase.RUINS_ID, mapView.mapSkin, false);
-                BoundsInt bounds = this._logic.ViewOrigin;
-                sprite.transform.localScale = new Vector3(bounds.size.z, bounds.size.z, bounds.size.z);
-                sprite.transform.localPosition = new Vector3(-(bounds.size.z - 1f) / 2f + 0.5f,
+                sprite.transform.localPosition = new Vector3(-(_data.size.x - 1f) / 2f + 0.5f,
                     0,
                     0);
             }
@@ -69,7 +62,6 @@ public class BuildingView : MonoBehaviour
             {
                 AnimateBuild();
             }
-            _game.ReplaceGlobalVersion(_game.globalVersion.value + 0.001);
         }
     }
 
@@ -109,8 +101,8 @@ public class BuildingView : MonoBehaviour
             callback2.Init(new object[]
             {
                 null,
-                new Vector3(((Vector2)_entity.position.origin).x, 0f, ((Vector2)_entity.position.origin).y),
-                _entity.size.value
+                transform.position,
+                _data != null ? _data.size : new Point(1, 1)
             });
             return;
         }

@@ -34,11 +34,12 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
                 
         entity.Subscribe(this);
 
-        var asset = _mapView.mapSkin.buildingViewOf(data.id, _data.visualUpgradeLevel);
-
-        TryToRequestRefill(entity.position.transform);
+        var asset = _data != null ? _data.getPrefab(VisualUpgradeLevel) : null;
+        _visualUpgradeLevel = VisualUpgradeLevel;
             
         _viewPrefabAsset = asset;
+        if (_viewPrefabAsset != null && isActiveAndEnabled)
+            _loadPrefabRoutine = StartCoroutine(AsyncUtils.InstantiatePrefab(_viewPrefabAsset, this));
     }
 
     public void setState(BuildingState state)
@@ -46,28 +47,28 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
         if (state != _state)
         {
             _state = state;
-            if (state == BuildingState.NO_ENERGY)
+            if (state == BuildingState.Zzz)
             {
                 if (animatorZzz != null) animatorZzz.SetBool("active", true);
                 if (stateLightning != null) stateLightning.SetActive(false);
                 if (stateSparks != null) stateSparks.SetActive(false);
                 if (stateExclamation != null) stateExclamation.SetActive(false);
             }
-            else if (state == BuildingState.OFF)
+            else if (state == BuildingState.Lightning)
             {
                 if (animatorZzz != null) animatorZzz.SetBool("active", false);
                 if (stateLightning != null) stateLightning.SetActive(true);
                 if (stateSparks != null) stateSparks.SetActive(false);
                 if (stateExclamation != null) stateExclamation.SetActive(false);
             }
-            else if(state == BuildingState.WITHOUT_ORE)
+            else if(state == BuildingState.Exclamation)
             {
                 if (animatorZzz != null) animatorZzz.SetBool("active", true);
                 if (stateExclamation != null) stateExclamation.SetActive(true);
                 if (stateSparks != null) stateSparks.SetActive(false);
                 if (stateLightning != null) stateLightning.SetActive(false);
             }
-            else if(state == BuildingState.CONVERTING)
+            else if(state == BuildingState.Sparks)
             {
                 if (animatorZzz != null) animatorZzz.SetBool("active", false);
                 if (stateLightning != null) stateLightning.SetActive(false);
@@ -79,6 +80,7 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
 
     public void SetPrefab(BuildingView prefab)
     {
+        _loadPrefabRoutine = null;
         if (prefab is BuildingView)
         {
             if (_view is BuildingView)
@@ -102,6 +104,11 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
     
     public virtual void Deinit(bool animated = false)
     {
+        if (_loadPrefabRoutine != null)
+        {
+            StopCoroutine(_loadPrefabRoutine);
+            _loadPrefabRoutine = null;
+        }
         if (Entity != null)
         {
             Entity.Unsubscribe(this);
@@ -131,9 +138,13 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
 
     protected virtual void ModelChanged()
     {
-        if (Entity != null && Entity.hasBuildingState)
+        if (Entity != null && Entity.hasShip)
         {
-            this.setState(Entity.buildingState.value);
+            this.updateShip();
+        }
+        else if (Entity != null && Entity.hasOreConverter)
+        {
+            this.updateOreConverter();
         }
         if (_view != null)
         {
@@ -143,37 +154,37 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
 
     private void updateShip()
     {
-        if (Entity.shipProduction.value.As<double>() > 0.0)
+        if (Entity.ship.production > 0.0)
         {
-            this.setState(BuildingState.CONVERTING);
+            this.setState(BuildingState.Sparks);
             return;
         }
-        if (Entity.shipRestriction.restricted)
+        if (Entity.ship.convertersCount == 0)
         {
-            this.setState(BuildingState.OFF);
+            this.setState(BuildingState.Lightning);
             return;
         }
-        this.setState(BuildingState.NO_ENERGY);
+        this.setState(BuildingState.Zzz);
     }
 
     private void updateOreConverter()
     {
-        if (Entity.oreConverter.production.As<double>() <= 0.0)
+        if (Entity.oreConverter.production <= 0.0)
         {
-            setState(BuildingState.NO_ENERGY);
+            setState(BuildingState.Zzz);
             return;
         }
-        if (Entity.globalResourceIO.metaPowerConsumption.As<double>() < BigDouble.Epsilon)
+        if (Entity.oreConverter.protoProduction <= 0.0)
         {
-            setState(BuildingState.OFF);
+            setState(BuildingState.Lightning);
             return;
         }
-        if (Entity.growOreConverter.clampedProduction.As<double>() < BigDouble.Epsilon)
+        if (Entity.oreConverter.production < Entity.oreConverter.notClampedProduction)
         {
-            setState(BuildingState.WITHOUT_ORE);
+            setState(BuildingState.Exclamation);
             return;
         }
-        setState(BuildingState.CONVERTING);
+        setState(BuildingState.Sparks);
     }
     
     public void OnActive(GameEntity entity, bool value)
@@ -184,55 +195,6 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
     private int _visualUpgradeLevel = -1;
     private bool _hasRefiller = false;
     private List<GameEntity> buffer;
-
-    public void TryToRequestRefill(Transform pos)
-    {
-        var position = pos.position;
-        
-        buffer = new List<GameEntity>();
-        
-        var entities = _contexts.game.GetGroup(GameMatcher.AllOf
-            (GameMatcher.EnergySphereRefiller, GameMatcher.EnergySphereRefillable));
-        
-        entities.ForEach(e =>
-        {
-           if ((MapController.TestInGeozone(position, GeoZoneType.SUPPORTED, new Vec2().FromVector3(e.position.origin), (e.gameObject.width + e.gameObject.height) * 0.5f > 1.49f)
-                == EGeozoneCheckResult.POINT_IN_ZONE
-                &&
-                MapController.TestInGeozone(position, GeoZoneType.SUPPORTED, new Vec2().FromVector3(e.position.origin),
-                    (e.gameObject.width + e.gameObject.height) * 0.5f <= 1.49f)
-                == EGeozoneCheckResult.CENTER_IN_ZONE
-                ) &&
-                ((Vector3)Entity.position.temp).DistanceTo(e.position.temp) < 0.001f)
-               buffer.Add(e);
-        });
-
-        if (buffer.Count == 0)
-            return;
-        
-        if (buffer.Count > 1)
-        {
-            buffer.Sort((e1, e2) =>
-            {
-                Vector2 a = new Vector2(e1.position.origin.x, e1.position.origin.z);
-                Vector2 b = new Vector2(e2.position.origin.x, e2.position.origin.z);
-
-                return Vec2.DistanceSquared(a, new Vector2(
-                    Entity.position.origin.x,
-                    Entity.position.origin.z)).CompareTo(Vec2.DistanceSquared(b, new Vector2(
-                                                     Entity.position.origin.x,
-                                                     Entity.position.origin.z)));
-            });
-        }
-        
-        UnityEngine.Assertions.Assert.IsTrue(buffer.Count > 0);
-        
-        StartCoroutine(Utils.StartAfterOneFixedUpdate(() =>
-        {
-            if (buffer.Count > 0)
-                buffer[0].energySphereRefiller.requests.Add(Entity);
-        }));
-    }
 
     public void UpdateRefiller(bool hasRefiller)
     {
@@ -246,6 +208,18 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
         {
             _view.Upgraded(level);
         }
+
+        if (_data == null || level == _visualUpgradeLevel)
+            return;
+        _visualUpgradeLevel = level;
+        var asset = _data.getPrefab(level);
+        if (asset == _viewPrefabAsset || asset == null)
+            return;
+        // The new level looks different: the view is replaced by the one of the new level.
+        DeinitInternal();
+        _viewPrefabAsset = asset;
+        if (isActiveAndEnabled)
+            _loadPrefabRoutine = StartCoroutine(AsyncUtils.InstantiatePrefab(_viewPrefabAsset, this));
     }
 
     public void OnOreConverter(GameEntity entity, EngNotation notClampedProduction, EngNotation protoProduction,
@@ -257,5 +231,61 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
     public void OnShip(GameEntity entity, EngNotation production, int convertersCount)
     {
         updateShip();
+    }
+
+    /// <summary>The bar over the building (offices' production, batteries' charge), when its prefab has one.</summary>
+    public ShipBar bar;
+
+    /// <summary>The building's name in the buildings database, as its entity's building id names it.</summary>
+    public string id => _data != null ? _data.name : null;
+
+    public GameEntity entity => Entity;
+
+    public BuildingType Type => _data != null ? _data.type : default(BuildingType);
+
+    /// <summary>The visual level of the building's kind, as its proto entity tells.</summary>
+    protected int VisualUpgradeLevel
+    {
+        get
+        {
+            if (_contexts == null || _data == null)
+                return 0;
+            foreach (GameEntity proto in _contexts.game.GetEntitiesWithBuildingProto(_data.name))
+                return proto.buildingProto.visualUpgradeLevel;
+            return 0;
+        }
+    }
+
+    public ShipBar asOffice() => Type == BuildingType.Office ? bar : null;
+
+    public ShipBar asTower() => Type == BuildingType.Battery ? bar : null;
+
+    public EngineersBuildingViewProxy asEngineer() => this as EngineersBuildingViewProxy;
+
+    /// <summary>The refiller's view, whose astronauts fly to refill ships.</summary>
+    public RefillerBuildingView specialist => _view as RefillerBuildingView;
+
+    public BuildingView view => _view;
+
+    /// <summary>Shows a ship's fuel, from 0 (empty) to 1 (full).</summary>
+    public void SetFuel(float value)
+    {
+        var ship = _view as ShipBuildingView;
+        if (ship != null && ship.fuelBar != null)
+            ship.fuelBar.UpdateValue(value);
+    }
+
+    /// <summary>Plays the building's destruction; its effect outlives the building.</summary>
+    public void PlayDetroyFx()
+    {
+        if (_view != null)
+            _view.AnimateDestroy(null);
+    }
+
+    /// <summary>Stops following the building and removes it from the map.</summary>
+    public void Destroy()
+    {
+        Deinit();
+        Destroy(gameObject);
     }
 }

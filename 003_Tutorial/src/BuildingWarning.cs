@@ -24,14 +24,24 @@ public class BuildingWarning : MonoBehaviour
 
 	public void reset()
 	{
+		if (backgroundImage != null)
+			backgroundImage.sprite = redBackgroundSprite;
+		gameObject.SetActive(false);
 	}
 
 	public BuildingWarning show(string title, string text)
 	{
-		return null;
+		if (textTitle != null)
+			textTitle.text = title;
+		if (textDescription != null)
+			textDescription.text = text;
+		gameObject.SetActive(true);
+		return this;
 	}
 
 	public void makeYellow()
 	{
+		if (backgroundImage != null)
+			backgroundImage.sprite = yellowBackgroundSprite;
 	}
 }

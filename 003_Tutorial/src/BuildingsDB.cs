@@ -12,16 +12,17 @@ public class BuildingsDB
 
 	public BuildingData FindById(string id)
 	{
-		return this._buildings.Find((BuildingData b) => b.id == id);
+		return this._buildings.Find((BuildingData b) => b.name == id);
 	}
 
 	public void Init()
 	{
 		this._buildingsSo = Resources.Load<BuildingsSO>("BuildingsSO");
 		this._buildings = new List<BuildingData>();
-		for (int i = 0; i < this._buildingsSo.Count; i++)
+		BuildingsSO so = this._buildingsSo;
+		foreach (List<BuildingData> list in new[] { so.energy, so.research, so.batteries, so.offices2, so.oreConverters, so.ships, so.refillers, so.engineers })
 		{
-			this._buildings.Add(JsonUtility.FromJson<BuildingData>(this._buildingsSo.building[i].text));
+			this._buildings.AddRange(list);
 		}
 		this._buildings.Sort((BuildingData a, BuildingData b) => a.name.CompareTo(b.name));
 	}

@@ -20,13 +20,10 @@ public class BusBuildingItem : BusItem, IPoolable<BusBuildingItemInfo>
     public void Show(BusBuildingItemInfo info)
     {
         _data = info.data;
-        BusBuildingState state = Scene.Instance.state as BusBuildingState;
-        Init(state.mainLogic, info.hasResources, info.isBuilding ? _data.Name : _data.Description,
-            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.Level + 1),
-            EngNotation.Max(0, info.cost.GetValue(new Context {staticDatabase = state.staticDatabase},
-                _data.Level, true) - state.mainLogic.Info.GetBonus(CollectableBonusProto.BonusType.DECREASE_NB,
-                _data.Category.Type)), info.currency, info.isBuilding ? _data : null, true, _data.Level + 1);
-        descNumberText.text = DatabaseManager.GetDescription(Context.Default(_data.SourceLink), _data.Level + 1);
+        Init(info.logic, info.hasResources, _data.name,
+            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.tier + 1),
+            info.cost, info.currency, info.isBuilding ? _data : null, true, _data.tier + 1);
+        descNumberText.text = _data.production.ToString();
         energyIcon.SetActive(false);
         researchIcon.SetActive(false);
         batteryIcon.SetActive(false);
@@ -62,6 +59,6 @@ public class BusBuildingItem : BusItem, IPoolable<BusBuildingItemInfo>
 
     public void OnBuildClick()
     {
-        (Scene.Instance.state as BusBuildingState).OnBuildClick(_data);
+        FSM.instance.GetState<BusBuildingState>().OnBuildClick(_data);
     }
 }

@@ -12,6 +12,7 @@ public class BusBuildingState : BusDerivedState<BusBuildingUI>
         GUI.BusWindow.tabButtonUpgrade.gameObject.SetActive(true);
         GUI.BusWindow.tabButtonResearch.gameObject.SetActive(true);
         base.OnEntered();
+        GUI.window.Init(fsm.database.buildings, Logic);
 
         GUI.SetTutorialArrow(false);
         GUI.strategicCamera.DisableSwipe();
@@ -26,8 +27,8 @@ public class BusBuildingState : BusDerivedState<BusBuildingUI>
     
     public void OnBuildClick(BuildingData data)
     {
-        pushOverlayState(GameStates.Building,
-            d => d["data"] = data);
+        GetState<MapDrawBuildingsState>().SetBuilding(data);
+        fsm.PushState<MapDrawBuildingsState>();
     }
 
     public override void SetTutorialResearch(AssetReference imageRef, string captionKey, string windowKey,

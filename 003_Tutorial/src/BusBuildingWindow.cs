@@ -1,7 +1,6 @@
 using System;
 using TMPro;
 using UnityEngine;
-using WorldSimEngine;
 using Object = System.Object;
 
 public class BusBuildingWindow : SmartList<BusBuildingItemProxy>
@@ -25,29 +24,27 @@ public class BusBuildingWindow : SmartList<BusBuildingItemProxy>
     public void Init(BuildingsDB dbBuildings, MapLogic logic)
     {
         _logic = logic;
+        _state = FSM.instance.GetState<BusBuildingState>();
 
-        foreach (var building in dbBuildings.Items)
+        foreach (var building in dbBuildings._buildings)
         {
-            if (building.IsHidden || !building.Enabled() || building.Category.Type != CategoryType.Power && building.Category.Type != CategoryType.Living)
+            var proto = logic.GetBuildingProto(building.name);
+            if (proto != null && !proto.isUnlocked)
                 continue;
-            CreateBuildingItem(logic.Info, building, building.Prototype.Resolve<BuildingProtoComponent>());
+            CreateBuildingItem(logic, building, proto);
         }
+        base.Init();
     }
 
     private int CompareBuildings(BuildingData x, BuildingData y)
     {
-        int result = (x.Prototype.Resolve<BuildingProtoComponent>().uiChapter -
-                y.Prototype.Resolve<BuildingProtoComponent>().uiChapter);
+        int result = x.tier - y.tier;
         if (result != 0)
             return result;
 
-        if (x.Sequence != -1 &&
-            x.Sequence >= 0 && y.Sequence >= 0)
-            return (int) x.Sequence - (int) y.Sequence;
-
-        if (x.OriginalPrice < y.OriginalPrice)
+        if (x.cost < y.cost)
             return -1;
-        if (x.OriginalPrice > y.OriginalPrice)
+        if (x.cost > y.cost)
             return 1;
 
         return 0;
@@ -60,24 +57,23 @@ public class BusBuildingWindow : SmartList<BusBuildingItemProxy>
         info.isBuilding = true;
         info.data = data;
         info.window = this;
+        info.proto = proto;
 
-        Func<Context, Object, double> calculate =
-            delegate(Context context, Object o) { return _logic.Proto.CalculatePrice(logic, proto, context, true); };
-        info.cost = new UniversalNotation.LazyValue(data.Price, calculate);
+        info.cost = logic.GetBuildingCost(data);
         info.hasResources = true;
-        info.currency = proto.currency;
+        info.currency = Currency.Money;
         info.display = false;
 
-        addItem(this, info, _state.staticDatabase);
+        CreateItem().Init(buildingItemPrefab, info);
     }
 
     public void GetItemPosition(BuildingData data, out Vector3 pos, out int visibility)
     {
         for (int i=0;i<items.Count;i++)
         {
-            if (items[i].data.Name == data.Name)
+            if (items[i].Data.data.name == data.name)
             {
-                pos = items[i].view.transform.position;
+                pos = items[i].GetPosition();
                 visibility = 1;
                 return;
             }

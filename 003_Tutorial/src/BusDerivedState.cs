@@ -3,11 +3,34 @@ using UnityEngine.AddressableAssets;
 
 public abstract class BusDerivedState<T> : GameState<T>, ITutorialState where T : StateUI
 {
+	/// <summary>The state's UI (the tab's scene UI).</summary>
+	protected T GUI => ui;
+
 	protected override void OnEntered()
 	{
+		base.OnEntered();
 	}
 
 	public override void Exit()
+	{
+		base.Exit();
+	}
+
+	/// <summary>Hides the list while a state above it (placement, ascension) runs, and shows it again.</summary>
+	public override void Pause()
+	{
+		base.Pause();
+		GUI.Hide();
+	}
+
+	public override void Resume()
+	{
+		base.Resume();
+		GUI.Show();
+	}
+
+	/// <summary>Hides the help popup of a list item; no item shows one yet.</summary>
+	protected void HidePopup()
 	{
 	}
 

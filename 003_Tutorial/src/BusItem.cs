@@ -1,4 +1,3 @@
-using WorldSimEngine;
 using TMPro;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -48,16 +47,10 @@ public class BusItem : MonoBehaviour, IAnyMoneyListener, IAnyEnergyListener, IAn
             buttonImage.enabled = true;
             buttonCurrencyImage.gameObject.SetActive(false);
         }
-        else if (currency == Currency.Experimental)
+        else if (currency == Currency.Research)
         {
             buttonImage.enabled = true;
             buttonCurrencyImage.gameObject.SetActive(true);
-            var items = buttonImage.GetComponentsInChildren<ResearchIconSet>();
-            var index = data != null ? data.Category.Index : -1;
-            for (int i = 0; i < items.Length; i++)
-            {
-                items[i].gameObject.SetActive(i == index);
-            }
         }
         else
         {
@@ -67,14 +60,13 @@ public class BusItem : MonoBehaviour, IAnyMoneyListener, IAnyEnergyListener, IAn
         
         if(button != null)
             button.interactable = isAvailable;
-        buttonText.text = DatabaseManager.Config.StaticSettings.uiSettings.strings["common_next"];
+        buttonText.text = Localization.Localize("common_next");
 
         if (initIcon && data != null)
         {
             icon.gameObject.SetActive(true);
-            icon.Init(DatabaseManager.Config.GetBuildingIconPrefab(), data);
-            icon.Show(DatabaseManager.Config.GetBuildingIconBoneConfig(data.resource.Address));
-            SetSize(!data.Prototype.Resolve<BaseProtoComponent>().baseComponent.is2x2
+            icon.Init(data, level);
+            SetSize(data.size.x < 2 && data.size.y < 2
                 ? new Point(1, 1)
                 : new Point(2, 2));
         }
@@ -83,9 +75,20 @@ public class BusItem : MonoBehaviour, IAnyMoneyListener, IAnyEnergyListener, IAn
             icon.gameObject.SetActive(false);
         }
 
-        _listener = logic.Info.Entity;
-        if (_listener != null)
+        if (_listener == null)
+        {
+            _listener = logic.CreateEconomicListener();
             _listener.AddAnyMoneyListener(this);
+            _listener.AddAnyEnergyListener(this);
+            _listener.AddAnyScienceListener(this);
+        }
+        CheckState(true);
+    }
+
+    public float GetHeight()
+    {
+        var rect = transform as RectTransform;
+        return rect != null ? rect.rect.height : 0f;
     }
 
     protected void SetSize(Point size)
@@ -124,7 +127,7 @@ public class BusItem : MonoBehaviour, IAnyMoneyListener, IAnyEnergyListener, IAn
                     background.material = activeMaterial;
                 break;
 
-            case BusItemState.Inactive:
+            case BusItemState.NotEnoughResources:
                 if (inactiveBack != null)
                     background.sprite = inactiveBack;
                 if (inactiveButton != null)
@@ -153,36 +156,37 @@ public class BusItem : MonoBehaviour, IAnyMoneyListener, IAnyEnergyListener, IAn
 
     public void Deinit()
     {
-        icon.Hide();
+        icon.Deinit();
         if (_listener != null)
         {
             _listener.RemoveAnyMoneyListener(this);
+            _listener.RemoveAnyEnergyListener(this);
+            _listener.RemoveAnyScienceListener(this);
+            _listener.Destroy();
             _listener = null;
         }
+    }
+
+    private void OnDestroy()
+    {
+        if (_listener != null)
+            Deinit();
     }
 
     private void CheckState(bool forceUpdate = false)
     {
         EngNotation money = (_currency == Currency.Money)
-            ? _listener.GetMoney()
+            ? _logic.GetPlayerMoney()
             : (_currency == Currency.Energy) 
-                ? _listener.GetEnergy() 
-                : _listener.GetScience();
+                ? _logic.GetPlayerEnergy() 
+                : _logic.GetPlayerScience();
         EngNotation cost = _cost;
-        if(icon.Ghost != null)
-            icon.Ghost.ApplyCostModifiers(ref cost);
         
         bool available = (money >= cost);
         
-        if(_listener.GetMoney() < cost)
-            _logic.Lack = _logic.Lack | Currency.Money;
-        if(_listener.GetEnergy() < cost)
-            _logic.Lack = _logic.Lack | Currency.Energy;
-        if(_listener.GetScience() < cost)
-            _logic.Lack = _logic.Lack | Currency.Experimental;
-        BusItemState newState = (available && !_logic.HasPenalty)
-            ? ((_logic.Lock == LockComponent.LockState.Guest) ? BusItemState.NotAvailable : BusItemState.Active)
-            : BusItemState.Inactive;
+        BusItemState newState = available
+            ? BusItemState.Active
+            : BusItemState.NotEnoughResources;
 
         if (CheckCustomState() != BusItemState.Active)
             newState = CheckCustomState();

@@ -10,12 +10,12 @@ public class BusResearchItem : BusItem, IPoolable<BusResearchItemInfo>
     public void Show(BusResearchItemInfo info)
     {
         _data = info.data;
-        BusResearchState state = Scene.Instance.state as BusResearchState;
-        bool isAvailable = !(state.mainLogic.HasPenalty || (state.mainLogic.Lock == LockComponent.LockState.Guest));
-        Init(state.mainLogic, isAvailable, info.isBuilding ? (_data.Buildings.Count>0?_data.Buildings[0].Name:_data.Category.Name) : _data.Title,
-            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.Level + 1),
-            DatabaseManager.GetScienceCost(state.mainLogic, _data, _data.Level + 1),
-            info.currency, info.isBuilding ? (_data.Buildings.Count > 0 ? _data.Buildings[0] : null) : null, true, _data.Level + 1);
+        bool isAvailable = !info.isLocked;
+        BuildingData building = info.isBuilding && info.buildings.Count > 0 ? info.buildings[0] : null;
+        Init(info.logic, isAvailable, building != null ? building.name : _data.Id,
+            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.queue + 1),
+            info.cost,
+            info.currency, building, true, _data.queue + 1);
         researchIcon.SetActive(info.icon == 2);
         moneyIcon.SetActive(info.icon == 0);
     }
@@ -26,6 +26,6 @@ public class BusResearchItem : BusItem, IPoolable<BusResearchItemInfo>
 
     public void OnResearchClick()
     {
-        (Scene.Instance.state as BusResearchState).OnResearchClick(_data);
+        FSM.instance.GetState<BusResearchState>().OnResearchClick(_data);
     }
 }

@@ -6,4 +6,12 @@ public class BusResearchItemInfo
     public IMapLogicInfo logic;
     public List<BuildingData> buildings;
     public bool isUnlocked;
+    public BusResearchWindow window;
+    public bool isLocked;
+    public bool isBuilding;
+    public EngNotation cost;
+    public bool hasResources;
+    public Currency currency;
+    public bool display;
+    public int icon;
 }

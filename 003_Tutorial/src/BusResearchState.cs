@@ -1,9 +1,13 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 
 public class BusResearchState : BusDerivedState<BusResearchUI>
 {
     private string _tutorialResearch;
+    public bool areItemsFiltered;
+    public List<Tuple<ResearchData, BuildingData>> filteredUnlockItems = new List<Tuple<ResearchData, BuildingData>>();
 
     protected override void OnEntered()
     {
@@ -11,6 +15,7 @@ public class BusResearchState : BusDerivedState<BusResearchUI>
         GUI.BusWindow.tabButtonBuild.gameObject.SetActive(false);
         GUI.BusWindow.tabButtonUpgrade.gameObject.SetActive(false);
         base.OnEntered();
+        GUI.window.Init(fsm.database, Logic);
 
         GUI.SetTutorialArrow(false);
         GUI.strategicCamera.DisableSwipe();
@@ -25,13 +30,12 @@ public class BusResearchState : BusDerivedState<BusResearchUI>
 
     public void OnResearchClick(ResearchData data)
     {
-        pushOverlayState(GameStates.Research,
-            d => d["data"] = data);
+        Logic.PlayerBuyResearch(data);
     }
 
     public void Ascension()
     {
-        pushOverlayState(GameStates.Ascension);
+        fsm.PushState<AscensionLoadingState>();
     }
 
     public override void SetTutorialResearch(AssetReference imageRef, string captionKey, string windowKey,

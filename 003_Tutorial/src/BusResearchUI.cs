@@ -16,18 +16,21 @@ public class BusResearchUI : IStateGUIWithWindow<BusResearchWindow>
     public override void Awake()
     {
         base.Awake();
-        window.transform.localPosition = window.transform.localPosition + new Vector3(0, UIResolver.Instance.GetTopSafeArea(), 0);
+        window.transform.localPosition = window.transform.localPosition + new Vector3(0, Screen.height - Screen.safeArea.yMax, 0);
     }
 
     public override void Show()
     {
         base.Show();
-        CursorManager.Instance.enabled = false;
     }
 
     public override void Hide()
     {
         base.Hide();
-        CursorManager.Instance.enabled = true;
+    }
+
+    public void SetTutorialArrow(bool show, string arg0 = null, string key = null)
+    {
+        tutorialArrow.gameObject.SetActive(show);
     }
 }

@@ -5,6 +5,9 @@ public class BusState : GameState<BusUI>
 {
     public GameState current;
     public bool showAdsOnExit;
+    private bool _closing;
+
+    private BusUI GUI => ui;
 
     protected override void OnEntered()
     {
@@ -20,34 +23,19 @@ public class BusState : GameState<BusUI>
     {
         showAdsOnExit = false;
         GUI.Show();
-        if (Tutorial.Instance.Tutorial.tutorialMap.Tutorial.GetType(StaticDatabase.Instance) ==
-            Tutorial.TutorialType.Resume && Tutorial.Instance.GetState() == Tutorial.TutorialState.InProgress)
-        {
-            Tutorial.Instance.UpdateState(Tutorial.TutorialState.InProgress);
-            return;
-        }
     }
 
-    private bool tryShowRateUs()
-    {
-        bool result = RateUsPopup.TryShowRateUs(() =>
-        {
-            showAdsOnExit = true;
-            Exit();
-        });
-        
-        if (result)
-        {
-            capGUI();
-        }
-        return result;
-    }
+    /// <summary>Closes the bus: the close button of a list's BusWindow calls this, and it leaves the top state
+    /// (the open list) back to the map, saves and shows an interstitial. The flag stops the FSM's own call of
+    /// Exit, when this state is the one popped, from leaving a second state.</summary>
     public override void Exit()
     {
-        if (!showAdsOnExit && tryShowRateUs()) return;
+        if (_closing) return;
+        _closing = true;
         showAdsOnExit = false;
-        GameHandler.Instance.TryShowGameEndAd();
-        pushState(GameStates.Map);
-        SaveManager.Instance.SaveOnNextFrame();
+        FSM.instance.PopState();
+        _closing = false;
+        Logic.addSaveGame();
+        Global.instance.showAds();
     }
 }

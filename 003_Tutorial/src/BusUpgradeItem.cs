@@ -1,3 +1,4 @@
+using I2.Loc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -15,18 +16,31 @@ public class BusUpgradeItem : BusItem, IPoolable<BusUpgradeItemInfo>
 
 	public void Show(BusUpgradeItemInfo info)
 	{
+		_info = info;
+		_data = info.data;
+		int level = Level;
+		Init(info.logic, info.isUnlocked, _data.Id, string.Format(ScriptLocalization.bus.next, level + 1),
+			_data.GetModifiedCost(level), Currency.Money, info.buildingData, true, level + 1);
+		levelText.text = Localization.GetUpgradeLevel(level, _data.maxLevel);
 	}
+
+	private int Level => _info != null && _info.component != null ? _info.component.level : 0;
 
 	public void Hide() { }
 
 	protected override BusItemState CheckCustomState()
 	{
-		return default(BusItemState);
+		return _data != null && Level >= _data.maxLevel ? BusItemState.MaxLevel : BusItemState.Active;
 	}
 
 	protected override void UpdateCustomState(BusItemState state)
 	{
+		if (button != null)
+			button.interactable = state != BusItemState.MaxLevel;
 	}
 
-	public void OnBuildClick() { }
+	public void OnBuildClick()
+	{
+		FSM.instance.GetState<BusUpgradeState>().OnUpgradeClick(_data);
+	}
 }

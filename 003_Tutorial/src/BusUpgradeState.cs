@@ -7,14 +7,26 @@ public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
 	
 	protected override void OnEntered()
 	{
+		GUI.BusWindow.tabButtonBuild.gameObject.SetActive(true);
+		GUI.BusWindow.tabButtonUpgrade.gameObject.SetActive(true);
+		GUI.BusWindow.tabButtonResearch.gameObject.SetActive(true);
+		base.OnEntered();
+		GUI.window.Init(fsm.database, Logic);
+
+		GUI.SetTutorialArrow(false);
+		GUI.strategicCamera.DisableSwipe();
 	}
 
 	public override void Exit()
 	{
+		base.Exit();
+		GUI.SetTutorialArrow(false);
+		GUI.strategicCamera.EnableSwipe();
 	}
 
 	public void OnUpgradeClick(UpgradeData data)
 	{
+		Logic.PlayerBuyUpgrade(data);
 	}
 
 	public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey, string building, bool show)

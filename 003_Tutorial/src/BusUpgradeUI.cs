@@ -10,13 +10,23 @@ public class BusUpgradeUI : IStateGUIWithWindow<BusUpgradeWindow>
 
 	public override void Awake()
 	{
+		base.Awake();
 	}
 
 	public override void Show()
-	{ }
+	{
+		base.Show();
+	}
 
 	public override void Hide()
-	{ }
+	{
+		base.Hide();
+	}
 
-	public BusWindow BusWindow => null;
+	public BusWindow BusWindow => window.bus;
+
+	public void SetTutorialArrow(bool show, string arg0 = null, string key = null)
+	{
+		tutorialArrow.gameObject.SetActive(show);
+	}
 }

@@ -9,6 +9,11 @@ public class BusWindow : MonoBehaviour
     
     private BusState _state;
     
+    private void Awake()
+    {
+        _state = FSM.instance.GetState<BusState>();
+    }
+
     public void Show()
     {
         if(gameObject != null)
@@ -23,6 +28,5 @@ public class BusWindow : MonoBehaviour
     public void OnCloseClick()
     {
         _state.Exit();
-        PersistentManager.Instance.DumpMemory();
     }
 }

@@ -2,11 +2,19 @@ public class BuyStationUI : IStateGUIWithWindow<BuyStationWindow>
 {
 	public override void Awake()
 	{
+		base.Awake();
 	}
 
 	public override void Show()
-	{ }
+	{
+		base.Show();
+		window.Show();
+	}
 
 	public override void Hide()
-	{ }
+	{
+		if (window != null)
+			window.Hide();
+		base.Hide();
+	}
 }

@@ -20,6 +20,7 @@ public class BuyStationWindow : MonoBehaviour
 
 	public void Show()
 	{
+		gameObject.SetActive(true);
 	}
 
 	private void Start()
@@ -28,14 +29,22 @@ public class BuyStationWindow : MonoBehaviour
 
 	public void Init(bool isSoftStation, [CanBeNull] Product product, EngNotation dataCost, float discount)
 	{
+		_state = FSM.instance.GetState<BuyStationState>();
+		_cost = dataCost;
+		softButtonText.text = dataCost.ToString();
+		buyStationSoftButton.gameObject.SetActive(isSoftStation);
+		hardButton.gameObject.SetActive(product != null);
+		discountGameObject.SetActive(discount > 0f);
 	}
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	public void CheckState(EngNotation playerMoney)
 	{
+		UpdateState(playerMoney >= _cost);
 	}
 
 	protected void UpdateState(bool isActive)
@@ -44,9 +53,12 @@ public class BuyStationWindow : MonoBehaviour
 
 	public void OnSoftBuyClick()
 	{
+		_state.OnSoftBuyClick();
 	}
 
 	public void OnCloseClick()
 	{
+		if (FSM.instance.CurrentState == _state)
+			FSM.instance.PopState();
 	}
 }

@@ -5,7 +5,7 @@ public class CachedAggregatedList<T, U> : CachedList<T, U> {
     private ICachedList<T, U> _list;
 
     public List<T> Items {
-        get { return this._list.Items; }
+        get { return this.items; }
     }
 
     public CachedAggregatedList(ICachedList<T, U> list) {
@@ -13,13 +13,14 @@ public class CachedAggregatedList<T, U> : CachedList<T, U> {
     }
 
     public override void Deinit() {
-        foreach (T item in this._list.Items) {
-            base.DeleteItem(item);
+        foreach (T item in this.items) {
+            DeleteItem(item);
         }
+        this.items.Clear();
     }
 
     public override void UpdateData(List<U> data) {
-        this._list.UpdateData(data);
+        base.UpdateData(data);
     }
 
     protected override void DeleteItem(T item) {
@@ -31,10 +32,10 @@ public class CachedAggregatedList<T, U> : CachedList<T, U> {
     }
 
     protected override T CreateItem(U info) {
-        return default(T);
+        return this._list.CreateItem(info);
     }
 
     protected override bool IsCreatedFrom(T item, U info) {
-        return false;
+        return this._list.IsCreatedFrom(item, info);
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 public abstract class CachedList<T, U> {
-  protected List<T> items;
+  protected List<T> items = new List<T>();
 
   public virtual void UpdateData(List<U> data) {
     foreach (var info in data) {
@@ -9,7 +9,10 @@ public abstract class CachedList<T, U> {
       if (item != null) {
         UpdateItem(item, info);
       } else {
-        CreateItem(info);
+        var created = CreateItem(info);
+        if (created != null) {
+          items.Add(created);
+        }
       }
     }
 

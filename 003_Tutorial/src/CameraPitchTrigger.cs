@@ -22,18 +22,18 @@ public partial class CameraPitchTrigger : MonoBehaviour, IDragHandler,IBeginDrag
 
             CalculateCenter(out center,out curDist);
 
-            var pitchEventData = new PitchEventData()
+            var pitchEventData = new PitchEventData(EventSystem.current)
             {
             };
 
             if (prevData!=null)
             {
                 deltaDist = curDist - prevData.dist;
-                pitchEventData.deltaDist = deltaDist;
+                pitchEventData.delta = deltaDist;
                 pitchEventData.center = center;
-                pitchEventData.dist = curDist;
                 OnPitch.Invoke(pitchEventData);
             }
+            pitchEventData.dist = curDist;
 
             prevData = pitchEventData;
             Debug.Log("Pitch control , state = CHANGED!! drad");

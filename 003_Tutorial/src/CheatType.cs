@@ -3,4 +3,5 @@ public enum CheatType
     AddResources,
     AddResourcesx2,
     ResetResources,
+    CompleteTutorials,
 }

@@ -25,6 +25,13 @@ public class Contexts : Entitas.IContexts {
         set { _sharedInstance = value; }
     }
 
+    public Contexts() {
+        economic = new EconomicContext();
+        game = new GameContext();
+        input = new InputContext();
+        InitializeEntityIndices();
+    }
+
     public EconomicContext economic { get; set; }
     public GameContext game { get; set; }
     public InputContext input { get; set; }

@@ -49,5 +49,7 @@ public class ConveyorView : MonoBehaviour
 	
 	public void AnimateDestroy()
 	{
+		StopAnim();
+		Destroy(gameObject, StopTime);
 	}
 }

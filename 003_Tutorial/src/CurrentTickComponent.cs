@@ -5,4 +5,7 @@ using Entitas.CodeGeneration.Attributes;
 public sealed class CurrentTickComponent : IComponent
 {
     public int value;
+
+    // The generated entity code writes the fields under these names.
+    public int Value { get => this.value; set => this.value = value; }
 }

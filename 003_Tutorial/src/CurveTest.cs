@@ -34,7 +34,7 @@ public class CurveTest : MonoBehaviour
             Init(Vector2.zero, end.transform.position);
         }
 
-        var poses = _checkpoints.map(e => transform.position + e);
+        var poses = _checkpoints.ConvertAll(e => transform.position + e);
         _path = getCurvePoints(poses, detail);
 
         renderer.positionCount = _path.Count;
@@ -45,7 +45,7 @@ public class CurveTest : MonoBehaviour
     {
         checkpoints = new(); _checkpoints = new();
         FillPath(_checkpoints, startPos, startDir, endPos, endDir);
-        checkpoints = _checkpoints.map(e => e.toVector2());
+        checkpoints = _checkpoints.ConvertAll(e => (Vector2)e);
     }
 
     public static void FillPath(List<Vector3> _checkpoints, Vector2 startPos, Vector2 startDir, Vector2 endPos, Vector2 endDir)

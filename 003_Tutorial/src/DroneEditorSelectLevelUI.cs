@@ -6,15 +6,16 @@ public class DroneEditorSelectLevelUI : IStateGUIWithWindow<DroneEditorSelectLev
 
 	public override void Awake()
 	{
+		base.Awake();
 	}
 	
 	public override void Show()
 	{
-		
+		base.Show();
 	}
 
 	public override void Hide()
 	{
-		
+		base.Hide();
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Dreamteck.Splines;
 using TMPro;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
@@ -34,6 +33,7 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
 
 
     private Coroutine coroutine;
+    private int _renderRun;
     public void Show()
     {
         levelsUIContent.gameObject.SetActive(true);
@@ -46,17 +46,38 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
     public void Init(LevelsDB db)
     {
         _db = db;
+        state = FSM.instance.GetState<DroneEditorSelectLevelState>();
         CreateLevels();
+        if (_controls.Count == 0)
+            return;
         _currentLevel = _controls[0];
         SelectLevel(_currentLevel);
         coroutine = StartCoroutine(RenderTemplates());
     }
 
 
+    /// <summary>Copies what the render camera last drew into a texture.</summary>
+    private Texture2D PrepareTemplate(Camera camera)
+    {
+        var target = camera.targetTexture;
+        var texture = new Texture2D(target != null ? target.width : 1, target != null ? target.height : 1);
+        var previous = RenderTexture.active;
+        RenderTexture.active = target;
+        texture.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0);
+        texture.Apply();
+        RenderTexture.active = previous;
+        return texture;
+    }
+
+
     private IEnumerator RenderTemplates()
     {
+        // A newer run of the drawing ends the older ones.
+        var run = ++_renderRun;
         var len = _controls.Count;
         int i = 0;
+        if (len == 0)
+            yield break;
 
         yield return new WaitUntil(() => _controls[len - 1].image != null);
         
@@ -72,9 +93,10 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
         while (i < len)
         {
             LevelData level = _controls[i].levelData;
-            yield return DroneEditorWindow.instance.PlayMap(level.map, level.spot);
             yield return null;
-            var texture = DroneTemplates.PrepareTemplate(renderCamera);
+            if (run != _renderRun)
+                yield break;
+            var texture = PrepareTemplate(renderCamera);
             var control = _controls[i];
             control.SetTexture(texture);
             yield return null;
@@ -93,7 +115,7 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
     {
         ClearLevels();
         _controls = new List<LevelUIControl>();
-        foreach (var data in _db.levels)
+        foreach (var data in _db.Maps.ToList())
         {
             CreateLevelControl(data);
         }
@@ -120,8 +142,8 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
         var prefab = GameObject.Instantiate(levelPrefab, content);
         prefab.Init(level);
         prefab.gameObject.name = "Level_"+(1000+level.id);
-        if (level.id > _db.levels.Count)
-            _db.levels.Add(level);
+        if (!_db.Maps.Contains(level))
+            _db.AddLevel(level);
         _controls.Add(prefab);
         prefab.OnClick += OnLevelClick;
         return prefab;
@@ -131,7 +153,7 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
     private void RemoveLevelControl(LevelUIControl level)
     {
         _controls.Remove(level);
-        _db.levels.Remove(level.levelData);
+        _db.RemoveLevel(level.levelData);
         GameObject.Destroy(level.gameObject);
     }
     
@@ -158,20 +180,13 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
     public void OnAddLevelClick()
     {
         LevelData level = new LevelData();
-        level.id = _controls.Count;
-        level.map = _currentLevel.levelData.map;
-        level.spot = _currentLevel.levelData.spot;
-        level.mode = _currentLevel.levelData.mode;
-        level.tasks = new List<TaskData>();
-
-        foreach (var task in _currentLevel.levelData.tasks)
+        level.id = _db.NextLevelId();
+        level.name = "Level " + (_db.Maps.Count + 1);
+        if (_currentLevel != null)
         {
-            var newTask = new TaskData();
-            newTask.type = TaskData.Type.grab;
-            newTask.nailOrder = new int[2];
-            newTask.nailOrder[0] = task.nailOrder[0];
-            newTask.nailOrder[1] = task.nailOrder[1];
-            level.tasks.Add(newTask);
+            level.width = _currentLevel.levelData.width;
+            level.height = _currentLevel.levelData.height;
+            level.stations = (_currentLevel.levelData.stations ?? new StationInfo[0]).Select(s => s.Clone()).ToArray();
         }
         
         var control = CreateLevelControl(level);
@@ -182,11 +197,14 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
 
     public void OnRemoveLevelClick()
     {
-        if (_controls.Any(c => c.levelData.id > 19))
+        // The first twenty levels stay.
+        if (_currentLevel != null && _currentLevel.levelData.id > 19)
         {
-            RemoveLevelControl(_controls.First(c => c.levelData.id > 19));
+            RemoveLevelControl(_currentLevel);
+            _currentLevel = null;
             StartCoroutine(RenderTemplates());
-            SelectLevel(_controls.Last());
+            if (_controls.Count > 0)
+                SelectLevel(_controls.Last());
         }
     }
 
@@ -202,13 +220,14 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
         {
             return;
         }
+        if (newIndex < 0 || newIndex >= _controls.Count)
+            return;
         
-        _db.levels.Remove(_currentLevel.levelData);
-        _db.levels.Insert(newIndex,_currentLevel.levelData);
+        _db.MoveLevel(_currentLevel.levelData, dir);
         
         StartCoroutine(RenderTemplates());
         
-        _currentLevel.transform.SetAsLastSibling();
+        _currentLevel.transform.SetSiblingIndex(newIndex);
         _controls.Remove(_currentLevel);
         _controls.Insert(newIndex,_currentLevel);
         SelectLevel(_currentLevel);
@@ -221,17 +240,18 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
 
     public void OnEditLevelClick()
     {
-        DroneEditorWindow.instance.SelectLevel(_currentLevel.levelData);
+        if (_currentLevel != null)
+            state.EditLevel(_currentLevel.levelData);
     }
 
     public void OnBackClick()
     {
-        DroneEditorWindow.instance.OnShowStartWindowClick();
+        FSM.instance.PopState();
     }
     
     public void OnSaveClick()
     {
-        DroneEditorWindow.instance.OnSaveClick();
-        DroneEditorWindow.instance.OnShowStartWindowClick();
+        state.Save();
+        FSM.instance.PopState();
     }
 }

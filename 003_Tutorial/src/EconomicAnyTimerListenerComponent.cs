@@ -5,5 +5,5 @@ using Entitas.CodeGeneration.Attributes;
 [DontGenerate]
 public sealed class EconomicAnyTimerListenerComponent : IComponent
 {
-    public List<IEconomicAnyTimerListener> value;
+    public List<IEconomicAnyTimerListener> economicAnyTimerList;
 }

@@ -5,5 +5,5 @@ using Entitas.CodeGeneration.Attributes;
 [DontGenerate]
 public sealed class EconomicAnyTimerStoppedListenerComponent : IComponent
 {
-    public List<IEconomicAnyTimerStoppedListener> value;
+    public List<IEconomicAnyTimerStoppedListener> economicAnyTimerStoppedList;
 }

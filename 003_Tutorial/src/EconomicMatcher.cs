@@ -34,6 +34,48 @@ public sealed class EconomicMatcher {
     static Entitas.IMatcher<EconomicEntity> _matcherTimer;
     static Entitas.IMatcher<EconomicEntity> _matcherTimerStopped;
 
+    static EconomicMatcher() {
+        _matcherAnyBuildingsBoostListener = Matcher(EconomicComponentsLookup.AnyBuildingsBoostListener);
+        _matcherAnyCurrentSkinListener = Matcher(EconomicComponentsLookup.AnyCurrentSkinListener);
+        _matcherAnyEnergyListener = Matcher(EconomicComponentsLookup.AnyEnergyListener);
+        _matcherAnyEnergyStatsListener = Matcher(EconomicComponentsLookup.AnyEnergyStatsListener);
+        _matcherAnyFastCalculateListener = Matcher(EconomicComponentsLookup.AnyFastCalculateListener);
+        _matcherAnyMoneyListener = Matcher(EconomicComponentsLookup.AnyMoneyListener);
+        _matcherAnyMoneyStatsListener = Matcher(EconomicComponentsLookup.AnyMoneyStatsListener);
+        _matcherAnyOfficesProductionMultiplierListener = Matcher(EconomicComponentsLookup.AnyOfficesProductionMultiplierListener);
+        _matcherAnyOfficesStatsListener = Matcher(EconomicComponentsLookup.AnyOfficesStatsListener);
+        _matcherAnyPlayerInventoryListener = Matcher(EconomicComponentsLookup.AnyPlayerInventoryListener);
+        _matcherAnyPremiumAccountListener = Matcher(EconomicComponentsLookup.AnyPremiumAccountListener);
+        _matcherAnyScienceListener = Matcher(EconomicComponentsLookup.AnyScienceListener);
+        _matcherAnyScienceStatsListener = Matcher(EconomicComponentsLookup.AnyScienceStatsListener);
+        _matcherAnyStartGameListener = Matcher(EconomicComponentsLookup.AnyStartGameListener);
+        _matcherBuildingsBoost = Matcher(EconomicComponentsLookup.BuildingsBoost);
+        _matcherCurrentSkin = Matcher(EconomicComponentsLookup.CurrentSkin);
+        _matcherEconomicAnyTimerListener = Matcher(EconomicComponentsLookup.EconomicAnyTimerListener);
+        _matcherEconomicAnyTimerStoppedListener = Matcher(EconomicComponentsLookup.EconomicAnyTimerStoppedListener);
+        _matcherEconomicTimerStoppedListener = Matcher(EconomicComponentsLookup.EconomicTimerStoppedListener);
+        _matcherEnergy = Matcher(EconomicComponentsLookup.Energy);
+        _matcherEnergyStats = Matcher(EconomicComponentsLookup.EnergyStats);
+        _matcherFastCalculate = Matcher(EconomicComponentsLookup.FastCalculate);
+        _matcherMoney = Matcher(EconomicComponentsLookup.Money);
+        _matcherMoneyStats = Matcher(EconomicComponentsLookup.MoneyStats);
+        _matcherOfficesProductionMultiplier = Matcher(EconomicComponentsLookup.OfficesProductionMultiplier);
+        _matcherOfficesStats = Matcher(EconomicComponentsLookup.OfficesStats);
+        _matcherPlayerInventory = Matcher(EconomicComponentsLookup.PlayerInventory);
+        _matcherPremiumAccount = Matcher(EconomicComponentsLookup.PremiumAccount);
+        _matcherScience = Matcher(EconomicComponentsLookup.Science);
+        _matcherScienceStats = Matcher(EconomicComponentsLookup.ScienceStats);
+        _matcherStartGame = Matcher(EconomicComponentsLookup.StartGame);
+        _matcherTimer = Matcher(EconomicComponentsLookup.Timer);
+        _matcherTimerStopped = Matcher(EconomicComponentsLookup.TimerStopped);
+    }
+
+    static Entitas.IMatcher<EconomicEntity> Matcher(int index) {
+        var matcher = (Entitas.Matcher<EconomicEntity>)Entitas.Matcher<EconomicEntity>.AllOf(index);
+        matcher.componentNames = EconomicComponentsLookup.componentNames;
+        return matcher;
+    }
+
     public static Entitas.IMatcher<EconomicEntity> AnyBuildingsBoostListener {
         get { return _matcherAnyBuildingsBoostListener; }
     }

@@ -5,6 +5,10 @@ public sealed class EconomicTimerStoppedEventSystem : ReactiveSystem<EconomicEnt
 {
     private readonly List<IEconomicTimerStoppedListener> _listenerBuffer;
 
+    public EconomicTimerStoppedEventSystem(Contexts contexts) : base(contexts.economic) {
+        _listenerBuffer = new List<IEconomicTimerStoppedListener>();
+    }
+
     protected override ICollector<EconomicEntity> GetTrigger(IContext<EconomicEntity> context)
     {
         return context.CreateCollector(EconomicMatcher.TimerStopped.Added());
@@ -12,10 +16,18 @@ public sealed class EconomicTimerStoppedEventSystem : ReactiveSystem<EconomicEnt
 
     protected override bool Filter(EconomicEntity entity)
     {
-        return entity.TimerStopped.ListenersWaitingForTimerStoppedEvent;
+        return entity.hasTimerStopped && entity.hasEconomicTimerStoppedListener;
     }
 
     protected override void Execute(List<EconomicEntity> entities)
     {
+        foreach (var e in entities) {
+            var component = e.timerStopped;
+            _listenerBuffer.Clear();
+            _listenerBuffer.AddRange(e.economicTimerStoppedListener.economicTimerStoppedList);
+            foreach (var listener in _listenerBuffer) {
+                listener.OnTimerStopped(e, component.type);
+            }
+        }
     }
 }

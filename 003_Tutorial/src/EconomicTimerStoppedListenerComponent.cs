@@ -5,5 +5,5 @@ using Entitas.CodeGeneration.Attributes;
 [DontGenerate]
 public sealed class EconomicTimerStoppedListenerComponent : IComponent
 {
-    public List<IEconomicTimerStoppedListener> value;
+    public List<IEconomicTimerStoppedListener> economicTimerStoppedList;
 }

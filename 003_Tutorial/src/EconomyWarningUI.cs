@@ -2,8 +2,11 @@ using UnityEngine;
 
 public class EconomyWarningUI : IStateGUIWithWindow<EconomyWarningWindow>
 {
+    private MapLogic logic => FSM.instance.GetState<MapLogic>();
+
     public override void Awake()
     {
+        base.Awake();
         window.Init(logic);
     }
     

@@ -16,20 +16,8 @@ public class EconomyWarningWindow : MonoBehaviour
     public void Init(MapLogic logic)
     {
         string desc = "";
-        switch (logic.repairMode)
-        {
-            case MapLogic.RepairMode.FixRequest:
-                if (logic.repairContext.state == MapLogic.RepairContext.State.FixRequest)
-                    desc = LocalizationManager.GetTranslation("economy_warning_forecast", true, 0, true, false, null, "ru-RU");
-                else
-                    desc = LocalizationManager.GetTranslation("economy_warning_final", true, 0, true, false, null, "ru-RU");
-                break;
-            case MapLogic.RepairMode.TotalingRequest:
-                desc = LocalizationManager.GetTranslation("economy_warning_totaling", true, 0, true, false, null, "ru-RU");
-                break;
-        }
 
-        descriptionText.text = desc.Replace("{NUM}","<color=#ffc600>"+ LevelPlugin.me.GarageItemSlot.label + "</color>");
+        descriptionText.text = desc;
     }
 
     public void Hide()
@@ -42,5 +30,7 @@ public class EconomyWarningWindow : MonoBehaviour
     public void OnCloseClick()
     {
         gameObject.SetActive(false);
+        if (FSM.instance.CurrentState is EconomyWarningState)
+            FSM.instance.PopState();
     }
 }

@@ -83,8 +83,8 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
     public bool RequestRepair(GameEntity entity, Transform target)
     {
-        var target2D = new Vec2().FromVector3(target.position);
-        var repeats = Mathf.Min(1, (int)Mathf.Sqrt(_entity.size.value));
+        Vector2 target2D = target.position;
+        var repeats = Mathf.Min(1, (int)Mathf.Sqrt(_data.size.x * _data.size.y));
         for (var r = repeats; r >= 0; --r)
         {
             var fe = _freeAstronauts.FirstOrDefault();
@@ -99,7 +99,7 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
             
             if (_astronauts.Count < slots.Count)
             {
-                if ((bool)ModelUtils.FindCachedOperationViews(_entity, 0, 1).FirstOrDefault()?.IsHidden())
+                if (!gameObject.activeInHierarchy)
                     return false;
                 
                 var astronaut = CreateAstronaut();
@@ -115,7 +115,7 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
             
             _obstaclesQueue = _obstaclesQueue.FindAll(e => e.position != target2D);
             _obstaclesQueue.Add(new ObstacleToRepair
-                { entity = entity, position = target2D, obstacle = target.GetComponent<BuildingViewProxy>().Entity });
+                { entity = entity, position = target2D, obstacle = entity, transform = target });
 
             return true;
         }
@@ -125,14 +125,16 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
     public void RequestRecall(GameEntity entity)
     {
+        ReturnAstronaut(entity);
     }
 
     private FOView CreateAstronaut()
     {
         var astronaut = Instantiate(astronautViewPrefab, transform.parent, true);
 
-        astronaut.transform.GetChild(0).GetComponent<AstronautEnergySpriteReplacement>().level =
-            _data.visualUpgradeLevel;
+        var energySprite = astronaut.GetComponentInChildren<AstronautEnergySpriteReplacement>();
+        if (energySprite != null)
+            energySprite.level = VisualUpgradeLevel;
 
         var get = astronaut.GetComponent<AstronautEngineerView>();
 
@@ -140,7 +142,10 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
         _astronauts.Add(get);
 
-        get.gameObject.AddComponent<EntityStash>().linkedEntity = _entity;
+        get.Init(_data, VisualUpgradeLevel);
+        get.OnLanded += AstronautReturned;
+        get.gameObject.SetActive(false);
+        _freeAstronauts.Add(get);
         
         UpdateAstronautsCount(_astronauts.Count);
 
@@ -181,16 +186,14 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
                     lm.enabled = true;
                 var obs = _obstaclesQueue.Find((e) =>
                 {
-                    var icable = e.obstacle.position.temp.DistanceTo(_entity.position.temp) -
-                                 e.obstacle.gameObject.width * 0.5f - e.obstacle.gameObject.height * 0.5f -
-                                 _entity.gameObject.width * 0.5f - _entity.gameObject.height * 0.5f;
-                    return icable <= _entity.proximity.value;
+                    var icable = DistanceTo(e);
+                    return icable <= Reach;
                 });
                 
                 if (obs != null)
                 {
                     _obstaclesQueue = _obstaclesQueue.FindAll(e => e != obs);
-                    SendAstronaut(obs.entity, obs.obstacle.viewObject.transform);
+                    SendAstronaut(obs.entity, obs.transform);
                     continue;
                 }
 
@@ -208,11 +211,9 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
             var findLast = _obstaclesQueue.FindLast(e =>
             {
-                var icable = e.obstacle.position.temp.DistanceTo(_entity.position.temp)
-                             - e.obstacle.gameObject.width * 0.5f - e.obstacle.gameObject.height * 0.5f
-                             - _entity.gameObject.width * 0.5f - _entity.gameObject.height * 0.5f;
+                var icable = DistanceTo(e);
 
-                return icable <= _entity.proximity.value;
+                return icable <= Reach;
             });
             
             if (findLast == null)
@@ -220,18 +221,16 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
                  findLast = _obstaclesQueue.FindLast(e =>
                     {
                         bool value = false;
-                        var icable = e.obstacle.position.temp.DistanceTo(_entity.position.temp) -
-                                     e.obstacle.gameObject.width * 0.5f - e.obstacle.gameObject.height * 0.5f -
-                                     _entity.gameObject.width * 0.5f - _entity.gameObject.height * 0.5f;
+                        var icable = DistanceTo(e);
                         
-                        if (icable > _entity.proximity.value)
+                        if (icable > Reach)
                         {
                             value = true;
                         }
                         
                         if (value == true)
                         {
-                            if (!e.obstacle.isRepairOperation)
+                            if (!e.obstacle.hasObstacle || !e.obstacle.obstacle.isActive)
                             {
                                 value = false;
                             }
@@ -247,11 +246,8 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
             _obstaclesQueue = _obstaclesQueue.FindAll(e => e != findLast);
             
-            var farView = ModelUtils.FindCachedOperationViews(findLast.obstacle, "repair", "fly_L5_Panel_Left").FirstOrDefault();
-            var closeView = ModelUtils.FindCachedOperationViews(findLast.obstacle, "repair", "fly_L5_Panel_Left").FirstOrDefault();
-            
-            if(farView)
-                SendAstronaut(findLast.obstacle, closeView ? closeView.transform : farView.transform);
+            if(findLast.transform)
+                SendAstronaut(findLast.obstacle, findLast.transform);
         }
     }
 
@@ -262,6 +258,9 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
         var astro = _freeAstronauts.First();
         _freeAstronauts.Remove(astro);
+        entity.SubscribeEngineerListener(this);
+        if (!_subscribedEntities.Contains(entity))
+            _subscribedEntities.Add(entity);
 
         var localPosition = view.localPosition;
         
@@ -341,7 +340,7 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
     public void OnAnyUpgrade(GameEntity entity, string id, int level)
     {
-        if (entity.planet.planetId != _entity.planet.planetId)
+        if (!entity.hasUpgrade)
         {
             return;
         }
@@ -365,8 +364,20 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
 
     private void UpdateAstronautsCount(int count)
     {
-        animator.SetInteger("astr_count", count);
+        if (animator != null)
+            animator.SetInteger("astr_count", count);
     }
+
+    /// <summary>How far, in cells, the obstacle stands from the building.</summary>
+    private float DistanceTo(ObstacleToRepair e)
+    {
+        if (e.obstacle == null || !e.obstacle.hasPosition || _entity == null || !_entity.hasPosition)
+            return float.MaxValue;
+        return (e.obstacle.position.value - _entity.position.value).magnitude;
+    }
+
+    /// <summary>How far, in cells, the astronauts fly from their building.</summary>
+    private float Reach => Settings.SEARCHING_RADIUS;
 
     private void LateUpdate()
     {

@@ -26,7 +26,7 @@ public class EngineersBuildingViewProxy : BuildingViewProxy
         
         foreach (var pair in _sentEngineers)
         {
-            if (pair.Value == null || !pair.Key.hasBuildingFrozen || pair.Key.buildingFrozen.value)
+            if (pair.Value == null || !pair.Key.hasObstacle || pair.Key.obstacle.hp <= 0)
             {
                 list.Add(pair.Key);
                 continue;
@@ -47,7 +47,7 @@ public class EngineersBuildingViewProxy : BuildingViewProxy
 
     public void TryToSendEngineer(GameEntity target, Transform pos)
     {
-        if(target.HasStash()) 
+        if(target.hasEngineerListener) 
             return;
         
         _sentEngineers[target] = pos;

@@ -1,4 +1,4 @@
-public sealed class EconomicEntity : Entitas.Entity, ITimerEntity, ITimerStoppedEntity {
+public sealed partial class EconomicEntity : Entitas.Entity, ITimerEntity, ITimerStoppedEntity {
 
     public AnyBuildingsBoostListenerComponent anyBuildingsBoostListener { get { return ((AnyBuildingsBoostListenerComponent)GetComponent(EconomicComponentsLookup.AnyBuildingsBoostListener)); } }
     public bool hasAnyBuildingsBoostListener { get { return HasComponent(EconomicComponentsLookup.AnyBuildingsBoostListener); } }

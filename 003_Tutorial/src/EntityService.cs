@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Entitas;
 
 using UnityEngine;
-using _GAME.Scripts.Client.Game.Input.Components;
 
 public class EntityService {
     Contexts _contexts;
@@ -12,6 +12,7 @@ public class EntityService {
 
     List<GameEntity> _convertersBuffer;
     List<GameEntity> _shipsBuffer;
+    List<GameEntity> _buffer = new List<GameEntity>();
 
     public int NextId {
         get { return ++_nextId; }
@@ -34,183 +35,115 @@ public class EntityService {
     public void CreateObstacle(Point pos, int stationId, int hp, bool isActive) {
         GameEntity obstacle = _contexts.game.CreateEntity();
 
-        var s = new Point(1, 1);
-
         obstacle.AddObstacle(hp, isActive);
-        obstacle.AddGrid(true, pos, s);
-        obstacle.AddStationShared(stationId);
+        obstacle.AddPosition(pos, stationId);
     }
 
     public void CreateCell(Point pos, int stationId) {
         GameEntity cell = _contexts.game.CreateEntity();
 
-        var s = new Point(1, 1);
-
-        cell.AddCell();
-        cell.AddGrid(true, pos, s);
-        cell.AddStationShared(stationId);
+        cell.isCell = true;
+        cell.AddPosition(pos, stationId);
     }
 
+    /// <summary>
+    /// A building of the given data on a cell of a station. A building with a lifetime works until its lifetime
+    /// timer runs out; ships and ore converters join the ships and converters around them.
+    /// </summary>
     public GameEntity CreateBuilding(BuildingData data, BuildingProtoComponent proto,
             int stationId, Point pos, float lifetimeSeconds, Point size) {
         GameEntity e = _contexts.game.CreateEntity();
 
-        float time = Time.time;
+        e.AddBuilding(data.name, data.type);
+        e.AddPosition(pos, stationId);
+        e.AddActive(true);
 
-        var state = new Enum<BuildingState>(lifetimeSeconds <= 0 ? BuildingState.State1 : BuildingState.State5);
+        if (lifetimeSeconds > 0) {
+            e.AddTimer(TimerType.Lifetime, ConvertTimerToExpiration(_contexts.game, Settings.SecondsToTicks(lifetimeSeconds)));
+        }
 
-        var size2 = new Point(size.X, size.Y);
-
-        e.AddBuilding(time, state);
-        e.AddBuildingData(proto, data);
-        e.AddGrid(false, pos, size2);
-        e.AddStationShared(stationId);
-
-        e.AddProduction(true);
-
-        if (proto.Type == BuildingType.Type7) {
+        if (data.type == BuildingType.Ship) {
             PlaceShip(e, proto);
-        } else if (proto.Type == BuildingType.Type9) {
-            CreateResearch(data.Id);
+        } else if (data.type == BuildingType.OreConverter) {
+            PlaceOreConverter(e, proto);
         }
 
         return e;
     }
 
     void PlaceShip(GameEntity e, BuildingProtoComponent proto) {
-        e.AddEffectiveProduction(proto.Production, proto.Production);
-
-        foreach (GameEntity otherEntity in _contexts.game.GetEntities(GameMatcher.IdleShip)) {
-            if (otherEntity.production.IsEnabled && otherEntity.gridPlacement.Contains(e.gridPlacement.Position) && !otherEntity.statusProduction.IsBusy && otherEntity.statusProduction.IsDeactivate) {
-                e.isPlaced = true;
-                otherEntity.statusProduction.IsBusy = true;
-                otherEntity.statusProduction.IsDeactivate = false;
-            }
-        }
+        e.AddShip(proto.production, 0);
+        UpdateShipsAndConvertersAroundShip(e);
     }
 
     public GameEntity CreateResearch(string id) {
         GameEntity research = _contexts.game.CreateEntity();
-        var d = _staticDatabase.Researches.GetData(id);
 
-        research.AddResearch(d.Id, 0);
+        research.AddResearch(id);
         return research;
     }
 
     public GameEntity CreateUpgrade(string id, int level) {
         GameEntity upgrade = _contexts.game.CreateEntity();
-        int i = _staticDatabase.Upgrades.GetIndex(id);
 
-        upgrade.AddUpgrade(i, level, 0);
+        upgrade.AddUpgrade(id, level);
         return upgrade;
     }
 
-    public void CreateStation(TemplateData stationData, StationInfo stationInfo, StationSave stationSave) {
+    /// <summary>
+    /// A station of the level: the station entity, the cells of its template's ground and its obstacles, placed at
+    /// the station's point on the level. Its id is the point's index on the level.
+    /// </summary>
+    public GameEntity CreateStation(TemplateData stationData, StationInfo stationInfo, StationSave stationSave, int id) {
         GameEntity station = _contexts.game.CreateEntity();
 
-        station.AddStation(stationInfo.Id, stationSave.State);
+        station.AddStation(id, stationSave.isPaid);
 
-        for (int i = 0; i < stationInfo.BuildingList.Count; ++i) {
-            SlotData slot = stationInfo.BuildingList[i];
-            BuildingProtoComponent proto = _staticDatabase.Global.GetBuildingProto(slot.Type);
+        PlaceStationCells(stationData, stationInfo, id);
+        PlaceStationObstacles(stationData, stationInfo, id, stationSave);
 
-            BuildingData data = proto.GetBuildingData(stationData, slot.Id);
-
-            var info = new BuildingInfoInitializer(
-                _staticDatabase.Global.PeopleLifetimeSeconds,
-                stationSave.State == StationState.Opened
-            );
-
-            GameEntity building = CreateBuilding(
-                data,
-                proto,
-                station.stationInfo.Id,
-                slot.Position,
-                info.LifetimeSeconds,
-                slot.Size
-            );
-
-            var skin = SkinController.FindStor(building.buildingInfo.Name);
-            if (skin != null) {
-                building.AddSkin(skin.DefaultIndex);
-            }
-        }
-
-        PlaceStationObstacles(stationData, stationInfo, station.stationInfo.Id, stationSave);
-        PlaceStationCells(stationData, stationInfo, station.stationInfo.Id);
-        UpdateShipsAndConvertersAroundShip(station);
+        return station;
     }
 
-    public void CreateBuildingProto(BuildingData building) {
-        switch (building.Proto.Type) {
-            case BuildingType.Type4:
-            case BuildingType.Type5:
-            case BuildingType.Type6:
-                _contexts.input.CreateEntity().AddInputBuild(
-                    building.Proto,
-                    building,
-                    -1,
-                    new Point(),
-                    building.Proto.LifetimeSeconds,
-                    building.Proto.Size,
-                    1
-                );
-                break;
-        }
+    /// <summary>The prototype of a building kind: its production and lifetime after upgrades.</summary>
+    public GameEntity CreateBuildingProto(BuildingData building, bool isUnlocked, int upgradeLevel) {
+        GameEntity proto = _contexts.game.CreateEntity();
+
+        proto.AddBuildingProto(building.name, isUnlocked, building.lifetime, upgradeLevel / Settings.VISUAL_LEVEL_UPGRADE_DIVISOR, building.production);
+        return proto;
     }
 
     public void ActivateShip(GameEntity shipEntity, BuildingProtoComponent proto) {
-        PlaceShip(shipEntity, proto);
-
-        shipEntity.statusProduction.IsDeactivate = false;
+        shipEntity.ReplaceActive(true);
 
         UpdateShipsAndConvertersAroundShip(shipEntity);
     }
 
     public void DeactivateShip(GameEntity entity) {
-        entity.isPlaced = false;
-        entity.statusProduction.IsDeactivate = true;
+        entity.ReplaceActive(false);
+
+        UpdateShipsAndConvertersAroundShip(entity);
     }
 
     public void PlaceOreConverter(GameEntity converterEntity, BuildingProtoComponent proto) {
-        converterEntity.AddEffectiveProduction(proto.Production, proto.Production);
+        converterEntity.AddOreConverter(proto.production, proto.production, proto.production);
 
-        foreach (GameEntity otherEntity in _contexts.game.GetEntities(GameMatcher.Converter)) {
-            if (!otherEntity.isActiveConverter && otherEntity.production.IsEnabled
-                    && converterEntity.id.Value != otherEntity.id.Value
-                    && otherEntity.gridPlacement.Contains(converterEntity.gridPlacement.Position)) {
-                converterEntity.isActiveConverter = true;
-                otherEntity.isActiveConverter = true;
-
-                UpdateShipsAndConvertersAroundConverter(converterEntity, false);
-            }
-        }
+        UpdateShipsAndConvertersAroundConverter(converterEntity, true);
     }
 
     public void DeactivateOreConverter(GameEntity entity) {
-        entity.isActiveConverter = false;
-
-        foreach (GameEntity other in _contexts.game.GetEntities(GameMatcher.Converter)) {
-            if (other.isActiveConverter && other.production.IsEnabled && other.gridPlacement.Contains(entity.gridPlacement.Position)) {
-                entity.isActiveConverter = true;
-            }
-        }
+        entity.ReplaceActive(false);
 
         UpdateShipsAndConvertersAroundConverter(entity, false);
     }
 
     void UpdateShipsAndConvertersAroundShip(GameEntity entity) {
-        GameEntity[] ships = _contexts.game.GetEntities(GameMatcher.Ship);
-
         _convertersBuffer.Clear();
+        _shipsBuffer.Clear();
 
-        foreach (GameEntity ship in ships) {
-            if (ship.isPlaced && ship.hasStationShared && ship.stationShared.Id == entity.id.Value) {
-                CollectAllConvertersAndShipsAroundShip(ship, _convertersBuffer, null);
-            }
-        }
+        CollectAllConvertersAndShipsAroundShip(entity, _convertersBuffer, _shipsBuffer);
 
-        UpdateShipsAndConverters(_convertersBuffer, new List<GameEntity>(ships));
+        UpdateShipsAndConverters(_convertersBuffer, _shipsBuffer);
     }
 
     void UpdateShipsAndConvertersAroundConverter(GameEntity entity, bool including) {
@@ -230,32 +163,18 @@ public class EntityService {
         }
     }
 
+    /// <summary>Each ship makes its prototype's production once more for every working ore converter beside it.</summary>
     void UpdateShipsAndConverters(List<GameEntity> converters, List<GameEntity> ships) {
-        EngNotation oreProduction = new EngNotation(0);
-
-        foreach (GameEntity converter in converters) {
-            if (!converter.production.IsEnabled) {
-                continue;
-            }
-
-            oreProduction += converter.effectiveProduction.Original;
-        }
-
-        oreProduction *= _staticDatabase.Global.ConverterBooster;
-
         for (int i = 0; i < ships.Count; ++i) {
             GameEntity ship = ships[i];
 
-            if (!ship.production.IsEnabled) {
-                continue;
-            }
-
-            ship.ReplaceEffectiveProduction(ship.productionInfo.Production * oreProduction, ship.productionInfo.Production);
+            var production = GetShipEffectiveProduction(ship, _buffer);
+            ship.ReplaceShip(production, _buffer.Count);
         }
     }
 
     void CollectAllConvertersAndShipsAroundShip(GameEntity entity, List<GameEntity> converters, List<GameEntity> ships) {
-        List<GameEntity> found = FindConvertersAround(entity.gridPlacement.Position);
+        List<GameEntity> found = FindConvertersAround(entity.position.value);
 
         if (ships != null) {
             ships.Add(entity);
@@ -275,7 +194,7 @@ public class EntityService {
     void CollectAllConvertersAndShipsAroundConverter(GameEntity converter, List<GameEntity> converters, List<GameEntity> ships) {
         converters.Add(converter);
 
-        List<GameEntity> foundShips = FindShipsAround(converter.gridPlacement.Position);
+        List<GameEntity> foundShips = FindShipsAround(converter.position.value);
         for (int i = 0; i < foundShips.Count; ++i) {
             GameEntity ship = foundShips[i];
 
@@ -294,99 +213,51 @@ public class EntityService {
         return res;
     }
 
+    /// <summary>The working ore converters on the cells next to pos (the eight around it).</summary>
     public void FindConvertersAround(Point pos, List<GameEntity> list) {
         list.Clear();
 
-        for (int i = 0; i < _contexts.game.GetEntities(GameMatcher.Converter).Length; i++) {
-            GameEntity converter = _contexts.game.GetEntities(GameMatcher.Converter)[i];
-            if (converter.isPlaced && converter.isActiveConverter) {
-                if (converter.gridPlacement.Contains(pos)) {
-                    list.Add(converter);
-                }
+        foreach (GameEntity converter in _contexts.game.GetEntities(GameMatcher.OreConverter)) {
+            if (converter.hasActive && converter.active.value && IsAround(converter.position.value, pos)) {
+                list.Add(converter);
             }
         }
     }
 
+    /// <summary>The ships on the cells next to pos (the eight around it).</summary>
     public List<GameEntity> FindShipsAround(Point pos) {
         var res = new List<GameEntity>();
 
-        for (int i = 0; i < _contexts.game.GetEntities(GameMatcher.Ship).Length; i++) {
-            GameEntity ship = _contexts.game.GetEntities(GameMatcher.Ship)[i];
-            if (ship.isPlaced) {
-                if (ship.gridPlacement.Contains(pos)) {
-                    res.Add(ship);
-                }
+        foreach (GameEntity ship in _contexts.game.GetEntities(GameMatcher.Ship)) {
+            if (IsAround(ship.position.value, pos)) {
+                res.Add(ship);
             }
         }
 
         return res;
     }
 
-    public EngNotation GetShipEffectiveProduction(GameEntity ship, List<GameEntity> buffer) {
-        float research = 1;
-        if (_contexts.game.hasOfficesResearch) {
-            research *= _contexts.game.officesResearch.Part1;
-        }
-
-        foreach (var e in _contexts.game.GetEntities(GameMatcher.Building)) {
-            if (e.isActivateBuildingResearch && e.hasResearchBooster && e.buildingInfo.State == BuildingState.State4 &&
-                _staticDatabase.Global.StationIdProtoCanBuildingResearch.Contains(ship.stationShared.Id) &&
-                ship.hasResearchBooster)
-            {
-                research *= e.researchBooster.Value;
-            }
-        }
-
-        FindConvertersAround(ship.gridPlacement.Position, buffer);
-
-        EngNotation oreProduction = EngNotation.Zero;
-        for (int i = 0; i < buffer.Count; ++i) {
-            GameEntity converter = buffer[i];
-
-            if (!converter.hasEffectiveProduction) {
-                continue;
-            }
-
-            oreProduction += converter.effectiveProduction.Value;
-        }
-
-        oreProduction *= _staticDatabase.Global.ConverterBooster;
-
-        int uid = ship.uid.Value;
-
-        EngNotation baseProduction = new EngNotation(0);
-        if(uid == (int) UidTable.Ship) {
-            baseProduction = ship.productionInfo.Production * research;
-        } else {
-            baseProduction = _staticDatabase.Global.Ranks[uid].Res  * research;
-        }
-
-        EngNotation effective = baseProduction * oreProduction;
-
-        if (ship.hasResearchBooster && ship.statusRanks.IsSuperBoosted) {
-            effective *= ship.researchBooster.Value;
-        }
-
-        return effective;
+    static bool IsAround(Point a, Point b) {
+        return a != b && Math.Abs(a.x - b.x) <= 1 && Math.Abs(a.y - b.y) <= 1;
     }
 
+    public EngNotation GetShipEffectiveProduction(GameEntity ship, List<GameEntity> buffer) {
+        FindConvertersAround(ship.position.value, buffer);
+
+        var protos = _contexts.game.GetEntitiesWithBuildingProto(ship.building.id);
+        EngNotation baseProduction = protos.Count > 0 ? protos.First().buildingProto.production : ship.ship.production;
+
+        return baseProduction * (1 + buffer.Count);
+    }
+
+    /// <summary>Starts a building's lifetime again and pays for it: the refill costs what the building cost.</summary>
     public void RefillBuilding(GameEntity entity, BuildingData data, BuildingProtoComponent proto, MoneyComponent money) {
-        entity.ReplaceBuilding(Time.time, new Enum<BuildingState>(BuildingState.State1));
+        float lifetimeSeconds = proto.lifetimeSeconds;
 
-        float lifetimeSeconds = data.StartRefillSeconds > 0
-            ? data.StartRefillSeconds
-            : _staticDatabase.Global.PeopleLifetimeSeconds;
+        _contexts.economic.ReplaceMoney(money.value - data.cost, money.maxValue);
 
-        switch (proto.Type) {
-            case BuildingType.Type4:
-            case BuildingType.Type5:
-            case BuildingType.Type6:
-            case BuildingType.Type8:
-                money.Value -= data.RefillPrice;
-                break;
-        }
-
-        entity.ReplaceBuildingLifetime(0, lifetimeSeconds);
+        entity.ReplaceTimer(TimerType.Lifetime, ConvertTimerToExpiration(_contexts.game, Settings.SecondsToTicks(lifetimeSeconds)));
+        entity.ReplaceActive(true);
     }
 
     public bool CanAutoRefill(int stationId, BuildingData data) {
@@ -394,40 +265,12 @@ public class EntityService {
             return false;
         }
 
-        if (!HasEngineers()) {
-            return false;
-        }
-
-        return _contexts.game.moneyEntity.money.Value >= data.RefillPrice;
+        return _contexts.economic.money.value >= data.cost;
     }
 
     public bool HasRefillerAtStation(int stationId) {
-        GameEntity[] buildings = _contexts.game.GetEntities(GameMatcher.Building);
-
-        for (int i = 0; i < buildings.Length; ++i) {
-            GameEntity e = buildings[i];
-
-            if (e.stationShared.Id != stationId) {
-                continue;
-            }
-
-            if (e.buildingData.Proto.Type != BuildingType.Type8) {
-                continue;
-            }
-
-            return true;
-        }
-
-        return false;
-    }
-
-    public bool HasEngineers() {
-        GameEntity[] entities = _contexts.game.GetEntities(GameMatcher.Engineer);
-
-        for (int i = 0; i < entities.Length; ++i) {
-            GameEntity e = entities[i];
-
-            if (e.production.IsEnabled) {
+        foreach (GameEntity e in _contexts.game.GetEntitiesWithBuilding(BuildingType.Refiller)) {
+            if (e.position.stationId == stationId && e.active.value) {
                 return true;
             }
         }
@@ -435,137 +278,85 @@ public class EntityService {
         return false;
     }
 
+    public bool HasEngineers() {
+        return _contexts.game.hasEngineers && _contexts.game.engineers.free > 0;
+    }
+
+    /// <summary>Refills the stopped buildings of the ship's station that a refiller there can pay for.</summary>
     public void CheckBuildingForRefill(GameEntity ship, MoneyComponent money) {
-        int stationId = ship.stationShared.Id;
+        int stationId = ship.position.stationId;
 
         GameEntity[] buildings = _contexts.game.GetEntities(GameMatcher.Building);
 
         for (int i = 0; i < buildings.Length; ++i) {
             GameEntity e = buildings[i];
 
-            if (!e.isBuildingLifeCritical) {
+            if (e.active.value || e.position.stationId != stationId) {
                 continue;
             }
 
-            if (e.stationShared.Id != stationId) {
-                continue;
-            }
-
-            if (CanAutoRefill(e.stationShared.Id, e.buildingData.Data)) {
-                RefillBuilding(e, e.buildingData.Data, e.buildingData.Proto, money);
+            BuildingData data = _staticDatabase.buildings.FindById(e.building.id);
+            var protos = _contexts.game.GetEntitiesWithBuildingProto(e.building.id);
+            if (data != null && protos.Count > 0 && CanAutoRefill(stationId, data)) {
+                RefillBuilding(e, data, protos.First().buildingProto, _contexts.economic.money);
                 break;
             }
-
-            if (HasRefillerAtStation(e.stationShared.Id)) {
-                e.isBuildingLifeCritical = false;
-            }
         }
     }
 
+    /// <summary>The obstacles of the station's template that the save has not seen removed, active once the station is paid.</summary>
     public void PlaceStationObstacles(TemplateData stationData, StationInfo stationInfo, int id, StationSave stationSave) {
-        var stationObstacles = _contexts.game.GetEntitiesWithStationShared(id);
+        for (int x = 0; x < stationData.width; x++) {
+            for (int y = 0; y < stationData.height; y++) {
+                var local = new Point(x, y);
+                if (stationData.GetObstacleAt(local) == ObstacleType.None) {
+                    continue;
+                }
 
-        for (int i = 0; i < stationObstacles.Length; i++) {
-            var entity = stationObstacles[i];
-
-            if (entity.isObstacle) {
-                entity.isObstacle = stationInfo.IsOpened;
-                continue;
-            }
-
-            if (entity.isCell) {
-                continue;
-            }
-
-            _contexts.game.DestroyEntity(entity);
-        }
-
-        foreach (ObstacleData obstacle in stationInfo.ObstacleList) {
-            if (!stationSave.Obstacles.Exists(o => o.Position == obstacle.Position)) {
-                CreateObstacle(
-                    obstacle.Position,
-                    id,
-                    _staticDatabase.Global.HpObstacle,
-                    stationInfo.IsOpened
-                );
-            } else {
-                ObstacleSave obstacleSave = stationSave.Obstacles.Find(o => o.Position == obstacle.Position);
-                if (obstacleSave.HasSentEngineer) {
-                    GameEntity entity = _contexts.game.GetEntity(obstacleSave.SentEntenerId);
-                    entity.statusEngineer.IsReturning = true;
+                var pos = stationInfo.point + local;
+                ObstacleSave obstacleSave = stationSave.GetObstacleAt(pos);
+                int hp = Settings.OBSTACLE_HP - (obstacleSave != null ? obstacleSave.damage : 0);
+                if (hp > 0) {
+                    CreateObstacle(pos, id, hp, stationSave.isPaid);
                 }
             }
         }
     }
 
+    /// <summary>A cell for every ground square of the station's template.</summary>
     public void PlaceStationCells(TemplateData station, StationInfo stationInfo, int id) {
-        var stationCells = _contexts.game.GetEntitiesWithStationShared(id);
-        for (int j = 0; j < stationCells.Length; j++) {
-            var cell = stationCells[j];
-
-            bool isOpened = false;
-            for (int i = 0; i < stationInfo.GetOpenedCells().Count; ++i) {
-                PointData cell1 = stationInfo.GetOpenedCells()[i];
-
-                if (cell.hasCell && cell.gridPlacement.Position == cell1.Position) {
-                    isOpened = true;
-                    break;
+        for (int x = 0; x < station.width; x++) {
+            for (int y = 0; y < station.height; y++) {
+                var local = new Point(x, y);
+                if (station.GetGroundAt(local)) {
+                    CreateCell(stationInfo.point + local, id);
                 }
-            }
-
-            if (!isOpened && cell.hasCell) {
-                _contexts.game.DestroyEntity(cell);
             }
         }
     }
 
+    /// <summary>An engineer goes to remove the obstacle: the obstacle's timer runs out when the work is done.</summary>
     public void SendEngineer(GameEntity obstacle, int ticks) {
-        EngineerComponent lastEngineer = null;
-        foreach (var engineer in _contexts.game.GetEntities(GameMatcher.Engineer)) {
-            if (engineer.production.IsEnabled && engineer.statusEngineer.IsBusy) {
-                lastEngineer = engineer.engineer;
-            }
-        }
+        var engineers = _contexts.game.engineers;
+        _contexts.game.ReplaceEngineers(engineers.free - 1, engineers.maxFree);
 
-        var time = BuildingsService.ConvertTimerToExpiration(_contexts.game, ticks);
-        if (lastEngineer != null) {
-            time += lastEngineer.Trip + lastEngineer.Destroy;
-        }
-
-        obstacle.statusObstacle.IsBeingRemoved = true;
-        obstacle.statusObstacle.EngineerEntityId = lastEngineer != null ? lastEngineer.Id : 0;
-
-        obstacle.ReplaceTimer(Time.time, time);
+        obstacle.ReplaceTimer(TimerType.WorkingEngineer, ConvertTimerToExpiration(_contexts.game, ticks));
     }
 
     public void ReturnEngineer(GameEntity obstacle) {
         obstacle.RemoveTimer();
-        obstacle.statusObstacle.IsBeingRemoved = false;
 
-        obstacle.statusObstacle.EngineerEntityId = 0;
+        var engineers = _contexts.game.engineers;
+        _contexts.game.ReplaceEngineers(engineers.free + 1, engineers.maxFree);
     }
 
+    /// <summary>The ticks left until the given tick.</summary>
     public static int ConvertTimerFromExpiration(GameContext game, int expiration) {
-        foreach (var engineer in game.GetEntities(GameMatcher.Engineer)) {
-            if (engineer.statusEngineer.IsReturning && engineer.production.IsEnabled) {
-                expiration += engineer.engineer.Trip + engineer.engineer.Destroy;
-            }
-        }
-
-        float now = Time.time;
-
-        return (int) (expiration - now);
+        return expiration - game.currentTick.value;
     }
 
+    /// <summary>The tick at which a timer of the given ticks, started now, runs out.</summary>
     public static int ConvertTimerToExpiration(GameContext game, int timeLeft) {
-        foreach (var engineer in game.GetEntities(GameMatcher.Engineer)) {
-            if (engineer.statusEngineer.IsReturning && engineer.production.IsEnabled) {
-                timeLeft += engineer.engineer.Trip + engineer.engineer.Destroy;
-            }
-        }
-
-        float now = Time.time;
-
-        return (int) (timeLeft + now);
+        return game.currentTick.value + timeLeft;
     }
 }

@@ -1,4 +1,3 @@
-using Dreamteck.Splines;
 using UnityEngine;
 
 public class ErrorMessageSimpleUI : MonoBehaviour

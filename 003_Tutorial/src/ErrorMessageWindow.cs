@@ -1,4 +1,3 @@
-using Dreamteck.Splines;
 using TMPro;
 using UnityEngine;
 
@@ -7,6 +6,11 @@ public class ErrorMessageWindow : MonoBehaviour
     public static ErrorMessageWindow instance;
     public TMP_Text captionText;
     public TMP_Text descriptionText;
+
+    private void Awake()
+    {
+        instance = this;
+    }
 
     
     public void OnCloseClick()

@@ -118,4 +118,8 @@ internal partial class FacebookAnalyticsImplementation :
 
 		FB.LogAppEvent(id, null, eventParameters);
 	}
+
+	public void CustumEvent(string id, Dictionary<string, object> data) {
+		FB.LogAppEvent(id, null, data);
+	}
 }

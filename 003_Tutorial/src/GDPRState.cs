@@ -3,24 +3,37 @@ using UnityEngine;
 
 public class GDPRState : MapDerivedState<GDPRUI>
 {
+    private const string AcceptedKey = "GDPRAccepted";
+
     private int _selectedStars;
     protected override void OnEntered()
     {
+        base.OnEntered();
         if (test() == false)
             ui.Show();
+        else
+            FSM.instance.PopState();
     }
 
     public override void Exit()
     {
         if(ui!=null)
             ui.Hide();
+        base.Exit();
+    }
+
+    /// <summary>True when the player has already accepted.</summary>
+    private static bool test()
+    {
+        return PlayerPrefs.GetInt(AcceptedKey, 0) == 1;
     }
 
     public void OnAccept()
     {
-        SaveLoad.defaultActiveData.accepted = (char)1;
-        SaveLoad.SaveScene();
-        Exit();
+        PlayerPrefs.SetInt(AcceptedKey, 1);
+        PlayerPrefs.Save();
+        if (FSM.instance.CurrentState == this)
+            FSM.instance.PopState();
     }
     public static bool Show()
     {

@@ -44,18 +44,15 @@ public class GDPRWindow : MonoBehaviour, IPointerClickHandler
     }
     void Start(){
         
-        textLine1.fontSize = textLine1.fontSize * LevelPlugin.me.isWideScreen;
-        textLine2.fontSize = textLine2.fontSize * LevelPlugin.me.isWideScreen;
-        
         var descStr =  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_1")+"</def>\n",null);
         descStr = descStr +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_2")+"</def><link=\"policy\">"+LocalizationManager.GetTranslation("gdpr_text_line_policy")+"</link>",null)+"\n";
         descStr = descStr +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_3")+"</def>",null);
         
-        textLine1.SetText(string.Format(descStr,LevelPlugin.me.PlayerName,LevelPlugin.me.GetPlayerLevel()));
+        textLine1.SetText(descStr);
         
         var descStr2 =  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_4")+"</def>",null)+" ";
         descStr2 = descStr2 +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_policy")+"</def>",null);
-        textLine2.SetText(string.Format(descStr2,LevelPlugin.me.PlayerName,LevelPlugin.me.GetPlayerLevel()));
+        textLine2.SetText(descStr2);
     }
     
     public void Show()
@@ -66,6 +63,7 @@ public class GDPRWindow : MonoBehaviour, IPointerClickHandler
     
     public void Init()
     {
+        _state = FSM.instance.GetState<GDPRState>();
     }
     
     public void Hide()

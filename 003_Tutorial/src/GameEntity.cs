@@ -1,4 +1,4 @@
-public sealed class GameEntity : Entitas.Entity, ITimerEntity, ITimerStoppedEntity {
+public sealed partial class GameEntity : Entitas.Entity, ITimerEntity, ITimerStoppedEntity {
 
     // Cell
     static readonly global::CellComponent cellComponent = new global::CellComponent();

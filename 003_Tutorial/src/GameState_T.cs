@@ -1,4 +1,3 @@
-using SuperSplines;
 using UnityEngine.SceneManagement;
 
 public partial class GameState<UITYPE> : GameState where UITYPE : StateUI
@@ -22,16 +21,16 @@ public partial class GameState<UITYPE> : GameState where UITYPE : StateUI
             return;
         }
         
-        // Falls back to the UI type name, e.g. a ShopUI field loads scene "ShopUI"; ui must be
-        // non-null here.
+        // Falls back to the UI type name, e.g. a ShopUI field loads scene "ShopUI".
         if (string.IsNullOrEmpty(_sceneName)) {
-            _sceneName = ui.GetType().Name;
+            _sceneName = typeof(UITYPE).Name;
         }
         
         SceneLoaderSingleton.LoadAsync(_sceneName, fsm.transform, SceneManagerOnSceneLoaded);
     }
 
     void SceneManagerOnSceneLoaded(Scene arg0, LoadSceneMode loadSceneMode) {
+        Initialize();
         // When a UITYPE already exists under Persistent, that object is destroyed and OnEntered is
         // skipped.
         if (SceneLoaderSingleton.Instance.Persistent.gameObject.GetComponentInChildren<UITYPE>()) {
@@ -79,7 +78,7 @@ public partial class GameState<UITYPE> : GameState where UITYPE : StateUI
             }
 
             // Show is called on every tick while the UI stays active.
-            if (ui.isActiveAndEnabled) {
+            if (ui != null && ui.isActiveAndEnabled) {
                 ui.Show();
             }
         }

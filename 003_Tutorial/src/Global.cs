@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.Networking;
 using Facebook.Unity;
-using Assets.SimpleAndroidNotifications;
 using UnityEngine.AddressableAssets;
 using Debug = UnityEngine.Debug;
 
@@ -23,7 +23,6 @@ public class Global : MonoBehaviour
     public AssetReference ForestIcon;
     public AssetReference MountainIcon;
     public AssetReference ObstacleEraserIcon;
-    public FieldCellView fieldCellPrefab;
 
     public ObstacleView forestObstaclePrefab;
     public ObstacleView mountainObstaclePrefab;
@@ -96,6 +95,8 @@ public class Global : MonoBehaviour
 
     void Awake()
     {
+        DontDestroyOnLoad(gameObject);
+        InitFacebook();
     }
 
     public DateTime firstStartDateTime { get; set; }
@@ -103,11 +104,17 @@ public class Global : MonoBehaviour
 
     private void Init()
     {
+        firstStartDateTime = loadFirstStartDateTime();
+        nextAdsShowTime = loadDate("nextAdsShowTime", DateTime.MinValue);
         var configResources = Resources.Load<PlayerPreferences>("PlayerPreferences/PlayerPreferences");
+        if (configResources == null)
+            configResources = ScriptableObject.CreateInstance<PlayerPreferences>();
         if (DateTime.Now.Subtract(firstStartDateTime).TotalDays >= configResources.installTime
             || PlayerPrefs.GetInt("FirstStart", 0) == 1)
         {
             var configLibrary = Resources.Load<ConfigLibrary>("Remote/RemoteConfigLibrary");
+            if (configLibrary == null)
+                configLibrary = ScriptableObject.CreateInstance<ConfigLibrary>();
 
             for (var i = 0; i < configLibrary.playerPreferences.Length; i++)
                 if (PlayerPrefs.GetInt("FirstStart", 0) == 1)
@@ -123,22 +130,42 @@ public class Global : MonoBehaviour
         {
             preferences = configResources;
         }
+
+        if (preferences == null)
+            preferences = configResources;
+    }
+
+    /// <summary>The first start's time, stored on the first start (or from install attribution).</summary>
+    private static DateTime loadFirstStartDateTime()
+    {
+        if (!PlayerPrefs.HasKey(Settings.PLAYER_PREFS_FIRST_START_DATETIME))
+            PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
+
+        return loadDate(Settings.PLAYER_PREFS_FIRST_START_DATETIME, DateTime.Now);
+    }
+
+    private static DateTime loadDate(string key, DateTime fallback)
+    {
+        return DateTime.TryParse(PlayerPrefs.GetString(key, ""), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var date)
+            ? date
+            : fallback;
     }
 
     public void showAds()
     {
-        PlayerPrefs.SetString("nextAdsShowTime", JSONParser.ParseDate(nextAdsShowTime));
-        AdsManager.ShowInterstitial();
+        if (DateTime.Now < nextAdsShowTime)
+            return;
+
+        Ads.ShowInterstitial(Ads.DEFAULT_INTERSTITIAL_AD);
         var rnd = new System.Random().Next(10, 50);
         nextAdsShowTime =
             DateTime.Now.AddSeconds(preferences.adBetweenShow +
                                     rnd);
+        PlayerPrefs.SetString("nextAdsShowTime", nextAdsShowTime.ToString("o", CultureInfo.InvariantCulture));
     }
 
     private void OnApplicationQuit()
     {
-        AccountDataService.Save();
-        PlayerDataService.Save();
         applicationIsQuitting = true;
     }
 
@@ -204,9 +231,6 @@ public class Global : MonoBehaviour
 
     private IEnumerator DownloadCoroutine(string url)
     {
-        var dataArray = PlayerDataService.PlayerData.data;
-        
-
         var specialFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
         var saveDir = specialFolder + @"/Melleno/Dawn of titans";
         System.IO.Directory.CreateDirectory(saveDir);
@@ -217,21 +241,10 @@ public class Global : MonoBehaviour
 
         if (www.isDone && www.bytes.Length > 0 && string.IsNullOrEmpty(www.error))
         {
-            var fileName = dataArray[0].image.Substring(dataArray[0].image.LastIndexOf('/') + 1);
-
-            foreach (var data in dataArray)
-            {
-                var imageName = data.image.Substring(data.image.LastIndexOf('/') + 1);
-                if (fileName == imageName)
-                {
-                    var dir = saveDir + '/' + imageName;
-                    System.IO.File.WriteAllBytes(dir, www.bytes);
-                    data.image = dir;
-                    Debug.LogWarning(dir);
-                }
-            }
-
-            PlayerDataService.Save();
+            var imageName = url.Substring(url.LastIndexOf('/') + 1);
+            var dir = saveDir + '/' + imageName;
+            System.IO.File.WriteAllBytes(dir, www.bytes);
+            Debug.LogWarning(dir);
             yield return new WaitForSeconds(5);
         }
     }
@@ -265,7 +278,7 @@ public class Global : MonoBehaviour
 #if UNITY_ANDROID && !UNITY_EDITOR
         var url = "https://config.example/config/android/" + fileName + "?" +
                   UnityEngine.Random.Range(0, int.MaxValue);
-#elif UNITY_EDITOR || UNITY_IOS
+#else
         var url = "https://config.example/config/stores/google/" + fileName + "?" +
                   UnityEngine.Random.Range(0, int.MaxValue);
 #endif
@@ -287,7 +300,9 @@ public class Global : MonoBehaviour
 
 #endif
 
-            var config = JsonUtility.FromJson<PlayerPreferences>(JSONString);
+            var config = parsePreferences(JSONString);
+            if (config == null)
+                yield break;
             if (string.IsNullOrEmpty(config.externalSkibsNames))
             {
                 if (string.IsNullOrEmpty(PlayerPrefs.GetString("ExternalSkibNames")))
@@ -312,13 +327,36 @@ public class Global : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The preferences in a remote config, over a copy of the current ones (a value the config leaves out keeps its
+    /// current value); null when the text is no such JSON, so the current ones stay.
+    /// </summary>
+    private PlayerPreferences parsePreferences(string json)
+    {
+        var config = preferences != null ? Instantiate(preferences) : ScriptableObject.CreateInstance<PlayerPreferences>();
+        try
+        {
+            JsonUtility.FromJsonOverwrite(json, config);
+        }
+        catch (ArgumentException e)
+        {
+            Debug.LogWarning("Remote config not applied: " + e.Message);
+            return null;
+        }
+
+        return string.IsNullOrWhiteSpace(json) ? null : config;
+    }
+
     #endregion
+
+    /// <summary>The player's token on the data backend, sent with DownloadDatabase.</summary>
+    public string backendToken { get; set; }
 
     public async Task<string> DownloadDatabase()
     {
         var url =
             "https://backend.example/api/getphp.php?" + "token=" +
-            PlayerDataService.PlayerData.token;
+            backendToken;
 
         var www = UnityWebRequest.Get(url);
 

@@ -23,4 +23,7 @@ public interface IAnalyticsImplementation
 
     void Custom(string id, string p1, string v1, string p2, string v2, string p3,
         string v3);
+
+    /// <summary>A custom event with its parameters, as Analytics.Custom builds them.</summary>
+    void CustumEvent(string id, System.Collections.Generic.Dictionary<string, object> data);
 }

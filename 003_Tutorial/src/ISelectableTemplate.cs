@@ -3,4 +3,6 @@ internal interface ISelectableTemplate
     void Select(bool select);
 
     TemplateData GetData();
+
+    TemplateData data { get; }
 }

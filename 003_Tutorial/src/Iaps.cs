@@ -44,16 +44,14 @@ public static class Iaps {
   }
 
   static void OnPurchaseFailed(Product product, PurchaseFailureReason reason) {
-    Messenger.Broadcast(MsgReceiver.OnPurchaseFailed, _purchases);
   }
 
   static void addToPending(Product product) {
     if (product == null || product.definition == null) {
-      LastEventData.Add("Err", "addToPending product is null!");
+      LogReporter.sendError("addToPending product is null!");
       return;
     }
     if (!pendingPurchases.Exists(p => p.transactionID == product.transactionID)) {
-      Envir.Save.analytics.resetLastId = false;
       pendingPurchases.Add(product);
     }
     else {
@@ -65,26 +63,21 @@ public static class Iaps {
   }
 
   public static void initiatePurchase(Product product) {
-    AnaliticUtils.AddStd("" + product.definition.id, "" + product.metadata.localizedPriceString, LogID.ad_purchase);
-    Envir.Save.analytics.resetLastId = false;
+    Analytics.Custom("ad_purchase", "product_id", "" + product.definition.id, "price", "" + product.metadata.localizedPriceString);
     _purchases.initiatePurchase(product.definition.id);
   }
 
   static void sendRenvoLinEventValidation(Product product) {
     Debug.Log("[Validation]sendRenvoLinEventValidation" + product.definition.storeSpecificId);
-    RenvoLinEvents.Instance.SendValidateIAPEvent(product.transactionID + LastEventData.lastEventId, product.metadata.isoCurrencyCode, "" + product.metadata.localizedPrice, product.definition.storeSpecificId,
-        "google", "id" + product.transactionID + LastEventData.lastEventId, "-");
   }
 
   static void sendOurServerValidation(Product product) {
-    RenvoLinEvents.Instance.SendResolveIAPEvent(false);
-    LuaNet.StartCor(coroValidate(product));
+    _purchases.StartCoroutine(coroValidate(product));
   }
 
 
   static IEnumerator coroValidate(Product product) {
     yield return null;
-    RenvoLinEvents.Instance.SendResolveIAPEvent(true);
     ResolvePendingPurchase(product);
   }
 
@@ -105,8 +98,8 @@ public static class Iaps {
       resolvedPurchases.Add(product.transactionID);
       processingPurchases.Remove(product.transactionID);
 
-      RenvoLinEvents.Instance.SendRevenueEvent(product.definition.storeSpecificId, product.metadata.isoCurrencyCode, product.metadata.localizedPrice.ToString());
-      Envir.Save.purchases[product.transactionID] = true;
+      Analytics.Transaction(product.definition.id, product.definition.storeSpecificId, product.metadata.localizedPrice, product.metadata.isoCurrencyCode, product.transactionID, product.receipt);
+      Contexts.sharedInstance.input.CreateEntity().AddPurchase(product);
     }
   }
 

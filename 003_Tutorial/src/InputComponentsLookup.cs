@@ -1,5 +1,4 @@
 using System;
-using _GAME.Scripts.Client.Game.Input.Components;
 
 public static class InputComponentsLookup {
 
@@ -48,10 +47,10 @@ public static class InputComponentsLookup {
     };
 
     public static readonly System.Type[] componentTypes = {
-        typeof(InputApplyOfficesProductionMultiplierComponent),
+        typeof(InputApplyOfficesProductionMultiplier),
         typeof(InputAscensionComponent),
         typeof(InputBuildComponent),
-        typeof(InputBuildingsBoostComponent),
+        typeof(InputBuildingsBoost),
         typeof(InputBuyResearchComponent),
         typeof(InputBuyStationComponent),
         typeof(InputBuyUpgradeComponent),

@@ -10,7 +10,7 @@ using UnityEngine.Purchasing;
 /// therefore holds at most one of each command. Two builds queued on the same entity need Replace,
 /// which discards the first.
 /// </summary>
-public sealed class InputEntity : Entity {
+public sealed partial class InputEntity : Entity {
     /// <summary>
     /// One instance shared by every entity flagged through isInputSell. Because the same object is
     /// attached everywhere, it cannot carry per-entity data.

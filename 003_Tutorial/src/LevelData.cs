@@ -16,6 +16,9 @@ public class LevelData
 		return null;
 	}
 
+	/// <summary>The largest id a station of this level can have: ids are cell indices.</summary>
+	public int MaxId => this.width * this.height;
+
 	public int width;
 
 	public int height;

@@ -7,6 +7,7 @@ public class LevelEditorSelectLevelWindow : MonoBehaviour
 
     public void Show()
     {
+        _state ??= FSM.instance.GetState<LevelEditorSelectLevelState>();
         Sequence sequence = DOTween.Sequence();
         sequence.Join(transform.DOScale(1, 0.5f));
     }

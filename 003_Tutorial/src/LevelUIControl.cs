@@ -1,5 +1,4 @@
 using System;
-using Dreamteck.Splines;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -34,6 +33,7 @@ public class LevelUIControl : MonoBehaviour,IPointerClickHandler
     
     public void OnPlayClick()
     {
+        FSM.instance.GetState<DroneEditorSelectLevelState>().OnPlayClick(levelData);
     }
 
     public void OnPointerClick(PointerEventData eventData)

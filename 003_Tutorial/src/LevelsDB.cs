@@ -6,6 +6,16 @@ using UnityEngine.Serialization;
 [Serializable]
 public class LevelsDB
 {
+	/// <summary>Reads the shipped levels (Resources/LevelsDB.json) when none are held yet.</summary>
+	public void Init()
+	{
+		TextAsset data = Resources.Load<TextAsset>("LevelsDB");
+		if (this.maps.Count == 0 && data != null)
+		{
+			JsonUtility.FromJsonOverwrite(data.text, this);
+		}
+	}
+
 	public List<LevelData> Maps
 	{
 		get

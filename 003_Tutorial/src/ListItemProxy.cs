@@ -33,36 +33,22 @@ public class ListItemProxy<ViewType, DataType> : SmartListItem where ViewType : 
             view.transform.localScale = Vector3.one;
         }
 
-        view.Init(Data);
+        view.Show(Data);
     }
 
     public override void Hide()
     {
         if (null != view)
-            view.Hide(this.OnHideAnimationEnded);
+        {
+            view.Hide();
+            OnHideAnimationEnded();
+        }
     }
 
     public override Vector3 GetPosition()
     {
-        switch (AssistantManager.currentTutorial.name)
-        {
-            case "BUILD_HOTEL":
-                return view.transform.Find("BuildImage").position;
-            case "CHANGE_ZONE_TYPE":
-                return view.transform.Find("ButtonStoreBuy").position;
-            case "OPEN_STORAGE":
-                return view.transform.Find("ButtonStoreBuy").position;
-            case "OPEN_EQUIP_MENU":
-                return view.transform.position;
-            case "OPEN_MODERNIZE_MENU":
-                return view.transform.position;
-            case "HOTEL_SUCCESS":
-                return view.transform.Find("BuildedUpImage").position;
-            case "OPEN_RESEARCH_MENU":
-                return view.transform.position;
-            default:
-                Debug.LogWarning("ListItemProxy.GetPosition: default position - tutorial =" + AssistantManager.currentTutorial.name);
-                return Vector3.zero;
-        }
+        if (null == view)
+            return transform.position;
+        return view.transform.position;
     }
 }

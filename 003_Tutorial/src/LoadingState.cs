@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using UnityEngine;
 
@@ -16,21 +17,25 @@ public class LoadingState : GameState<LoadingUI>
 
     public void PlaybackCompleted()
     {
+        _progress |= LoadingProgress.Video;
         CheckLoaded();
     }
 
     private void OnLoadingStarted(){
+        var sound = SoundManager.Instance;
+        sound.OnPreloadComplete += OnSoundLoadComplete;
+        sound.StartCoroutine(sound.PreloadBase());
     }
     
-    private async Task Init()
+    private async void Init()
     {
         DroneData.Init();
         await DownloadDatabase();
         InitLocalization();
         
-        _progress.serviseCompleted = true;
+        _progress |= LoadingProgress.Firebase;
         
-        ui.mapLoading.LoadAsync();
+        ui.mapLoading.Show();
         
         InitAnalytics();
         InitBilling();
@@ -40,6 +45,10 @@ public class LoadingState : GameState<LoadingUI>
     }
 
     private void InitAnalytics(){
+        Analytics.Init(new List<IAnalyticsImplementation>
+        {
+            new UnityAnalyticsImplementation(), new FacebookAnalyticsImplementation(), new AppsFlyerAnalytics()
+        });
     }
     
     private async Task DownloadDatabase()
@@ -51,29 +60,42 @@ public class LoadingState : GameState<LoadingUI>
     
     private void OnDataLoaded(string json)
     {
-        _progress.downloadCompleted = true;
+        var database = fsm.database;
+        JsonUtility.FromJsonOverwrite(json, database);
+        database.Init();
+        _progress |= LoadingProgress.Data;
     }
     
     private void InitLocalization()
     {
-        _progress.translationCompleted = true;
+        Localization.Init();
+        _progress |= LoadingProgress.Data;
     }
     
     private void OnSoundLoadComplete()
     {
-        _progress.soundsLoadCompleted = true;
+        SoundManager.Instance.OnPreloadComplete -= OnSoundLoadComplete;
+        _progress |= LoadingProgress.Sound;
+        CheckLoaded();
     }
     
     private void InitBilling()
     {
+        Iaps.Init();
     }
     
     private void InitAds()
     {
+        Ads.Init();
     }
     
+    /// <summary>Once the data, sounds, services and intro video are all done, the map starts loading.</summary>
     private void CheckLoaded()
     {
+        if ((_progress & LoadingProgress.All) == LoadingProgress.All && fsm.CurrentState == this)
+        {
+            fsm.ChangeState<MapLoadingState>();
+        }
     }
 
     public override void Exit()

@@ -10,12 +10,12 @@ public class LoadingUI : IStateGUIWithWindow<LoadingWindow>
 
     public override void Show()
     {
-        base.Show();
         if(!window.gameObject.activeInHierarchy)
         {
             window.gameObject.SetActive(true);
             window.Show();
         }
+        base.Show();
     }
     
     public override void Hide()

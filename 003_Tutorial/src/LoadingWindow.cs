@@ -24,6 +24,7 @@ public class LoadingWindow : MonoBehaviour
         introPlayer.loopPointReached -= OnIntroPlayerPlaybackCompleted;
         Sequence sequence = DOTween.Sequence();
         sequence.AppendCallback(() => {currentPlayer = player; player.Play(); player.loopPointReached += OnPlayerPlaybackCompleted; });
+        sequence.AppendCallback(() => player.loopPointReached += OnPlaybackCompleted);
     }
 
     void OnPlayerPlaybackCompleted(VideoPlayer source)
@@ -39,6 +40,7 @@ public class LoadingWindow : MonoBehaviour
 
     public void Init(bool isIntro)
     {
+        _state = FSM.instance.GetState<LoadingState>();
         if(isIntro)
         {
             introPlayer.loopPointReached += OnIntroPlayerPlaybackCompleted;
@@ -68,5 +70,8 @@ public class LoadingWindow : MonoBehaviour
     
     public void Hide()
     {
+        StopAllCoroutines();
+        introPlayer.Stop();
+        player.Stop();
     }
 }

@@ -1,6 +1,6 @@
 public class LocalUtils {
   public static string get() {
-    if (Envir.Save.IsEnRegion) {
+    if (Localization.CurrentLanguage == Language.en) {
       return "e";
     }
     else {

@@ -6,19 +6,37 @@ public static class Localization
     public static int listenersCount;
     public static Action OnLanguageChanged;
 
+    private const string PP_LANGUAGE = "LANGUAGE";
+    private static LocalizationItemsSO _items;
 
+    /// <summary>The chosen language: the stored choice, else the system's.</summary>
+    public static Language CurrentLanguage { get; private set; } = Language.en;
+
+    /// <summary>Takes the texts of the current profile's database (StaticDatabase.localization, after its Init).</summary>
     public static void Init()
     {
+        Init(FSM.instance.database.localization);
+    }
+
+    public static void Init(LocalizationItemsSO items)
+    {
+        _items = items;
+        CurrentLanguage = Enum.TryParse(PlayerPrefs.GetString(PP_LANGUAGE, ""), out Language saved)
+            ? saved
+            : DetectLanguage();
     }
 
     public static string Localize(string key)
     {
-        return null;
+        if (string.IsNullOrEmpty(key) || _items == null)
+            return key;
+
+        return _items.Localize(key, CurrentLanguage);
     }
 
     public static string LocalizeAndReplace(string id, string key, string value)
     {
-        return null;
+        return Localize(id).Replace(key, value);
     }
 
     public static string GetUpgradeLevel(int level, int maxLevel = -1)
@@ -33,7 +51,7 @@ public static class Localization
 
     public static string PlusPercent(int percent)
     {
-        return null;
+        return "+" + percent + "%";
     }
 
     public static string GetBankOfficesUpgradePercent(int percent)
@@ -88,23 +106,36 @@ public static class Localization
 
     public static void ChangeLanguage(Language lang)
     {
+        CurrentLanguage = lang;
+        PlayerPrefs.SetString(PP_LANGUAGE, lang.ToString());
+        OnLanguageChanged?.Invoke();
     }
 
     public static void AddLanguageListener(Action listener)
     {
+        OnLanguageChanged += listener;
+        listenersCount++;
     }
 
     public static void RemoveLanguageListener(Action listener)
     {
+        OnLanguageChanged -= listener;
+        listenersCount--;
     }
 
     public static Language ConvertFromSystemLanguage(SystemLanguage lang)
     {
-        return default;
+        switch (lang)
+        {
+            case SystemLanguage.Russian:
+                return Language.ru;
+            default:
+                return Language.en;
+        }
     }
 
     public static Language DetectLanguage()
     {
-        return default;
+        return ConvertFromSystemLanguage(Application.systemLanguage);
     }
 }

@@ -26,6 +26,10 @@ public class LocalizationItemsSO : ScriptableObject, IDataProvider<LocalizationI
 	public void Init()
 	{
 		this._items.Clear();
+		if (this.dataArray == null)
+		{
+			return;
+		}
 		foreach (LocalizationItemData localizationItemData in this.dataArray)
 		{
 			if (!this._items.ContainsKey(localizationItemData.key))
@@ -49,14 +53,29 @@ public class LocalizationItemsSO : ScriptableObject, IDataProvider<LocalizationI
 		string result;
 		switch (lang)
 		{
-		case Language.English:
+		case Language.en:
 			result = localizationItemData.en;
 			break;
-		case Language.Spanish:
+		case Language.es:
 			result = localizationItemData.es;
 			break;
-		case Language.French:
+		case Language.fr:
 			result = localizationItemData.fr;
+			break;
+		case Language.es4mx:
+			result = localizationItemData.es4mx;
+			break;
+		case Language.ru:
+			result = localizationItemData.ru;
+			break;
+		case Language.de:
+			result = localizationItemData.de;
+			break;
+		case Language.pt:
+			result = localizationItemData.pt;
+			break;
+		case Language.pt4br:
+			result = localizationItemData.pt4br;
 			break;
 		default:
 			result = localizationItemData.en;

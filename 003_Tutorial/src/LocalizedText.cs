@@ -14,21 +14,42 @@ public class LocalizedText : MonoBehaviour
 
     public void Awake()
     {
+        Init();
     }
 
+    /// <summary>The key is CustomKey when set, else the text the scene gave the component.</summary>
     private void Init()
     {
+        if (_inited)
+            return;
+
+        _inited = true;
+        text = GetComponent<TMP_Text>();
+        if (string.IsNullOrEmpty(_key))
+            _key = string.IsNullOrEmpty(CustomKey) ? text?.text : CustomKey;
+
+        Localization.AddLanguageListener(UpdateLocalization);
+        UpdateLocalization();
     }
 
     private void OnDestroy()
     {
+        if (_inited)
+            Localization.RemoveLanguageListener(UpdateLocalization);
     }
 
     private void UpdateLocalization()
     {
+        if (string.IsNullOrEmpty(_key) || text == null)
+            return;
+
+        text.SetText(Localization.Localize(_key));
     }
 
     public void SetKey(string key)
     {
+        _key = key;
+        Init();
+        UpdateLocalization();
     }
 }

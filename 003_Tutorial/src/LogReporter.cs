@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Umi;
-using Scripts.General;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -16,7 +14,7 @@ public static class LogReporter
 
     public static void sendError(string err)
     {
-        if (Application.isEditor && QualitySettingsManager.CheatsEnabled)
+        if (Application.isEditor)
         {
             Debug.Log("Editor, check for cheats! " + new System.Diagnostics.StackTrace(false));
             return;
@@ -30,7 +28,7 @@ public static class LogReporter
 
         if (coroSend == null)
         {
-            coroSend = Bootstrapper.Instance.coroService.StartCoroutine(sendRequestInternal(null, err, null));
+            coroSend = Global.instance.StartCoroutine(sendRequestInternal(null, err, null));
         }
     }
 
@@ -38,32 +36,29 @@ public static class LogReporter
     {
         lock ("send_error_report")
         {
-            yield return Bootstrapper.appInitCompletedEvent.Wait();
+            yield return new WaitUntil(() => FSM.instance != null);
             if (err != null)
             {
                 errorsCount++;
             }
         }
 
+        coroSend = null;
+
         yield break;
     }
 
     public static void SEND_SAVE_AND_LOG(string err, Action<bool, string> onComplete)
     {
-        if (GameManager.saveSystem != null)
-        {
-            GameManager.saveSystem.save();
-        }
-
-        DLog.SaveLog(() => { sendLog(DLog.GetContents(), null, err, onComplete); });
+        sendLog(null, null, err, onComplete);
 
         sendError(err);
     }
 
     static void sendLog(List<string> add, string[] copy, string err, Action<bool, string> onComplete)
     {
-        var bytes = DLog.GetBytes(add, copy);
+        var bytes = System.Text.Encoding.UTF8.GetBytes(string.Join("\n", add ?? new List<string>()));
 
-        coroSend = Bootstrapper.Instance.coroService.StartCoroutine(sendRequestInternal(bytes, err, onComplete));
+        coroSend = Global.instance.StartCoroutine(sendRequestInternal(bytes, err, onComplete));
     }
 }

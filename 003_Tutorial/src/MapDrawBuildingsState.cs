@@ -12,27 +12,52 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
     public Point selectedCell;
 
     private EconomicEntity _listener;
+    private string _addHelpText;
+    private bool _allBuilt;
+
+    private MapDrawBuildingsUI UI => ui;
+
+    /// <summary>Sets the building to place; call it before the state is pushed.</summary>
+    public void SetBuilding(BuildingData building)
+    {
+        currentBuilding = building;
+    }
 
     protected override void OnEntered() 
     {
-        UI.topUI.title.GetLocalizeStringEvent().SetEntry("MapDrawBuildingsUI_Title");
-
-        UI.sharedUI.FullDownRightButton();
-        
-        UI.sharedUI.helpButton.gameObject.SetActive(false);
-        
-        UI.sharedUI.RightButton.onClick.AddListener(() => { ChangeState<MapDrawBuildingsInfoState>(); });
+        base.OnEntered();
+        ui.Show();
+        UI.BuildingsWindow.Init(currentBuilding);
+        UI.BuildingsWindow.Show();
+        if (currentBuilding != null)
+            UI.BuildingsWindow.UpdateMoney(Logic.GetPlayerMoney(), Logic.HasEnoughResources(Logic.GetBuildingCost(currentBuilding), Currency.Money));
+        else
+            Debug.LogWarning("MapDrawBuildingsState: no building to place; call SetBuilding before pushing the state.");
         
         UI.strategicCamera.OnCellOver += UpdateCurrentPos;
 
         StrategicCameraControl.instance.OnCellOut += SetDefaultArrow;
     }
 
+    private void UpdateCurrentPos(Point point)
+    {
+        if (CanAddMarker(point))
+            UI.BuildingsWindow.showDefaultHelp();
+        else
+            UI.BuildingsWindow.showErrorHelp(_addHelpText);
+    }
+
+    private void SetDefaultArrow(Point point)
+    {
+        UI.BuildingsWindow.showDefaultHelp();
+    }
+
     public override void Exit() 
     {
         UI.strategicCamera.OnCellOver -= UpdateCurrentPos;
         StrategicCameraControl.instance.OnCellOut -= SetDefaultArrow;
-        UI.sharedUI.RightButton.onClick.RemoveAllListeners();
+        UI.BuildingsWindow.Hide();
+        UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
         
         if (_listener != null)
             _listener.RemoveAnyMoneyListener(this);
@@ -42,35 +67,26 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
 
     public override bool CanAddMarker(Point point) 
     {
-        var marker = DataStore.DataModel.FieldMap.GetMarkerAt(point);
-        if (marker != null && !marker.IsRemovable)
+        if (currentBuilding == null || currentBuildingMarkers.Exists(m => m.pos == point))
             return false;
-
-        var blockers = currentBuilding.Blocks.Translated(point).Select(m => new LinkedPoint(m)).Where(c => 
-            c.IsInBounds() && DataStore.DataModel.FieldMap.GetMarkerAt(c).IsRemovable == false 
-            && DataStore.DataModel.FieldMap.GetMarkerAt(c).Template is BuildingData).ToList();
         
         _addHelpText = "OK";
         
-        var rolesCount = DataStore.DataModel.CrewTracker.GetEngineersCount();
-        
-        if(blockers.Any() && blockers.First() != point)
+        if(!Logic.IsValidPositionForBuilding(point, currentBuilding))
         {
             _addHelpText = "Can't be placed here!";
             return false;
         }
         
-        if(!_ced.IsCodonified(currentBuilding.DedType))
+        if(Logic.GetBuildingProto(currentBuilding.name)?.isUnlocked == false)
         {
             _addHelpText = "Building is locked";
             return false;
         }
-        else if(!_ed.IsCodonified(rolesCount - 1))
-        {
-            _addHelpText = $"You need {rolesCount} crew member";
-            return false;
-        }
-        else if (currentBuilding.BuildCost > DataStore.DataModel.Economic.Money && DataStore.DataModel.Economic.Money.fc.ToInt() < 100000)
+        
+        // The new marker is paid together with the ones already placed.
+        var cost = Logic.GetBuildingCost(currentBuilding) * (currentBuildingMarkers.Count + 1);
+        if (!Logic.HasEnoughResources(cost, Currency.Money))
         {
             UI.BuildingsWindow.moneyText.color = Color.red;
             _addHelpText = "Not enough money.";
@@ -78,33 +94,34 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
         }
         else
         {
-            UI.BuildingsWindow.moneyText.color = DataContainer.instance.themeContainer.moneyColor;
+            UI.BuildingsWindow.moneyText.color = Color.white;
         }
         
         _addHelpText = "OK";
-        this.selectedCell = new Point(point);
+        this.selectedCell = point;
         UI.BuildingsWindow.ShowArray();
-        UI.sharedUI.caption.GetLocalizeStringEvent().RefreshString();
-        UI.sharedUI.caption.GetLocalizeStringEvent().SetEntry("MapDrawBuildingsUI_Help2");
-        UI.sharedUI.FullDownLeftRightButtons();
         if (_listener != null)
             _listener.RemoveAnyMoneyListener(this);
         
-        _listener = DataStore.DataModel.Economic;
+        _listener ??= Logic.CreateEconomicListener();
         _listener.AddAnyMoneyListener(this);
         
         return true;
     }
 
-    protected override void AddMarker(Point point) { }
+    protected override void AddMarker(Point point)
+    {
+        var spriteRef = currentBuilding.size.x > 1 || currentBuilding.size.y > 1
+            ? UI.BuildingsWindow.bigMarkerSprite
+            : UI.BuildingsWindow.smallMarkerSprite;
+        currentBuildingMarkers.Add(new BuildingMarkerInfo { pos = point, spriteRef = spriteRef });
+        UpdateCurrentBuildingMarkers(currentBuildingMarkers);
+    }
 
     protected override void RemoveMarker(Point point) 
     {
-        var marker = DataStore.DataModel.FieldMap.GetMarkerAt(point);
-        if (marker == null)
-            return;
-        
-        DataStore.DataModel.FieldMap.RemoveMarker(marker);
+        currentBuildingMarkers.RemoveAll(m => m.pos == point);
+        UpdateCurrentBuildingMarkers(currentBuildingMarkers);
     }
     
     protected override void UpdateCurrentBuildingMarkers(List<BuildingMarkerInfo> points) 
@@ -112,147 +129,111 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
         if (points == null)
             return;
         
-        var topPoints = points.ConvertAll(m => m.Point);
-
-        foreach (var markerPoint in topPoints)
-        {
-            RemoveMarker(markerPoint);
-        }
+        currentBuildingMarkers = points;
+        UI.BuildingsWindow.UpdateMarkersDisplay(currentBuildingMarkers);
     }
 
     public void OnAnyMoney(EconomicEntity entity, EngNotation value, EngNotation maxValue)
     {
-        UI.BuildingsWindow.UpdateMoney(value, entity.CanSpendMoney(currentBuilding.BuildCost));
+        if (currentBuilding == null)
+            return;
+        UI.BuildingsWindow.UpdateMoney(value, Logic.HasEnoughResources(Logic.GetBuildingCost(currentBuilding), Currency.Money));
     }
 
+    /// <summary>Builds on every marked cell through MapLogic, which checks the cells and the cost, then leaves placement mode.</summary>
     public override void OnApproveBuildClick() 
     {
-        _animator.Track(1);
-         
-         var p = new LinkedPoint(currentBuilding, selectedCell);
-         var parent = new LinkedPoint(currentBuilding, selectedCell);
-         var newBuilding = (MapMarkerInfo) currentBuilding;
-
-         foreach (var w in newBuilding.Blocks)
-         {
-             DataStore.DataModel.Economic.Spend(newBuilding.BuildCost / newBuilding.Blocks.Count(), m => m.Money, "BuildingPlaced");
-            
-             var x = p + w;
-             x.parent = parent;
-            
-             DataStore.MainContext.CreateEntity().asBuildingMarker
-                 .With(c => c.markerInfo = (MapMarkerInfo) newBuilding.Clone())
-                 .With(c => c.point = x);
-         }
-         
-         DataStore.MainContext.CreateEntity().asBuildingBuilt.built = newBuilding;
-         EventBus.Call(new OnBuildingBuiltEvent()
-         {
-             buildingData = newBuilding
-         });
+        if (currentBuildingMarkers.Count == 0)
+            return;
+        
+        Logic.PlayerBuild(currentBuilding, currentBuildingMarkers.ConvertAll(m => m.pos));
+        PlaySound(SoundManager.Instance?.buildingPlaced);
+        
+        fsm.PopState();
     }
     
     public override void OnCancelBuildClick() 
     {
-        ChangeState<MapDrawBuildingsState>();
+        PlaySound(SoundManager.Instance?.buildingCancelled);
+        fsm.PopState();
+    }
+
+    private static void PlaySound(Sound sound)
+    {
+        if (sound != null)
+            SoundManager.Instance.PlaySound(sound);
     }
 
     public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey, string building, bool show) 
     {
-        UI.tutorialArrow.GetComponent<DirectionArroww>().Target = DataStore.MainContext.BuildingMarkers
-            .Where(c => c.hasMarkerInfo && c.markerInfo.Template.DedType == building && c.markerInfo.AsTiledMapMarker.progress.choices < 1).ToList()
-            .Select(m => m.point).Shuffled(new System.Random()).First();
+        var target = Point.zero;
+        if (Logic.FindPlaceForBuilding(StrategicCameraControl.instance.GetCameraPosition(), building, ref target, true))
+            UI.tutorialArrow.transform.position = Settings.PointToPos(target);
         
-        StrategicCameraControl.instance.FocusAt(UI.tutorialArrow.GetComponent<DirectionArroww>().Target, 0.4f, () => UI.tutorialArrow.SetActive(show));
+        StrategicCameraControl.instance.FocusAt(target, 0.4f, () => UI.tutorialArrow.SetActive(show));
         
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
 
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-        UI.sharedUI.Down();
     }
     
     public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey, string buttonKey, bool show) 
     {
-        UI.tutorialArrow.GetComponent<DirectionArroww>().Target = DataStore.MainContext.BuildingMarkers
-            .Where(c => c.hasMarkerInfo && c.markerInfo.Template.DedType == DedType.Window).ToList()
-            .Select(m => m.point).Shuffled(new System.Random()).First();
         _allBuilt = true;
         
         UI.tutorialArrow.SetActive(show); 
         
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
         
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-
-        UI.sharedUI.DownLeftRightButton();
-        UI.sharedUI.ButtonLeftText.GetLocalizeStringEvent().SetEntry(buttonKey);
     }
     
     public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show) 
     {
-        StrategicCameraControl.instance.FocusAt(DataStore.DataModel.CurrentMission.lifeBoatStart, 0.3f, null);
-        
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
 
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-
-        UI.sharedUI.FullDown();
     }
     
     public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey, bool show) 
     {
-        UI.tutorialArrow.GetComponent<DirectionArroww>().Target = DataStore.MainContext.BuildingMarkers
-                .Where(c => c.hasMarkerInfo && c.markerInfo.Template.DedType == DedType.Asteroid).ToList()
-                .Select(m => m.point).Shuffled(new System.Random()).First();
+        var target = Point.zero;
+        if (Logic.FindObstacle(StrategicCameraControl.instance.GetCameraPosition(), ref target))
+            UI.tutorialArrow.transform.position = Settings.PointToPos(target);
         _allBuilt = true;
         
         UI.tutorialArrow.SetActive(show); 
 
         
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
 
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-
-        UI.sharedUI.Down();
     }
     
     public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show) 
     {
         _allBuilt = true;
 
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
 
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-
-        UI.sharedUI.FullDownRightButton();
     }
     
     public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey, string windowKey, bool show) 
     {
-        UI.tutorialArrow.GetComponent<DirectionArroww>().Target = DataStore.MainContext.BuildingMarkers
-                .Where(c => c.hasMarkerInfo && c.markerInfo.Template.DedType == DedType.SpacePort).ToList()
-                .Select(m => m.point).Shuffled(new System.Random()).First();
         _allBuilt = true;
         
         UI.tutorialArrow.SetActive(show); 
 
         
-        UI.sharedUI.CaptionString.SetEntry(captionKey);
         UI.BuildingsWindow.SetWindow(imageRef, windowKey);
 
         UI.BuildingsWindow.tutorialWindow.SetActive(true);
         UI.BuildingsWindow.infoButton.SetActive(false);
-
-        UI.sharedUI.FullDownRightButton();
     }
 }

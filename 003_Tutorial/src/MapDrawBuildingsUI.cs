@@ -24,6 +24,8 @@ public class MapDrawBuildingsUI : IStateGUIWithWindow<MapDrawBuildingsWindow>, I
         base.Hide();
     }
 
+    public MapDrawBuildingsWindow BuildingsWindow => window;
+
     public SharedUI SharedUI => sharedUI;
     public SharedTopUI TopUI => topUI;
 }

@@ -27,39 +27,32 @@ public abstract class MapDrawState<T> : MapDerivedState<T>, IMapDrawState, ITuto
 
     protected override void OnEntered()
     {
-        _map = GameLogic.Instance.worldMap.MapData;
+        base.OnEntered();
+        _map = FSM.instance.services.level;
         lockedCells = new List<LinkedPoint>();
-        
-        var points = Pathfinder.FindModule<SiteModule>(_map, 0, Point.Zero).Points;
-        for (var index = 0; index < points.Count; ++index)
-        {
-            var p = points[index];
-            lockedCells.Add(new LinkedPoint(true, index + 1, p.X, p.Y));
-        }
+        currentBuildingMarkers = new List<BuildingMarkerInfo>();
     }
 
     public override void Exit()
     {
+        base.Exit();
     }
 
     public void Draw(int currentToolSize, Point pos)
     {
         var (tl, br) = CalculateToolRect(currentToolSize, pos);
-        for (var x = tl.X; x < br.X; ++x)
-        for (var y = tl.Y; y < br.Y; ++y)
+        for (var x = tl.x; x < br.x; ++x)
+        for (var y = tl.y; y < br.y; ++y)
         {
             var point = new Point(x, y);
-            if (lockedCells.Exists(c => c.X == point.X && c.Y == point.Y))
+            if (lockedCells.Exists(c => c.X == point.x && c.Y == point.y))
                 continue;
-            if (point.X < 0 || point.Y < 0 || point.X >= _map.Width || point.Y >= _map.Height)
+            if (point.x < 0 || point.y < 0 || point.x >= _map.width || point.y >= _map.height)
                 continue;
-            if (currentBuildingMarkers.Exists(m => m.Point == point))
+            if (currentBuildingMarkers.Exists(m => m.pos == point))
                 continue;
 
-            var block = _map.GetMask(point);
-            if (_map.Fields[(int) Marker.USER, block] == Marker.Empty &&
-                _map.Units[(int) Marker.USER, block].Count == 0 &&
-                _map.Buildings[(int) Marker.USER, block] == null)
+            if (CanAddMarker(point))
             {
                 AddMarker(point);
             }
@@ -69,15 +62,15 @@ public abstract class MapDrawState<T> : MapDerivedState<T>, IMapDrawState, ITuto
     public void Erase(int currentToolSize, Point pos)
     {
         var (tl, br) = CalculateToolRect(currentToolSize, pos);
-        for (var x = tl.X; x < br.X; ++x)
-        for (var y = tl.Y; y < br.Y; ++y)
+        for (var x = tl.x; x < br.x; ++x)
+        for (var y = tl.y; y < br.y; ++y)
         {
             var point = new Point(x, y);
-            if (lockedCells.Exists(c => c.X == point.X && c.Y == point.Y))
+            if (lockedCells.Exists(c => c.X == point.x && c.Y == point.y))
                 continue;
-            if (point.X < 0 || point.Y < 0 || point.X >= _map.Width || point.Y >= _map.Height)
+            if (point.x < 0 || point.y < 0 || point.x >= _map.width || point.y >= _map.height)
                 continue;
-            if (!currentBuildingMarkers.Exists(m => m.Point == point))
+            if (!currentBuildingMarkers.Exists(m => m.pos == point))
                 continue;
 
             RemoveMarker(point);
@@ -87,13 +80,13 @@ public abstract class MapDrawState<T> : MapDerivedState<T>, IMapDrawState, ITuto
     private (Point tl, Point br) CalculateToolRect(int currentToolSize, Point pos)
     {
         var tl = new Point(
-            pos.X - currentToolSize / 2,
-            pos.Y - currentToolSize / 2
+            pos.x - currentToolSize / 2,
+            pos.y - currentToolSize / 2
         );
 
         var br = new Point(
-            pos.X + currentToolSize / 2 + (currentToolSize % 2 == 0 ? 0 : 1),
-            pos.Y + currentToolSize / 2 + (currentToolSize % 2 == 0 ? 0 : 1)
+            pos.x + currentToolSize / 2 + (currentToolSize % 2 == 0 ? 0 : 1),
+            pos.y + currentToolSize / 2 + (currentToolSize % 2 == 0 ? 0 : 1)
         );
 
         return (tl, br);
@@ -101,7 +94,7 @@ public abstract class MapDrawState<T> : MapDerivedState<T>, IMapDrawState, ITuto
 
     public bool IsCellLocked(Point pos)
     {
-        return lockedCells.Exists(c => c.X == pos.X && c.Y == pos.Y);
+        return lockedCells.Exists(c => c.X == pos.x && c.Y == pos.y);
     }
 
     public virtual void OnCancelBuildClick()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using RenvoLin;
 using TMPro;
 using UnityEngine;
@@ -8,7 +9,6 @@ public class MapDrawWindow : MonoBehaviour
 {
     public AssetReference smallMarkerSprite;
     public AssetReference bigMarkerSprite;
-    public ItemProxy toolProxyPrefab;
     public StrategicCameraControl cameraControl;
     public Transform content;
     public Image buildButton;
@@ -22,11 +22,40 @@ public class MapDrawWindow : MonoBehaviour
     public virtual void Show()
     {
         Log.Debug(this, "START");
+        isMarkersAddMode = true;
+        if (_currentToolSize <= 0)
+            _currentToolSize = 1;
+        cameraControl.OnMapClick += OnMapClick;
+        cameraControl.OnCellOver += OnCellOver;
+        cameraControl.OnDragModeSwitched += OnDragModeSwitched;
     }
 
     public virtual void Hide()
     {
         Log.Debug(this, "STOP");
+        cameraControl.OnMapClick -= OnMapClick;
+        cameraControl.OnCellOver -= OnCellOver;
+        cameraControl.OnDragModeSwitched -= OnDragModeSwitched;
+    }
+
+    /// <summary>Chooses what a tap does: mark cells (true) or unmark them (false).</summary>
+    public void SetMarkersAddMode(bool addMode)
+    {
+        isMarkersAddMode = addMode;
+    }
+
+    /// <summary>The side, in cells, of the square a tap marks or unmarks.</summary>
+    public void SetToolSize(int size)
+    {
+        _currentToolSize = Mathf.Max(size, 1);
+    }
+
+    /// <summary>Shows the marked cells on the map.</summary>
+    public void UpdateMarkersDisplay(List<BuildingMarkerInfo> markers)
+    {
+        var mapView = FSM.instance.GetState<MapView>() ?? FindObjectOfType<MapView>();
+        if (mapView != null)
+            mapView.UpdateCurrentBuildingMarkers(markers);
     }
 
     private void OnMapClick(Point pos)
@@ -44,7 +73,7 @@ public class MapDrawWindow : MonoBehaviour
 
     private void Click(Point pos)
     {
-        cameraControl.ChangePosition(pos);
+        cameraControl.FocusAt(pos, 0.3f, null);
         if (isMarkersAddMode)
             _drawState.Draw(_currentToolSize, pos);
         else
@@ -60,7 +89,7 @@ public class MapDrawWindow : MonoBehaviour
         {
             return;
         }
-        cameraControl.ChangePosition(pos);
+        cameraControl.FocusAt(pos, 0.3f, null);
         switch (_drawMode)
         {
             case MapDragMode.DRAW:

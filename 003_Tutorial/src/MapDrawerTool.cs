@@ -4,5 +4,7 @@ public enum MapDrawerTool {
     Ground,
     ObstacleEraser,
     Mountain,
-    Forest
+    Forest,
+    // The same tools under the names Global.GetToolIcon uses.
+    GROUND_ERASER = GroundEraser, GROUND = Ground, OBSTACLE_ERASER = ObstacleEraser, MOUNTAIN = Mountain, FOREST = Forest
 }

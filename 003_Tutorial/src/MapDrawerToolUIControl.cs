@@ -8,5 +8,9 @@ public class MapDrawerToolUIControl : ToolUIControl
 
     public void Init(MapDrawerTool tool, AssetReference iconRef)
     {
+        type = tool;
+        if (typeText != null)
+            typeText.text = tool.ToString();
+        Init(iconRef);
     }
 }

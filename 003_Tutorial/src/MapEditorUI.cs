@@ -7,13 +7,16 @@ public class MapEditorUI : IStateGUIWithWindow<MapEditorWindow>
 
     public override void Awake()
     {
+        base.Awake();
     }
 
     public override void Show()
     {
+        base.Show();
     }
 
     public override void Hide()
     {
+        base.Hide();
     }
 }

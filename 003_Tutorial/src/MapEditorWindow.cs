@@ -65,22 +65,24 @@ public partial class MapEditorWindow : MonoBehaviour
 	public void Init(TemplatesDB db, LevelData level)
 	{
 		_levelData = level;
+		_templatesDb = db;
+		_editorState = FSM.instance.GetState<global::MapEditorState>();
 		_levelItems = new List<TemplateProxy>();
 		_controls   = new List<TemplateUIControl>();
 		state       = MapEditorState.Default;
 		editButton.onClick.AddListener(OnEditClick);
 		RenderList(level.stations.ToArray(), db);
-		UpdateSize(level.size);
+		UpdateSize(new Point(level.width, level.height));
 
-		MusicController.PlayMusic(_levelData.shopMusic.SafeString(), 0.5f);
-		widthInput.text  = _levelData.size.x.ToString();
-		heightInput.text = _levelData.size.y.ToString();
+		widthInput.text  = _levelData.width.ToString();
+		heightInput.text = _levelData.height.ToString();
 		nameText.text    = _levelData.name;
 	}
 
 	public void UpdateSize(Point size)
 	{
-		_levelData.size = size;
+		_levelData.width = size.x;
+		_levelData.height = size.y;
 		var newSize = new Vector3(-15f * size.x, 15f * size.y, 1);
 		mapBackground.transform.localPosition = newSize;
 
@@ -97,14 +99,16 @@ public partial class MapEditorWindow : MonoBehaviour
 		foreach (var proxy in _levelItems)
 		{
 			proxy.onClick   -= OnTemplateClick;
-			proxy.OnDragged -= OnDragStarted;
+			proxy.OnDragged -= OnDragged;
+			proxy.OnDragStarted -= OnDragStarted;
+			proxy.OnDragEnded -= OnDragEnded;
 		}
 	}
 
 	public TemplateUIControl CreateTemplate(TemplateData temp)
 	{
 		var newTempUi = Instantiate(templatePrefab, templatesContent);
-		newTempUi.Init(temp);
+		newTempUi.Init(temp, scrollRect);
 		newTempUi.evOnClick     += OnTemplateClick;
 		newTempUi.evOnBeginDrag += OnDragStarted;
 		newTempUi.evOnEndDrag   += OnDragEnded;
@@ -136,7 +140,8 @@ public partial class MapEditorWindow : MonoBehaviour
 		var oldTemplate = templatesObjectsContent.GetComponentsInChildren<Transform>().FirstOrDefault(trans =>
 		{
 			return trans.gameObject.GetComponent<TemplateProxy>() != null
-			       && trans.gameObject.GetComponent<TemplateProxy>().data == obj.templateData;
+			       && trans.gameObject.GetComponent<TemplateProxy>().data == obj.templateData
+			       && trans.gameObject.GetComponent<TemplateProxy>().stationInfo == null;
 		});
 
 		if (oldTemplate != null)
@@ -144,9 +149,8 @@ public partial class MapEditorWindow : MonoBehaviour
 
 		var pos      = HitMap(eventData.position);
 		var newProxy = Instantiate(templateObjectPrefab, templatesObjectsContent);
-		newProxy.transform.position = (Vector3) pos * 15f;
-
 		newProxy.Init(obj.templateData);
+		newProxy.Move(pos);
 		_currentTemplate        = newProxy;
 		newProxy.onClick        += OnTemplateClick;
 		newProxy.OnDragged      += OnDragged;
@@ -160,11 +164,15 @@ public partial class MapEditorWindow : MonoBehaviour
 	{
 		var ray = Camera.main.ScreenPointToRay(pos);
 		var hit = Physics2D.Raycast(ray.origin, ray.direction, 30f, 1 << LayerMask.NameToLayer("Map"));
-		return (Vector2) hit.transform.InverseTransformPoint(hit.point) / 15f;
+		if (hit.transform == null)
+			return cameraControl.GetCurrentPosition();
+		return ((Vector2) hit.transform.InverseTransformPoint(hit.point) / 15f).AsPoint();
 	}
 
 	private void OnDragged(TemplateUIControl arg1, PointerEventData eventData)
 	{
+		if (_currentTemplate != null)
+			_currentTemplate.Move(HitMap(eventData.position));
 	}
 
 	private void OnDragEnded(TemplateUIControl obj, PointerEventData eventData)
@@ -183,11 +191,12 @@ public partial class MapEditorWindow : MonoBehaviour
 		if (proxy == null)
 			return;
 
-		var id  = _levelData.stations.Count(s => s.entityName == null) + 1;
+		var id  = _levelData.stations.Count(s => StationInfo.IsNullOrEmpty(s)) + 1;
 		proxy.templateRectTransform.localPosition = cameraControl.screenToCameraPoint(eventData.position);
 		var pos = HitMap(eventData.position);
 		proxy.Move(pos);
 		proxy.id = id;
+		proxy.isValid = IsFree(detectMapPos(pos), proxy.stationInfo);
 	}
 
 	private void OnDragEnded(TemplateProxy obj, PointerEventData eventData)
@@ -200,11 +209,15 @@ public partial class MapEditorWindow : MonoBehaviour
 				DestroyImmediate(levelItem.gameObject);
 				_levelItems.Remove(levelItem);
 			}
+			// A station dragged where it cannot stand goes back to its cell.
+			if (obj.stationInfo != null)
+				obj.Move(obj.stationInfo.point);
+			obj.isValid = true;
 		}
 		else
 		{
 			var pos = HitMap(eventData.position);
-			obj.ChangeState(TemplateStates.Placed);
+			obj.Select(false);
 			var pPos = detectMapPos(pos);
 			Move(obj.stationInfo, pPos);
 		}
@@ -215,10 +228,11 @@ public partial class MapEditorWindow : MonoBehaviour
 	private void Move(StationInfo info, Point pos)
 	{
 		state = MapEditorState.Default;
-		_levelData.stations.Remove(info);
-		if (_currentStation == info)
-			info.position = pos - _levelData.size / 2;
-		_levelData.stations.Add(info);
+		if (info != null)
+			info.point = pos;
+		var proxy = _levelItems.Find(i => i.stationInfo == info && info != null);
+		if (proxy != null)
+			proxy.Move(pos);
 	}
 
 	private void Place(TemplateData data, Point pos)
@@ -228,17 +242,22 @@ public partial class MapEditorWindow : MonoBehaviour
 
 		if (_currentTemplate != null && _currentTemplate.data == data)
 		{
-			_currentTemplate.ChangeState(TemplateStates.Placed);
+			// The proxy dragged out of the palette gives way to the placed station's own.
+			_levelItems.Remove(_currentTemplate);
+			Destroy(_currentTemplate.gameObject);
 
-			var id   = _levelData.stations.Count(s => s.entityName == null) + 1;
 			var pPos = detectMapPos(pos);
-			var info = new StationInfo(pPos - _levelData.size / 2)
+			if (!IsFree(pPos, null))
 			{
-				id         = id,
-				entityName = data.EntityName,
-				angle      = 0,
+				_currentTemplate = null;
+				return;
+			}
+			var info = new StationInfo
+			{
+				point      = pPos,
+				templateId = data.id,
 			};
-			_levelData.stations.Add(info);
+			AddStation(info);
 			CreateStationView(data, info);
 		}
 
@@ -261,7 +280,8 @@ public partial class MapEditorWindow : MonoBehaviour
 				_levelItems.Remove(proxy);
 			}
 
-			_levelData.stations.Remove(_currentStation ?? _currentStationData.original);
+			RemoveStation(_currentStation);
+			_currentStation = null;
 			state = MapEditorState.Default;
 		}
 	}
@@ -271,16 +291,17 @@ public partial class MapEditorWindow : MonoBehaviour
 		var first = false;
 
 		_levelItems.ForEach(i => Destroy(i.gameObject));
+		_levelItems.Clear();
 
-		foreach (var data in templatesDb.items.Where(t => t.component != null))
+		foreach (var data in templatesDb.Templates.Where(t => t != null))
 		{
 			CreateTemplate(data);
 			first = true;
 		}
 
-		foreach (var stationInfo in list.Where(s => s.entityName != null))
+		foreach (var stationInfo in list.Where(s => !StationInfo.IsNullOrEmpty(s)))
 		{
-			var temp = templatesDb.items.FirstOrDefault(t => t.EntityName == stationInfo.entityName);
+			var temp = templatesDb.FindTemplate(stationInfo.templateId);
 			if (temp == null)
 				continue;
 
@@ -294,13 +315,12 @@ public partial class MapEditorWindow : MonoBehaviour
 	{
 		var newProxy = Instantiate(templateObjectPrefab, templatesObjectsContent);
 		newProxy.Init(temp);
+		newProxy.stationInfo = info;
+		newProxy.Move(info.point);
 		newProxy.onClick += OnTemplateClick;
-		newProxy.transform.localPosition = cameraControl.toLocalPosition(info.position + _levelData.size / 2);
-		newProxy.transform.localEulerAngles    = new Vector3(0, 0, info.angle);
-		newProxy.rigidbody.transform.position  = newProxy.templateRectTransform.position;
-		newProxy.rigidbody.transform.rotation  = newProxy.templateRectTransform.rotation;
-		newProxy.circleCollider.transform.position = newProxy.templateRectTransform.position;
-		newProxy.circleCollider.transform.rotation = newProxy.templateRectTransform.rotation;
+		newProxy.OnDragStarted += OnDragStarted;
+		newProxy.OnDragged     += OnDragged;
+		newProxy.OnDragEnded   += OnDragEnded;
 		_levelItems.Add(newProxy);
 	}
 
@@ -316,21 +336,21 @@ public partial class MapEditorWindow : MonoBehaviour
 
 	private void SelectStation(StationInfo stationInfo)
 	{
-		var station = _levelData.stations.Find(s => s == stationInfo);
+		var station = Array.Find(_levelData.stations, s => s == stationInfo);
 		_currentStation     = stationInfo;
-		_currentStationData = null;
+		_currentStationData = station != null ? FindStationData(StationId(station)) : null;
 		state               = MapEditorState.StationSelected;
 
-		idInput.text = station != null ? station.id.ToString() : "";
+		idInput.text = station != null ? StationId(station).ToString() : "";
 		if (station != null)
 		{
 			var stationCostPrice =
-				Estimation.Current.stationsPrices.Find(s => s.entityName == station.entityName);
-			stationCostM.text = stationCostPrice != null ? stationCostPrice.m.ToString() : "0";
-			stationCostO.text = stationCostPrice != null ? stationCostPrice.o.ToString() : "0";
+				_currentStationData;
+			stationCostM.text = stationCostPrice != null ? stationCostPrice.cost.m.ToString() : "0";
+			stationCostO.text = stationCostPrice != null ? stationCostPrice.cost.o.ToString() : "0";
 		}
 
-		if (stationInfo.entityName == "PlatformSimple")
+		if (StationInfo.IsNullOrEmpty(stationInfo))
 		{
 			state = MapEditorState.Platform;
 			stationCostContent.gameObject.SetActive(false);
@@ -346,10 +366,15 @@ public partial class MapEditorWindow : MonoBehaviour
 		if (_currentStation == null)
 			return;
 		int.TryParse(value, out var id);
-		_currentStation.id = id;
+		// A station's id is the index of its cell (LevelData.GetStation), so a new id moves the station there.
+		if (_levelData.width <= 0 || id < 0 || id >= _levelData.width * _levelData.height)
+			return;
+		var cell = new Point(id % _levelData.width, id / _levelData.width);
+		_currentStation.point = cell;
 		var proxy = _levelItems.FirstOrDefault(l => l.stationInfo == _currentStation);
 		if (proxy != null)
-			proxy.stationInfo.id = id;
+			proxy.Move(cell);
+		_currentStationData = FindStationData(id);
 	}
 
 	public void OnStationMUpdated(string value)
@@ -358,7 +383,7 @@ public partial class MapEditorWindow : MonoBehaviour
 			return;
 
 		int.TryParse(value, out var m);
-		_currentStationData.stationPrices.m = m;
+		_currentStationData.cost.m = m;
 	}
 
 	public void OnStationOUpdated(string value)
@@ -366,11 +391,14 @@ public partial class MapEditorWindow : MonoBehaviour
 		if (_currentStationData == null)
 			return;
 		int.TryParse(value, out var o);
-		_currentStationData.stationPrices.o = o;
+		_currentStationData.cost.o = o;
 	}
 
 	private void SelectTemplate(ISelectableTemplate control)
 	{
+		_selectedTemplate?.Select(false);
+		_selectedTemplate = control;
+		_selectedTemplate?.Select(true);
 	}
 
 	public void OnEditClick()
@@ -392,10 +420,10 @@ public partial class MapEditorWindow : MonoBehaviour
 		for (int i = 0; i < bytes.Length; i++)
 			res += bytes[i];
 
-		data.EntityName  = "some" + res.ToString();
-		data.displayName = "Some Name" + res.ToString();
+		data.name = "Some Name" + res.ToString();
+		_templatesDb.AddTemplate(data);
+		EditorDataStore.EnsureGrid(data);
 		CreateTemplate(data);
-		_levelData.templates.Add(data);
 	}
 
 
@@ -404,7 +432,7 @@ public partial class MapEditorWindow : MonoBehaviour
 		state = MapEditorState.Editing;
 		if (_selectedTemplate != null)
 		{
-			_levelData.templates.Remove(_selectedTemplate.data);
+			_templatesDb.RemoveTemplate(_selectedTemplate.data);
 			RemoveTemplate(_selectedTemplate.data);
 		}
 	}
@@ -412,12 +440,12 @@ public partial class MapEditorWindow : MonoBehaviour
 	public void OnBackClick()
 	{
 		state = MapEditorState.Default;
-		GameStateMachine.I.PopState();
+		FSM.instance.PopState();
 	}
 
 	public void OnSaveClick()
 	{
-		DataStore.Save(_levelData, AssetsPath.levelsPath + "/" + _levelData.name);
+		_editorState.Save();
 	}
 
 	public void OnNameChanged(string newName)
@@ -432,22 +460,18 @@ public partial class MapEditorWindow : MonoBehaviour
 
 	public void OnHeightChanged(string newWidth)
 	{
-		UpdateSize(new Point(int.Parse(newWidth), int.Parse(newWidth)));
+		UpdateSize(new Point(_levelData.width, int.Parse(newWidth)));
 	}
 
 	public void OnPlayClick()
 	{
 		OnSaveClick();
-		LevelLoader.levelFileName = _levelData.name;
-		GameStateMachine.I.PushState<LevelLoadingState>();
-		ScreenFader.Hide();
+		_editorState.OnPlayClick();
 	}
 
 	public void UpdateWidth(int levelWidth)
 	{
-		_levelData.size.x = levelWidth;
-		_levelData.size.y = levelWidth;
-		UpdateSize(_levelData.size);
+		UpdateSize(new Point(levelWidth, _levelData.height));
 	}
 
 	private void OnDragModeSwitched(Point pos, MapDragMode mode) {

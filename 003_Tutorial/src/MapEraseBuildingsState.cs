@@ -5,34 +5,35 @@ using UnityEngine.AddressableAssets;
 
 public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
 {
+    private MapEraseBuildingsUI state => ui;
+
     protected override void OnEntered()
     {
         base.OnEntered();
+        ui.Show();
+        state.window.Show();
         UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
     }
 
     public override void Exit()
     {
+        Hide();
         base.Exit();
     }
 
     public override bool CanAddMarker(Point point)
     {
-        return !currentBuildingMarkers.Exists(c => c.Point == point) &&
-               !lockedCells.Exists(c => c.X == point.X && c.Y == point.Y);
+        return !currentBuildingMarkers.Exists(c => c.pos == point) &&
+               !lockedCells.Exists(c => c.X == point.x && c.Y == point.y);
     }
 
     protected override void AddMarker(Point point)
     {
-        var logic = GameLogic.Instance;
-        var result = logic.levelData.GetMarkerInRange(
-            Marker.MineralPatch,
-            point,
-            Constants.Instance.SaveConstants.HellionStartMergeDistance);
+        var result = Logic.IsValidPositionForDemolish(point) ? Logic.GetBuildingAt(point) : null;
         if (result != null)
         {
-            currentBuildingMarkers.Add(new BuildingMarkerInfo(point, Marker.ObstacleFire, result));
-            Log.Message(this, $"Added marker at {point}, resource patch {result.Center} {result.CurrentResAmount}");
+            currentBuildingMarkers.Add(new BuildingMarkerInfo { pos = point, spriteRef = state.window.eraserSprite });
+            Log.Message(this, $"Added marker at {point}");
         }
 
         UpdateCurrentBuildingMarkers(currentBuildingMarkers);
@@ -40,7 +41,7 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
 
     protected override void RemoveMarker(Point point)
     {
-        var marker = currentBuildingMarkers.FirstOrDefault(m => m.Point == point);
+        var marker = currentBuildingMarkers.FirstOrDefault(m => m.pos == point);
 
         currentBuildingMarkers.Remove(marker);
         UpdateCurrentBuildingMarkers(currentBuildingMarkers);
@@ -54,44 +55,54 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
 
     public override void OnApproveBuildClick()
     {
-        if (!EventSystem.Instance.Trigger((int) EventType.BUILD_CLICK))
+        if (currentBuildingMarkers.Count == 0)
             return;
 
-        var logic = GameLogic.Instance;
-        logic.levelData.DemolishGroup(currentBuildingMarkers.ConvertAll(m => m.Point));
+        Logic.PlayerErase(currentBuildingMarkers.ConvertAll(m => m.pos));
 
-        CommonSounds.Play(CommonSounds.Instance.build);
-        EventSystem.AddEvent((int) PlayerActionType.DemolishBuilding);
+        PlaySound(SoundManager.Instance?.erasePlaced);
         
         Hide();
-        GameLogic.Instance.ChangeState<MapState>();
+        // Erase mode is pushed over the map (SharedUI.OnOpenEraseClick), so leaving it returns to the map.
+        fsm.PopState();
     }
 
     public override void OnCancelBuildClick()
     {
+        PlaySound(SoundManager.Instance?.eraseCancelled);
         Hide();
-        GameLogic.Instance.ChangeState<MapState>();
+        fsm.PopState();
+    }
 
-        EventSystem.AddEvent((int) EventType.CANCEL_CLICK);
+    private void Hide()
+    {
+        UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
+        state.window.Hide();
+    }
+
+    private static void PlaySound(Sound sound)
+    {
+        if (sound != null)
+            SoundManager.Instance.PlaySound(sound);
     }
 
     public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey, string building, bool show)
     {
         if (show)
         {
-            state.SharedUI.SetTutorialImage(imageRef, captionKey, windowKey);
-            state.SharedUI.SetTutorialHighlight(building);
+            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
+            state.window.SetTutorialHighlight(building);
         }
         else
         {
-            state.SharedUI.SetTutorialHighlight(null);
+            state.window.SetTutorialHighlight(null);
         }
     }
 
     public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey, string buttonKey, bool show)
     {
         if (show)
-            state.SharedUI.SetTutorialImage(imageRef, captionKey, windowKey, buttonKey);
+            state.window.SetTutorialImage(imageRef, captionKey, windowKey, buttonKey);
     }
 
     public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show)
@@ -102,18 +113,18 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
     public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.SharedUI.SetTutorialImage(imageRef, captionKey, windowKey);
+            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 
     public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.SharedUI.SetTutorialImage(imageRef, captionKey, windowKey);
+            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 
     public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.SharedUI.SetTutorialImage(imageRef, captionKey, windowKey);
+            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 }

@@ -12,14 +12,17 @@ public class MapEraseBuildingsUI : IStateGUIWithWindow<MapEraseBuildingsWindow>,
     
     public override void Awake()
     {
+        base.Awake();
     }
 
     public override void Show()
     {
+        base.Show();
     }
 
     public override void Hide()
     {
+        base.Hide();
     }
 
     public SharedUI SharedUI => sharedUI;

@@ -5,9 +5,12 @@ using UnityEngine;
 
 public class MapLoadingState: GameState<MapLoadingUI>
 {
+	private MapLoadingWindow State => ui.window;
+
 	protected override void OnEntered()
 	{
-		State.Awake();
+		base.OnEntered();
+		ui.Show();
 
 		try
 		{
@@ -17,8 +20,7 @@ public class MapLoadingState: GameState<MapLoadingUI>
 					shopMap();
 				else
 				{
-					Fader.I.Hide(Fader.Target.Loader, Fader.Target.WallpaperUI);
-					ModalWindows.I.TryShow(WindowType.CheckInternetConnection);
+					ErrorMessageSimpleUI.Show("No connection", "Check the internet connection and start again.");
 				}
 			}));
 		}
@@ -40,58 +42,28 @@ public class MapLoadingState: GameState<MapLoadingUI>
 		}
 	}
 
+	/// <summary>The map has loaded under the loading screen: the screen goes away.</summary>
 	private void OnStarted()
 	{
-		UserAnalytic.idQuestion = 3;
-		UserAnalytic.idChapter  = 3;
+		Analytics.Custom("map_loaded");
 
-		UserAnalytic.OnDevelopConfiguration(
-			isTutorial: 0,
-			chapter: UserAnalytic.idChapter,
-			question: UserAnalytic.idQuestion,
-			themeid: User.selectedSkin.ToString(),
-			BuildNumber: Application.version
-		);
-		AnalyticsFacade.PostLevelStart(3, 5, 0);
-
-		shopMap();
+		Exit();
 	}
 
+	/// <summary>Shows the loading screen and enters the map under it; the map tells the screen when it has loaded.</summary>
 	private void shopMap(){
-		bool ProgressTutorIntro = PlayerPrefs.GetInt("wasTutWin", 0) == 0;
-		bool GlobalMapRestart = PlayerPrefs.GetInt("GlobalMapRestart", 0) == 0;
-		if (ProgressTutorIntro && !GlobalMapRestart)
-		{
-			User.last_track_id = 3;
-			User.LastResult    = MapBattleOutcomeType.openTutorialSkipPopup;
-
-			PlayerPrefs.SetInt("GlobalMapRestart", 1);
-			PlayerPrefs.SetInt("WasTutor", 1);
-
-			TutorialManager.fightTut     = true;
-			TutorialManager.SecondPlayer = false;
-
-			Exit();
-			return;
-		}
-		UserAnalytic.evStartLevel(3, 3);
-			
-
 		State.OnStarted = OnStarted;
 		State.Init(AssetsPath.lv_03_shop);
+		fsm.GetState<MapState>().loader = State;
+		fsm.PushState<MapState>();
 	}
 	
-	public override void Resume()
-	{
-		State.Resume();
-	}
-
 	public override void Exit()
 	{
-		State.Exit();
-		UIState.I.Remove<MapLoadingState>();
-		UIState.I.Remove<MapLoadingUI>();
+		State.Hide();
+		fsm.Remove(this);
+		base.Exit();
 		State.OnStarted = null;
-		Destroy(State.gameObject);
+		UnityEngine.Object.Destroy(State.gameObject);
 	}
 }

@@ -74,7 +74,7 @@ public class MapLoadingWindow : MonoBehaviour, IStateLoader
 
     private void StartLoading()
     {
-        var state = GameStateMachine.I.CurrentState;
+        var state = FSM.instance.CurrentState;
 
         if (state is IStateLoader loader)
             loader.StateLoaded();
@@ -98,7 +98,7 @@ public class MapLoadingWindow : MonoBehaviour, IStateLoader
     {
         yield return new WaitForSeconds(0.5f);
 
-        UserAnalytic.OnLogin();
+        Analytics.Custom("login");
         
         OnStarted();
     }

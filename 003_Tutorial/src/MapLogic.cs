@@ -6,7 +6,6 @@ using Entitas;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.Assertions;
-using Assets.Sources.Assembly_CSharp;
 using UnityEngine.Purchasing;
 
 public partial class MapLogic 
@@ -45,14 +44,13 @@ public partial class MapLogic
         _map = map;
         _save = instanceSave;
         
-        _researches = _contexts.game.GetGroup(GameMatcher.AllOf(GameMatcher.Research, GameMatcher.DataQueue));
+        _researches = _contexts.game.GetGroup(GameMatcher.Research);
         _upgrades = _contexts.game.GetGroup(GameMatcher.Upgrade);
 
-        contexts.game.whateverEntity.AddGlobalTime(0.0f);
+        if (Settings.TICKS_PER_SECOND <= 0) Settings.TICKS_PER_SECOND = Settings.TICKS_PER_SECOND_DEFAULT;
 
-        _systems = new MapSystems();
-        _systems.Initialize(this, _services, _map, _db, _save);
-        _systems.InitStage2(this, _services);
+        _systems = new MapSystems(contexts, services, instanceDb, instanceSave);
+        _systems.Initialize();
 
         _listener = this.CreateGameListener();
     }
@@ -62,74 +60,74 @@ public partial class MapLogic
     }
 
     public void PlayerBuild(BuildingData building, List<Point> positions) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestBuild(building.buildingId, positions);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputBuild(building.name, positions);
 	    Assert.IsNotNull(req);
     }
 
     public void PlayerBuyUpgrade(UpgradeData data) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestBuyUpgrade(data);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputBuyUpgrade(data);
         Assert.IsNotNull(req);
 
         this.addSaveGame();
     }
 
     public void PlayerBuyResearch(ResearchData data) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestBuyResearch(data);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputBuyResearch(data);
         Assert.IsNotNull(req);
         
         this.addSaveGame();
     }
 
     public void PlayerErase(List<Point> positions) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestErase(positions, BuildingEraseType.UserRequest);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputErase(positions);
         Assert.IsNotNull(req);
     }
 
     public void PlayerSellEnergy() {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestSellEnergy();
+        InputEntity req = _contexts.input.CreateEntity();
+        req.isInputSell = true;
         Assert.IsNotNull(req);
     }
 
     public void PlayerCheat(CheatType type) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddGameCheat(type);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputCheat(type);
         Assert.IsNotNull(req);
     }
 
     public void CheatPurchase(Product product)
     {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerPurchase(product);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddPurchase(product);
         Assert.IsNotNull(req);
     }
 
     public void CheatCompleteTutorials()
     {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.isPlayerComplete = true;
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputCheat(CheatType.CompleteTutorials);
         Assert.IsNotNull(req);
     }
 
     public void PlayerRefill(Point pos) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRefill(pos);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputRefill(pos);
         Assert.IsNotNull(req);
     }
 
     public void PlayerBuyStation(int stationId) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestStationUnlock(stationId);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputBuyStation(stationId, false);
         Assert.IsNotNull(req);
     }
 
     public void PlayerRemoveObstacle(Point position, RemoveObstacleType type) {
-        GameEntity req = _contexts.game.CreateEntity();
-        req.AddPlayerRequestRemoveObstacle(position, type);
+        InputEntity req = _contexts.input.CreateEntity();
+        req.AddInputRemoveObstacle(position, type);
         Assert.IsNotNull(req);
     }
 
@@ -137,49 +135,45 @@ public partial class MapLogic
     }
 
     public void PlayerDoubleIncome(EngNotation money, EngNotation science) {
-        var req = _contexts.game.CreateEntity();
-        req.AddGameDoubleIncome(money, science);
+        var req = _contexts.input.CreateEntity();
+        req.AddInputDoubleIncome(money, science);
         Assert.IsNotNull(req);
     }
 
     public void PlayerApplyOfficesUpgrade() {
-        var req = _contexts.game.CreateEntity();
-        req.isPlayerOfficeUpgradeRequest = true;
+        var req = _contexts.input.CreateEntity();
+        req.AddInputApplyOfficesProductionMultiplier(1f + Settings.OFFICES_UPGRADE_PERCENT / 100f, EntityService.ConvertTimerToExpiration(_contexts.game, Settings.SecondsToTicks(Settings.OFFICES_UPGRADE_COOLDOWN_SECONDS)));
         Assert.IsNotNull(req);
     }
 
     public void PlayerBuildingsBoostAds(int percent, float seconds) {
-        var req = _contexts.game.CreateEntity();
-        req.AddGameBuildingsBoost(percent, seconds);
+        var req = _contexts.input.CreateEntity();
+        req.AddInputBuildingsBoost(1f + percent / 100f, EntityService.ConvertTimerToExpiration(_contexts.game, Settings.SecondsToTicks(seconds)), true);
         Assert.IsNotNull(req);
     }
 
     public void PlayerSubsidy(EngNotation money, EngNotation science) {
-        var req = _contexts.game.CreateEntity();
-        req.AddGameFreeMoney(money, science);
+        var req = _contexts.input.CreateEntity();
+        req.AddInputSubsidy(money, science);
         Assert.IsNotNull(req);
     }
 
     public void PlayerSetCurrentSkin(SkinType type) {
-        var req = _contexts.game.CreateEntity();
-        req.AddGameSetCurrentSkin(type);
+        var req = _contexts.input.CreateEntity();
+        req.AddInputSetSkin(type);
         Assert.IsNotNull(req);
     }
 
     public void SpawnSuperShip() {
-        var req = _contexts.game.CreateEntity();
-        req.isGameSuperShipSpawnRequest = true;
+        var req = _contexts.input.CreateEntity();
+        req.AddInputLaunchSuperShip(1);
         Assert.IsNotNull(req);
-
-        this._services.Gameplay.RequestSpawnSuperShip();
     }
 
     public void DespawnSuperShip() {
-        var req = _contexts.game.CreateEntity();
-        req.isGameSuperShipDespawnRequest = true;
+        var req = _contexts.input.CreateEntity();
+        req.AddInputClickSuperShip(0);
         Assert.IsNotNull(req);
-
-        this._services.Gameplay.RequestDespawnSuperShip();
     }
 
     public bool IsAscensionEnabled()
@@ -188,8 +182,8 @@ public partial class MapLogic
     }
 
     public void PlayerAscension() {
-        var req = _contexts.game.CreateEntity();
-        req.AddPlayerAscension();
+        var req = _contexts.input.CreateEntity();
+        req.AddInputAscension(_contexts.game.hasAscension ? _contexts.game.ascension.value + 1 : 1);
 
         this.Tick();
         this.addSaveGame();
@@ -198,7 +192,7 @@ public partial class MapLogic
     #region Static DB access
 
     public EngNotation GetBuildingCost(BuildingData data) {
-        return _db.outlayCalculation.CalcBuildingCost(data);
+        return data.cost;
     }
     
     #endregion
@@ -207,10 +201,9 @@ public partial class MapLogic
         if (_listener == null) {
             GameEntity l = _contexts.game.CreateEntity();
             Assert.IsNotNull(l);
-            l.isGameListener = true;
             _listener = l;
         }
-        _listener.isAnySaveGameListener = true;
+        if (!_listener.hasAnySaveGameListener) _listener.AddAnySaveGameListener(this);
     }
 
     public void Tick() {
@@ -227,7 +220,7 @@ public partial class MapLogic
     }
 
     public bool IsResumingGame() {
-        return _contexts.game.whateverEntity.isGameResumeTimeStamp;
+        return _contexts.economic.hasFastCalculate;
     }
 
     private void TickInternal() {
@@ -254,97 +247,57 @@ public partial class MapLogic
     }
 
     public bool HasResearch(string researchId) {
-   	    var rp = _researches.AsEnumerable().FirstOrDefault((e) => e.ResearchId.Value == researchId);
-        return (rp != null && rp.isResearchReady);
+   	    var rp = _researches.AsEnumerable().FirstOrDefault((e) => e.research.id == researchId);
+        return rp != null;
     }
 
     public int GetResearchLevel() {
-        return _save.score.GetResearchLevel();
+        return _researches.count;
     }
 
     public BuildingProtoComponent GetBuildingProto(string name) {
-        var proto = _db.buildings.FirstOrDefault(b => b.buildingName.Equals(name));
-        return proto?.diffuser;
+        var proto = _contexts.game.GetEntitiesWithBuildingProto(name).FirstOrDefault();
+        return proto?.buildingProto;
     }
 
     public UpgradeComponent FindUpgrade(UpgradeData data) {
-        var e = _upgrades.AsEnumerable().FirstOrDefault(u => (u.UpgradeHelper.Data == data
-                                                            && (u.isUpgradeIntroduced || u.isUpgradeReady)));
-        return e?.Upgrade;
+        var e = _upgrades.AsEnumerable().FirstOrDefault(u => u.upgrade.id == data.Id);
+        return e?.upgrade;
     }
 
     public int GetUpgradeLevel(UpgradeData data) {
         var uc = this.FindUpgrade(data);
-        if (uc?.WasIntroduced == null) {
-            return 0;
-        }
-        else {
-            return (uc.WasIntroduced == false) ? 1 : 2;
-        }
+        return uc?.level ?? 0;
     }
 
     public bool IsValidPositionForDemolish(Point pos) {
         GameEntity cell = this.GetBuildingAt(pos);
-        if (cell == null) return false;
-
-        BuildingComponent building = cell.Building;
-        return (building.BuildingData.IsDemolishable
-                    && (building.Layer == GameLayer.Building
-                        || building.Layer == GameLayer.Foreground));
+        return cell != null;
     }
 
+    /// <summary>Hands fn the first research not bought yet, in queue order, and whether the player can pay for it.</summary>
     public void iterateAvailableResearches(Action<ResearchData, bool> fn) {
-        var enumerator = this._db.researchCategories.GetEnumerator();
-        var availableResearches = this.GetResearchLevel();
-        while (enumerator.MoveNext()) {
-            var rdatas = enumerator.Current.GetDatas();
-            if (availableResearches >= rdatas.Count) {
-                // all researches are made
+        foreach (ResearchData data in this._db.researches.GetResearches()) {
+            if (HasResearch(data.Id)) {
                 continue;
             }
-            EngNotation cost = rdatas[availableResearches].cost;
 
-            bool isReady = false;
-            var researchResult = this._researches.AsEnumerable().FirstOrDefault(u => (u.ResearchRequest.CategoryQueue == enumerator.Current.queueId
-                                                                         && u.DataQueue.Value == availableResearches
-                                                                         && u.isResearchReady));
-            if (researchResult != null) {
-                isReady = researchResult.isResearchReady;
-            }
-
-            if (cost.isGreaterThan(new EngNotation("0"))) {
-                // skip zero cost researches
-                fn(rdatas[availableResearches], isReady);
-                // only the first research will be sent
-                break;
-            }
+            fn(data, HasEnoughResources(data.cost, data.currency));
+            // only the first research will be sent
+            break;
         }
     }
 
+    /// <summary>A research queue is open once every research before it is bought.</summary>
     public bool IsResearchUnlocked(int dataQueue) {
-        var enumerator = this._db.researchCategories.GetEnumerator();
-        while (enumerator.MoveNext()) {
-            var rdatas = enumerator.Current.GetDatas();
-            if (dataQueue > rdatas.Count) {
-                // can't place more researches with queue out of list
-                continue;
-            }
-
-            if (rdatas[dataQueue - 1] == null) {
-                return false;
-            }
-
-            return HasResearch(rdatas[dataQueue - 1].researchId);
-        }
-
-        return false;
+        return this._db.researches.GetResearches().Where(r => r.queue < dataQueue).All(r => HasResearch(r.Id));
     }
 
     public GameEntity GetObstacle(Point position, bool onlyActive = false) {
         var obstacles = _contexts.game.GetGroup(GameMatcher.Obstacle);
         foreach (GameEntity e in obstacles) {
-            if (e.ObstacleHelper.ContainsPoint(position)
-                && (!onlyActive || e.ObstacleHelper.IsActive)) {
+            if (e.position.value == position
+                && (!onlyActive || e.obstacle.isActive)) {
                 return e;
             }
         }
@@ -352,32 +305,31 @@ public partial class MapLogic
     }
 
     public int DemolisherCount() {
-        var demolishers = this._contexts.player.PlayerDemolisher;
-        return demolishers.DemolishersToSpawn;
+        return this.GetFreeEngineers();
     }
 
     public EngNotation GetPlayerMoney() {
-        return this._save.score.Money.Value;
+        return this._contexts.economic.money.value;
     }
 
     public EngNotation GetPlayerMaxMoney() {
-        return this._save.score.MaxMoney.Value;
+        return this._contexts.economic.money.maxValue;
     }
 
     public EngNotation GetPlayerScience() {
-        return this._save.score.Science.Value;
+        return this._contexts.economic.science.value;
     }
 
     public EngNotation GetPlayerEnergy() {
-        return this._save.score.Energy.Value;
+        return this._contexts.economic.energy.value;
     }
 
     public EnergyStatsComponent GetPlayerEnergyStats() {
-        return this._contexts.player.PlayerEnergyStats;
+        return this._contexts.economic.energyStats;
     }
 
     public ScienceStatsComponent GetPlayerScienceStats() {
-        return this._contexts.player.PlayerScienceStats;
+        return this._contexts.economic.scienceStats;
     }
 
     public void OnAnySaveGame(GameEntity entity, PlayerSave save) {
@@ -385,33 +337,26 @@ public partial class MapLogic
     }
 
     public EconomicEntity GetMoneyMultiplierEntity() {
-        EconomicEntity entity = _contexts.player.PlayerEconomic;
+        EconomicEntity entity = _contexts.economic.officesProductionMultiplierEntity;
         return entity;
     }
 
     public float GetMoneyMultiplier() {
         EconomicEntity productionSystem = this.GetMoneyMultiplierEntity();
-        EconomicResourceComponent productionSlot = productionSystem.GetSlot(0, Resource.Production);
-        return productionSlot.Multiplier;
+        return productionSystem != null ? productionSystem.officesProductionMultiplier.multiplier : 1f;
     }
 
     public EconomicEntity GetBuildingsBoostEntity() {
-        EconomicEntity entity = _contexts.player.PlayerEconomic;
+        EconomicEntity entity = _contexts.economic.buildingsBoostEntity;
         return entity;
     }
 
     public GameEntity GetBuildingAt(Point pos) {
-        var cells = _contexts.game.GetGroup(GameMatcher.HardCell);
-        foreach (GameEntity e in cells) {
-            if (e.HardCellHelper.IsOccupiedAt(pos)) {
-                return e;
-            }
-        }
-        return null;
+        return _contexts.game.GetEntitiesWithPosition(pos).FirstOrDefault(e => e.hasBuilding);
     }
 
     public bool CanBuildNewShipAtPosition(Point pos) {
-        GameEntity entity = this.FindNearestCellForBuilding(_db.buildingMatrix.newShip(_contexts),
+        GameEntity entity = this.FindNearestCellForBuilding(_db.buildings._buildings.FirstOrDefault(b => b.type == BuildingType.Ship),
                                                             pos, 
                                                             BuildingEraseMode.Soft,
                                                             false);
@@ -419,8 +364,7 @@ public partial class MapLogic
     }
 
     public bool PlayerHasRefillerAt(int stationId) {
-        var p = this._contexts.game.whateverEntity.GameStationRefillers.Positions;
-        return p.ContainsKey(stationId);
+        return this._services.entity.HasRefillerAtStation(stationId);
     }
 
     public bool HasEnoughResources(EngNotation dataCost, Currency dataCurrency) {
@@ -428,7 +372,7 @@ public partial class MapLogic
 
         if (dataCurrency == Currency.Money) {
             currentAmount = GetPlayerMoney();
-        } else if (dataCurrency == Currency.Science) {
+        } else if (dataCurrency == Currency.Research) {
             currentAmount = GetPlayerScience();
         }
 
@@ -440,53 +384,46 @@ public partial class MapLogic
     public EconomicEntity CreateEconomicListener() {
         EconomicEntity l = null;
         l = _contexts.economic.CreateEntity();
-        l.AddListener(this);
         return l;
     }
 
     public GameEntity CreateGameListener() {
         GameEntity l = null;
         l = _contexts.game.CreateEntity();
-        l.AddListener(this);
+        l.AddAnySaveGameListener(this);
         return l;
     }
 
     #endregion
 
     public void FindConvertersAround(Point pos, List<GameEntity> list) {
-        _services.GameQueries.FindShipsAround(pos, list);
+        _services.entity.FindConvertersAround(pos, list);
     }
 
     public int GetShipsAroundCount(Point pos) {
-        List<GameEntity> list = new List<GameEntity>();
-        _services.GameQueries.FindShipsAround(pos, list);
-        return list.Count;
+        return _services.entity.FindShipsAround(pos).Count;
     }
 
     public int GetStationIdAtPosition(Point pos) {
-        StationObjectComponent s = this.GetStationAtPosition(pos);
-        return (s != null) ? s.Station.Id : 0;
+        GameEntity s = _contexts.game.GetEntitiesWithPosition(pos).FirstOrDefault();
+        return (s != null) ? s.position.stationId : 0;
     }
 
     public bool IsStationBought(int stationId) {
-        return _contexts.game.whateverEntity.GameBoughtStations.Stations.ContainsKey(stationId);
+        return _contexts.game.GetEntitiesWithStation(stationId).Any(s => s.station.isPaid);
     }
 
     public MoneyStatsComponent GetPlayerMoneyStats() {
-        MoneyStatsComponent stats = _contexts.player.PlayerMoneyStats;
+        MoneyStatsComponent stats = _contexts.economic.moneyStats;
         return stats;
     }
 
     public int GetFreeEngineers() {
-        int result = 0;
-        result = this.GetMaxEngineers() - this.GetBuildingsCountWithFeature(BuildingData.Feature.SendEngineerOnDestroy);
-        return result;
+        return _contexts.game.hasEngineers ? _contexts.game.engineers.free : 0;
     }
 
     public int GetMaxEngineers() {
-        PlayerEngineersComponent engineers = this._contexts.player.PlayerEngineers;
-        var e = engineers.Engineers + engineers.ScienceBonus;
-        return e;
+        return _contexts.game.hasEngineers ? _contexts.game.engineers.maxFree : 0;
     }
 
     public bool HasEngineers() {
@@ -495,25 +432,17 @@ public partial class MapLogic
     }
 
     public bool IsSkinBought(SkinType skinType) {
-        var skins = this._contexts.player.PlayerSkins;
-        return (skins.Skins.ContainsKey(skinType) && skins.Skins[skinType]);
+        var skins = this._contexts.economic.playerInventory.boughtSkins;
+        return skins.Contains(skinType);
     }
 
     public SkinType GetCurrentSkin() {
-        SkinType result = _services.PlayerSkin.CurrentSkin;
+        SkinType result = _contexts.economic.currentSkin.value;
         return result;
     }
 
     public int PremiumLevel() {
-        int result = 0;
-        var pp = this._contexts.player.PlayerPremium;
-
-        result += (VIPHelper.TimeHasNotPassed(this._contexts.game, pp.ScienceBuffTimeStamp) ? 1 : 0);
-        result += (VIPHelper.TimeHasNotPassed(this._contexts.game, pp.CapacityBuffTimeStamp) ? 1 : 0);
-        result += (VIPHelper.TimeHasNotPassed(this._contexts.game, pp.IncomeBuffTimeStamp) ? 1 : 0);
-        result += (VIPHelper.TimeHasNotPassed(this._contexts.game, pp.EngineersBuffTimeStamp) ? 1 : 0);
-
-        return result;
+        return this._contexts.economic.hasPremiumAccount ? this._contexts.economic.premiumAccount.level : 0;
     }
 
     public bool IsPremiumActive() {
@@ -581,43 +510,44 @@ public partial class MapLogic
         return null;
     }
 
+    /// <summary>
+    /// The cell at pos when every cell of the building's footprint there is a free cell of a bought station: no
+    /// building on it (for Hard, a building on it) and no active obstacle.
+    /// </summary>
     private GameEntity GetCellForBuildingAtPos(BuildingData data, 
                                                Point pos, 
                                                BuildingEraseMode eraseMode,
                                                bool shouldAttach) {
-        if (shouldAttach && !this._services.MapAdjacents.canBuildFrom(pos, data.boundingRect.size)) {
-            // object should attach to existing structures but there are no structures nearby
-            return null;
-        }
-        
-        // can't just build big building over other big building if that building
-        // can be demolished
-        if (!CanBuildAtPosition(pos, eraseMode)) {
-            return null;
-        }
-
+        Point size = data != null ? data.size : new Point(1, 1);
         GameEntity result = null;
-        result = _contexts.game.GetGroup(GameMatcher.HardCell).AsEnumerable().FirstOrDefault(c => c.HardCellHelper.AbleToBuild(
-                                                                                    pos, 
-                                                                                    data.boundingRect.size, 
-                                                                                    data.isSkyborne,
-                                                                                    BuildingHelper.GetLayerByData(data)));
+        for (int x = 0; x < size.x; x++) {
+            for (int y = 0; y < size.y; y++) {
+                var at = _contexts.game.GetEntitiesWithPosition(pos.Translate(x, y));
+                GameEntity cell = at.FirstOrDefault(e => e.isCell && IsStationBought(e.position.stationId));
+                bool built = at.Any(e => e.hasBuilding);
+                if (cell == null || at.Any(e => e.hasObstacle && e.obstacle.isActive)
+                    || (eraseMode == BuildingEraseMode.Hard ? !built : built)) {
+                    return null;
+                }
+                result ??= cell;
+            }
+        }
         return result;
     }
 
     public float GetLifetime(GameEntity entity) {
-        return this._services.MapLogicTiming.GetLifetime(entity);
+        return entity.hasTimer ? Settings.TicksToSeconds(EntityService.ConvertTimerFromExpiration(_contexts.game, entity.timer.expiresAt)) : 0f;
     }
 
     public float ExpirationTimeToSeconds(int expirations) {
-        return _services.MapLogicTiming.ExpirationTimeToSeconds(expirations);
+        return Settings.TicksToSeconds(EntityService.ConvertTimerFromExpiration(_contexts.game, expirations));
     }
 
     public bool FindPlaceForBuilding(Point cameraPos, 
                                      string building, 
                                      ref Point place, 
                                      bool shouldAttach) {
-        BuildingData data = _db.GetBuildingDataByName(building);
+        BuildingData data = _db.buildings.FindById(building);
         GameEntity cell = this.FindNearestCellForBuilding(data, 
                                                           cameraPos,
                                                           BuildingEraseMode.Soft,
@@ -626,7 +556,7 @@ public partial class MapLogic
             return false;
         }
 
-        place = cell.HardCellHelper.Position;
+        place = cell.position.value;
         return true;
     }
 
@@ -636,7 +566,7 @@ public partial class MapLogic
                                                     bool shouldAttach) {
         BuildingData data = null;
         if (building != null) {
-            data = _db.GetBuildingDataByName(building);
+            data = _db.buildings.FindById(building);
         }
 
         GameEntity cell = null;
@@ -650,22 +580,23 @@ public partial class MapLogic
             return candidates;
         }
 
-        candidates.Add(cell.HardCellHelper.Position);
+        candidates.Add(cell.position.value);
         if (data != null) {
             // we know the size, so if there are more building than one we can try to look for them
             List<GameEntity> entities = new List<GameEntity>();
 
             for (int r = 1; r < 5; r++) {
-                var retVal = _services.GameQueries.FindBuildingInRadiusCells(cell.HardCellHelper.Position, r, entities);
-                if (retVal.isEmpty()) {
+                entities = _contexts.game.GetEntities(GameMatcher.Building).Where(e => e.building.id == building
+                    && Math.Max(Math.Abs(e.position.value.x - cell.position.value.x), Math.Abs(e.position.value.y - cell.position.value.y)) == r).ToList();
+                if (entities.Count == 0) {
                     break;
                 }
 
                 foreach(GameEntity e in entities) {
-                    candidates.Add(e.HardCellHelper.Position);
+                    candidates.Add(e.position.value);
                 }
 
-                if (candidates.Count >= data.boundingRect.size.area) {
+                if (candidates.Count >= data.size.x * data.size.y) {
                     // all cells is match - stop searching
                     break;
                 }
@@ -692,7 +623,7 @@ public partial class MapLogic
             }
         }
 
-        place = cell.ObstacleHelper.Position;
+        place = cell.position.value;
         return true;
     }
 
@@ -740,7 +671,7 @@ public partial class MapLogic
 
         if (ship == null) return false;
 
-        place = ship.LogicConverterShip.Position;
+        place = ship.position.value;
         return true;
     }
 
@@ -778,9 +709,8 @@ public partial class MapLogic
     }
 
     private GameEntity GetShipToRefillAtPos(Point point) {
-        var shipEntity = _contexts.game.GetGroup(GameMatcher.LogicConverterShip).AsEnumerable()
-            .FirstOrDefault(s => s.LogicConverterShip.IsInsidePoint(point));
-        if (shipEntity != null && _services.MapLogicTiming.GetLifetime(shipEntity) > 1.0f) {
+        var shipEntity = _contexts.game.GetEntitiesWithPosition(point).FirstOrDefault(s => s.hasShip);
+        if (shipEntity != null && this.GetLifetime(shipEntity) > 1.0f) {
             return shipEntity;
         }
 
@@ -788,23 +718,21 @@ public partial class MapLogic
     }
 
     public EngNotation GetShipEffectiveProduction(GameEntity ship, List<GameEntity> buffer) {
-        var result = _services.MapLogicTiming.GetShipEffectiveProduction(ship, buffer);
+        var result = _services.entity.GetShipEffectiveProduction(ship, buffer);
         return result;
     }
 
     public bool IsRefillerOpened()
     {
-        return _contexts.game.whateverEntity.isGameRefillOpened;
+        return HasResearch(ResearchType.Refill.ToString());
     }
 
     public EngNotation getMoneyOfferReward(float seconds) {
-        SpecialOfferMoneyOption option = _db.specialOffersConfig.moneyOnTheRain;
-        return option.GetAmount(seconds);
+        return _contexts.economic.moneyStats.production * seconds;
     }
 
     public EngNotation getScienceOfferReward(float seconds) {
-        SpecialOfferScienceOption option = _db.specialOffersConfig.pureIdea;
-        return option.GetAmount(seconds);
+        return _contexts.economic.scienceStats.production * seconds;
     }
 
     private enum BuildingEraseMode {

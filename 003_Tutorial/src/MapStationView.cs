@@ -1,6 +1,3 @@
-using RenvoLin.DeepSpace;
-using RenvoLin.Strategic;
-using RenvoLin.Tools;
 using System;
 using System.Linq;
 using UnityEngine;
@@ -28,7 +25,11 @@ public class MapStationView : MonoBehaviour
     _env = env;
     if (_ground != null)
       UnityEngine.Object.Destroy(_ground.gameObject);
-    _ground = UnityEngine.Object.Instantiate(_template.GetGroundView(), content).GetComponent<GroundView>();
+    transform.position = pos.ToUnityPositionDesign();
+    _ground = UnityEngine.Object.Instantiate(_template.GetBackgrounPrefab(), content).GetComponent<GroundView>();
+    _ground.transform.position = transform.position;
+    if (_ground.layers == null)
+      _ground.layers = _ground.transform;
     foreach (LayerData layer in skin.GetLayers())
     {
       string layerId = layer.id;
@@ -88,9 +89,9 @@ public class MapStationView : MonoBehaviour
   public bool ContainsPosition(Point pos)
   {
     if (Id == 0)
-      return StrategicCameraControl.full.RoundToPoint().Contains(pos);
-    return _pos == pos || new Point((double) _template.width / 2.0, (double) _template.height / 2.0).CirclePointsPositive(_template.safeZoneRadius).Contains(pos - _pos);
+      return StrategicCameraControl.full.Contains(new Vector2(pos.x, pos.y));
+    return _pos == pos || pos.x >= _pos.x && pos.y >= _pos.y && pos.x < _pos.x + _template.width && pos.y < _pos.y + _template.height;
   }
 
-  public Point GetCellNearbyCenter() => _pos + new Point(_template.width/ 2.0, _template.height / 2.0);
+  public Point GetCellNearbyCenter() => _pos + new Point(_template.width / 2, _template.height / 2);
 }

@@ -1,4 +1,3 @@
-using RenvoLin.DeepSpace;
 using UnityEngine;
 
 public class MapUI : IStateGUIWithWindow<MapWindow>
@@ -11,19 +10,11 @@ public class MapUI : IStateGUIWithWindow<MapWindow>
 
   public override void Awake()
   {
-    WindowGui window = this.window as WindowGui;
-    topUI.SetWindow(window);
-    rightUI.SetWindow(window);
-    rightUI.ShowPaidStationPanel(false);
     base.Awake();
   }
 
   public override void Show()
   {
-    
-    WindowGui window = this.window as WindowGui;
-    this.topUI.SetWindow(window);
-    this.rightUI.SetWindow(window);
     this.sharedUI.transform.parent.gameObject.SetActive(true);
     this.topUI.transform.parent.gameObject.SetActive(true);
     this.rightUI.transform.parent.gameObject.SetActive(true);

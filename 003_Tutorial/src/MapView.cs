@@ -1,16 +1,10 @@
 using Entitas;
 using System;
-using RenvoLin.DeepSpace;
-using RenvoLin.DeepSpace.Extensions;
-using RenvoLin.DeepSpace.Member;
-using Decorators;
 using System.Collections.Generic;
-using RenvoLin.Tools;
-using RenvoLin.Strategic;
 using System.Linq;
 using UnityEngine;
 
-public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
+public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, BuildingMarkerInfo>,
   ViewProxy<SuperShipView>,
   IAnyStationListener,
   IAnyObstacleListener,
@@ -45,6 +39,8 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
 
   public void Deinit()
   {
+    if (_gameListener == null)
+      return;
     _gameListener.RemoveAnyStationListener(this);
     _gameListener.RemoveAnyObstacleListener(this);
     _gameListener.RemoveAnyBuildingListener(this);
@@ -52,11 +48,12 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     _gameListener.RemoveAnyBuildingProtoListener(this);
     _economicListener.RemoveAnyCurrentSkinListener(this);
     _gameListener.RemoveAnyBuildingRemovedInfoListener(this);
-    _economicListener.RemoveOfficesStatsListener(this);
-    _economicListener.RemoveEnergyListener(this);
+    _economicListener.RemoveAnyOfficesStatsListener(this);
+    _economicListener.RemoveAnyEnergyListener(this);
     _gameListener.RemoveAnyRefillEventListener(this);
     _gameListener.RemoveAnyEngineerSentEventListener(this);
-    App.ui.ClearDecPopup();
+    DestroyListeners();
+    DeinitBuildings();
     stations.Keys.ToList().ForEach(DeinitStation);
     DeinitSuperShip();
   }
@@ -76,19 +73,17 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     }
     else
     {
-      App.ui.ClearDecPopup();
       CreateBuilding(entity);
     }
   }
 
   private void CreateHiddenStation(int id, StationInfo stationInfo)
   {
-    Point centerPoint = Point.Zero + new Point(stationInfo.Width / 2.0, stationInfo.Height / 2.0);
-    MapStationView mapStationView = UnityEngine.Object.Instantiate<MapStationView>(stationInfo.Prefab);
-    mapStationView.name = stationInfo.Prefab.name;
-    mapStationView.Init(id, stationInfo, centerPoint, _content.gameObject.transform, stationInfo.GetSkin(), _mapContent.env);
+    Point centerPoint = stationInfo.point;
+    MapStationView mapStationView = UnityEngine.Object.Instantiate<MapStationView>(StationPrefab);
+    mapStationView.name = StationPrefab.name;
+    mapStationView.Init(id, TemplateOf(stationInfo), centerPoint, _content.gameObject.transform, GetCurrentSkin(), _mapContent.env);
     stations[id] = mapStationView;
-    _data.AddHiddenStation(centerPoint);
 
     foreach (SkinType skin in (SkinType[]) Enum.GetValues(typeof (SkinType)))
       UpdateCurrentMapByType(mapStationView, skin);
@@ -96,13 +91,15 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
 
   public void OnAnyStation(GameEntity entity, int id, bool isPaid)
   {
-    if (!entity.hasEnabled || !entity.isEnabled || stations.ContainsKey(id) || !entity.hasLocation)
+    if (stations.ContainsKey(id))
+      stations[id].showEnv(!isPaid);
+    if (stations.ContainsKey(id) || _data.GetStation(id) == null)
       return;
-    MapStationView blueprint = _templatesDb.Find(entity.station.TemplateName).Prefab;
-    Point point = (Point) entity.location.Position;
+    MapStationView blueprint = StationPrefab;
+    Point point = _data.GetStation(id).point;
     MapStationView mapStationView = UnityEngine.Object.Instantiate<MapStationView>(blueprint);
     mapStationView.name = blueprint.name;
-    mapStationView.Init(id, entity.station.Template, point, _content.gameObject.transform, GetCurrentSkin(), _mapContent.env);
+    mapStationView.Init(id, TemplateOf(_data.GetStation(id)), point, _content.gameObject.transform, GetCurrentSkin(), _mapContent.env);
     mapStationView.showEnv(!isPaid);
     stations[id] = mapStationView;
   }
@@ -110,11 +107,10 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
   private SkinData GetCurrentSkin()
   {
     foreach (EconomicEntity current in _contexts.economic.GetGroup(EconomicMatcher.CurrentSkin).GetEntities())
-      return current.skin.Get(current.currentSkin.Value);
-    BaseSkinData baseSkinData = _contexts.economic.GetBaseSkinDB().Get("base1");
-    _contexts.economic.CreateCurrentSkin(baseSkinData.id, true);
-    _contexts.economic.ReplaceCurrentSkin(baseSkinData.type);
-    return baseSkinData;
+      return SkinOf(current.currentSkin.value);
+    // No skin chosen yet: the stations wear the base skin.
+    SkinType baseSkin = default(SkinType);
+    return SkinOf(baseSkin);
   }
 
   public void OnAnyCurrentSkin(EconomicEntity entity, SkinType value)
@@ -124,16 +120,16 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
       while (enumerator.MoveNext())
       {
         int id = enumerator.Current.Key;
-        GameEntity entityWithId = _contexts.game.GetEntityWithId(id);
+        GameEntity entityWithId = _contexts.game.GetEntitiesWithStation(id).FirstOrDefault();
         if (entityWithId != null)
         {
           MapStationView forStation = stations[id];
-          forStation.UpdateView(entityWithId.station.Template.skin.Get(value));
+          forStation.UpdateView(SkinOf(value));
         }
       }
     }
     foreach (SkinType key in (SkinType[]) Enum.GetValues(typeof (SkinType)))
-      UpdateCurrentMapByType(stations[0], key);
+      foreach (MapStationView station in stations.Values) UpdateCurrentMapByType(station, key);
   }
 
   public void OnAnyBuilding(GameEntity entity, string id, BuildingType type)
@@ -145,7 +141,6 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     }
     else
     {
-      App.ui.ClearDecPopup();
       CreateBuilding(entity);
     }
   }
@@ -157,11 +152,9 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
       if (building.entity == entity)
       {
         _buildings.Remove(building);
-        _contexts.ui.hUD.DestroyResistancePanel();
+        ForgetBuilding(building);
         building.PlayDetroyFx();
         building.Destroy();
-        UpdateCurrentBuildingMarkers((_contexts.game.superShipEntity.superShip.Logic as SuperShip).buildings);
-        _contexts.ui.hUD.DecResistancePopupController.ShowTimeExpired();
         break;
       }
     }
@@ -171,32 +164,31 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
   {
     foreach (BuildingViewProxy building in _buildings)
     {
-      if (building.id == id)
+      if (building.entity == e)
       {
         _buildings.Remove(building);
-        _contexts.ui.hUD.DestroyResistancePanel();
+        ForgetBuilding(building);
         building.PlayDetroyFx();
         building.Destroy();
-        UpdateCurrentBuildingMarkers((_contexts.game.superShipEntity.superShip.Logic as SuperShip).buildings);
-        _contexts.ui.hUD.DecResistancePopupController.ShowTimeExpired();
         break;
       }
     }
-    UpdateCurrentBuildingMarkers((_contexts.game.superShipEntity.superShip.Logic as SuperShip).buildings);
   }
 
   private void CreateBuilding(GameEntity entity)
   {
-    BuildingViewProxy blueprint = _buildingsDb.Find(entity.building.Id).Prefab;
-    Point position = (Point) entity.mapPoint.Value;
-    int? expirationSeconds = entity.buildingVulnerableExpiration?.Seconds;
+    if (!entity.hasBuilding || !entity.hasPosition)
+      return;
+    BuildingViewProxy blueprint = ProxyPrefabOf(entity.building.type);
+    Point position = entity.position.value;
     BuildingViewProxy buildingViewProxy = UnityEngine.Object.Instantiate<BuildingViewProxy>(blueprint);
-    MapStationView mapStationView = stations[entity.building.StationId];
+    stations.TryGetValue(entity.position.stationId, out MapStationView mapStationView);
     buildingViewProxy.name = blueprint.name;
-    buildingViewProxy.transform.parent = mapStationView.transform;
-    buildingViewProxy.Init(entity, expirationSeconds.GetValueOrDefault(), position);
+    buildingViewProxy.transform.parent = mapStationView != null ? mapStationView.transform : _content;
+    buildingViewProxy.transform.position = position.ToUnityPositionDesign();
+    buildingViewProxy.Init(_logic, this, _contexts, _buildingsDb.FindById(entity.building.id), entity);
     _buildings.Add(buildingViewProxy);
-    
+    RememberBuilding(buildingViewProxy);
   }
 
   private BuildingViewProxy FindBuilding(GameEntity entity)
@@ -207,7 +199,7 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
   private ObstacleView FindObstacle(GameEntity entity)
   {
     ObstacleView obstacle;
-    return entity.hasMapPoint && obstacles.TryGetValue((Point) entity.mapPoint.Value, out obstacle) ? obstacle : null;
+    return entity.hasPosition && obstacles.TryGetValue(entity.position.value, out obstacle) ? obstacle : null;
   }
 
   public void OnAnyRefillEvent(GameEntity entity, GameEntity target)
@@ -216,8 +208,8 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     if (buildingViewProxy == null)
       return;
     if (buildingViewProxy.specialist != null)
-      buildingViewProxy.specialist.PlayEffect();
-    AdsProvider.loadAndShowAdsInterstitial();
+      buildingViewProxy.specialist.RequestRefill(FindBuilding(target)?.transform);
+    Ads.ShowInterstitial(Ads.DEFAULT_INTERSTITIAL_AD);
     _buildings.FirstOrDefault(p => p.entity == target)?.SetFuel(0);
   }
 
@@ -226,14 +218,14 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     EngineersBuildingViewProxy engineers = _engineers;
     if (engineers == null)
       engineers = _buildings.FirstOrDefault(of => of.asEngineer()) as EngineersBuildingViewProxy;
-    if (engineers == null || engineers.ObstacleMove != null)
+    if (engineers == null || FindObstacle(obstacle) == null)
       return;
-    engineers.showSendZoneAssist(obstacle.mapPoint.Value, forward, _data.templatesDB);
+    if (forward) engineers.TryToSendEngineer(obstacle, FindObstacle(obstacle).transform); else engineers.TryToRecallEngineer(obstacle);
   }
 
   public void OnAnyObstacle(GameEntity entity, int hp, bool isActive)
   {
-    UpdateObstacle((Point) entity.mapPoint.Value, hp);
+    if (entity.hasPosition) UpdateObstacle(entity.position.value, hp);
   }
 
   private void UpdateObstacle(Point pos, int hp)
@@ -251,52 +243,49 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
 
   private GameObject CreateObstacle(Point pos, int hp)
   {
-    ObstacleData random = _contexts.view.obstacleDB.Data.GetRandom<ObstacleData>();
     GameObject gameObject = new GameObject("obstacle" + pos);
     gameObject.transform.parent = _content.gameObject.transform;
     gameObject.transform.position = pos.ToUnityPositionDesign();
     ObstacleView obstacleView = gameObject.AddComponent<ObstacleView>();
-    Instantiate<Sprite>(random.image.asset).CreateSprite(gameObject, new Vector3(0.0f, 0.1f), "Obstacle");
-    obstacleView.Init(pos, -1, random.image.asset);
+    obstacleView.Init(pos, hp, RandomObstacleSprite());
     return gameObject;
   }
 
   public void UpdateCurrentBuildingMarkers(List<BuildingMarkerInfo> points)
   {
-    Initialize(points);
+    _markers.UpdateData(points);
   }
 
-  protected override void DeleteItem(BuildingMarker item)
+  public void DeleteItem(BuildingMarker item)
   {
     UnityEngine.Object.Destroy(item.gameObject);
   }
 
-  protected override void UpdateItem(BuildingMarker item, BuildingMarkerInfo info)
+  public void UpdateItem(BuildingMarker item, BuildingMarkerInfo info)
   {
+    item.UpdateInfo(info);
   }
 
-  protected override BuildingMarker CreateItem(BuildingMarkerInfo info)
+  public BuildingMarker CreateItem(BuildingMarkerInfo info)
   {
     MapStationView mapStationView;
     if (stations.TryGetValue(0, out mapStationView))
     {
       GameObject gameObject = new GameObject("BuildingMarker");
       gameObject.transform.SetParent(mapStationView.transform);
-      gameObject.transform.position = info.position.ToUnityPositionDesign() + new Vector3(0.0f, 0.2f, 0.0f);
-      Sprite sprite = Decorator.GetUpgradeData(info.type, info.currentLevel / 10, 0).Icon.asset;
-      if (info.state == BuildingMarkerState.Locked)
-        sprite = Decorator.GetDefaultSprite(info.type, DefaultIcons.Small);
+      gameObject.transform.position = info.pos.ToUnityPositionDesign() + new Vector3(0.0f, 0.2f, 0.0f);
       BuildingMarker buildingMarker = gameObject.AddComponent<BuildingMarker>();
       Vector3 center = stations[0].transform.position;
       center.y += 0.15f;
       center.x += 0.007f;
-      buildingMarker.Init(info, center, sprite);
+      buildingMarker.UpdateInfo(info);
+      buildingMarker.Init(info.spriteRef);
       return buildingMarker;
     }
     return null;
   }
 
-  protected override bool IsCreatedFrom(BuildingMarker item, BuildingMarkerInfo info)
+  public bool IsCreatedFrom(BuildingMarker item, BuildingMarkerInfo info)
   {
     return item.IsCreatedFrom(info);
   }
@@ -320,16 +309,23 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
 
   public void ActivateSuperShip()
   {
+    if (_superShip == null)
+      return;
     _superShip.gameObject.SetActive(true);
   }
 
   public void DeactivateSuperShip()
   {
+    if (_superShip == null)
+      return;
     _superShip.gameObject.SetActive(false);
   }
 
   public void SetPrefab(SuperShipView prefab)
   {
+    // Without a prefab (blank art), the ship is a plain object carrying its view.
+    if (_superShip == null && prefab == null)
+      _superShip = new GameObject("SuperShipView").AddComponent<SuperShipView>();
     if (_superShip == null)
       _superShip = Instantiate<SuperShipView>(prefab);
 
@@ -339,8 +335,7 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
 
   private void OnShipArrived()
   {
-    _contexts.game.superShipEntity.superShip.Logic.Service = 0;
-    _contexts.game.superShipEntity.superShip.SetService(_contexts.ui.hUD.StoreView, _contexts.game.superShipEntity.superShip.Logic as SuperShip);
+    FSM.instance?.GetState<MapState>()?.OnShipArrived();
   }
 
   private void DeinitSuperShip()
@@ -348,8 +343,8 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     if (_superShip == null)
       return;
     _superShip.Deinit();
-    _createdAssets.Release(_superShip);
     UnityEngine.Object.Destroy(_superShip.gameObject);
+    _superShip = null;
   }
 
   public void OnAnyOfficesStats(EconomicEntity entity, EngNotation rate)
@@ -357,34 +352,18 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     BuildingViewProxy buildingViewProxy = _buildings.FirstOrDefault(e => e.asOffice());
     if (buildingViewProxy == null)
       return;
-    EngNotation scienceIncomeTarget = _contexts.economic.scienceIncome.ScienceIncomeTarget;
-    EngNotation y = (double) _contexts.economic.scienceIncomeBonus.Value == 0.0 ? scienceIncomeTarget / _contexts.economic.scienceIncomeBaseBonus.Value : scienceIncomeTarget / _contexts.economic.scienceIncomeBonus.Value / _contexts.economic.scienceIncomeBaseBonus.Value;
-    buildingViewProxy.asOffice().SetBar(rate, y, buildingViewProxy.workStatus.status, addScienceAction:  delegate(GameObject add)
-    {
-      OfficesView officesView = null;
-      UiFactory.loadAsync<OfficesView>(this._contexts.ui.hUD.Popups, (Action<GameObject,OfficesView>) ((prefab, view) => officesView = view));
-      officesView.onClose = () => officesView = null;
-      officesView.onDisplaySciencePack = () =>
-      {
-        List<ScienceBonusData> sciencePacks = this._contexts.economic.GetScienceBonusDB().GetDataByType<ScienceBonusData>(ScienceBonusType.Pack);
-        if (sciencePacks.Count == 0)
-          return;
-        IAPItemData iapItem = this._contexts.enumsIAP.iAPType.GetDataByType(sciencePacks[0].realCurrency.type, sciencePacks[0].realCurrency.price);
-        this._contexts.ui.hUD.Store.ShowPurchaseOffer(iapItem.entity);
-      };
-      officesView.Init(rate, y);
-    });
-    buildingViewProxy.asOffice().SetRewardBar(rate, 15E-08f / ((float) (1.0 / _contexts.economic.rocketSpeedCoefficient.value) * (float) _contexts.economic.rocketTimeMax.value), buildingViewProxy.workStatus.status);
+    // The bar shows the offices' rate against the most they can produce.
+    EngNotation y = _contexts.economic.hasMoneyStats ? _contexts.economic.moneyStats.maxOfficesProduction : rate;
+    buildingViewProxy.asOffice().UpdateValue(Fraction(rate, y));
   }
 
   public void OnAnyEnergy(EconomicEntity entity, EngNotation value, bool overflow)
   {
-    if (App.IsPaused(App.PauseTypes.FirstScene))
-      return;
-    BuildingViewProxy buildingViewProxy = _buildings.FirstOrDefault(b => b.entity.genome.Type == BuildingType.Tower);
+    BuildingViewProxy buildingViewProxy = _buildings.FirstOrDefault(b => b.asTower());
     if (buildingViewProxy == null)
       return;
-    buildingViewProxy.asTower().SetBar(value, (EngNotation) _contexts.economic.maxEnergy.value, buildingViewProxy.workStatus.status);
+    EngNotation maxEnergy = _contexts.economic.hasEnergyStats ? _contexts.economic.energyStats.maxStore : value;
+    buildingViewProxy.asTower().UpdateValue(Fraction(value, maxEnergy));
   }
 
   public void postResume()
@@ -392,6 +371,6 @@ public partial class MapView : CachedList<BuildingMarker, BuildingMarkerInfo>,
     if (_superShip == null)
       return;
     ActivateSuperShip();
-    _superShip.FlyToLogicPoint((_contexts.game.superShipEntity.superShip.Logic as SuperShip).currentMarkerPosition, 2f);
+    _superShip.FlyToLogicPoint(CurrentMarkerPosition, 2f);
   }
 }

@@ -8,21 +8,22 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 {
 	private EconomicEntity _listener;
 
+	private MenuWindow State => ui.window;
+
 	#region MapDerivedState
 
 	protected override void OnEntered()
 	{
-		EntitasState.socialRoot.modalEvent.isBack = false;
-
+		base.OnEntered();
 
 		State.Awake();
 		State.Init(true);
 
-		UserAnalytic.eventMenuScreen();
+		Analytics.StoreOpened(Analytics.StoreId.Menu);
 
-		_listener ??= new EconomicEntity(Contexts.sharedInstance);
-		_listener.RegisterAnyCurrentSkinReceiver(this);
-		_listener.RegisterAnyPremiumAccountReceiver(this);
+		_listener ??= Contexts.sharedInstance.economic.CreateEntity();
+		_listener.AddAnyCurrentSkinListener(this);
+		_listener.AddAnyPremiumAccountListener(this);
 
 		UpdateButtons();
 	}
@@ -31,12 +32,11 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 
 	public override void Exit()
 	{
-		_listener.UnregisterAnyCurrentSkinReceiver(this);
-		_listener.UnregisterAnyPremiumAccountReceiver(this);
 		_listener?.Destroy();
 		_listener = null;
 
 		State.DeInit();
+		base.Exit();
 	}
 
 	private void UpdateButtons()
@@ -48,9 +48,9 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 		);
 
 		State.UpdateSkinButtons(
-			GetSkinState(SkinType.Default),
-			GetSkinState(SkinType.Holiday),
-			GetSkinState(SkinType.Erik),
+			GetSkinState(SkinType.Skin1),
+			GetSkinState(SkinType.Skin2),
+			skin3,
 			discount,
 			productName
 		);
@@ -58,58 +58,51 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 
 	private void GetProductInfo(out SkinButtonState skin3, out int discount, out string productName)
 	{
-		var scan = User.I.entity.product.inventory;
-
-		if (scan.IndexOf(Products.HolidaySkin3Promo) != -1)
-		{
-			skin3 = SkinButtonState.Premium;
-
-			discount    = 100;
-			productName = "";
-		}
-		else if (scan.IndexOf(Products.HolidaySkin3TwoSale) != -1)
-		{
-			skin3 = SkinButtonState.Promo;
-
-			discount    = 50;
-			productName = Products.HolidaySkin3Two;
-		}
-		else if (scan.IndexOf(Products.HolidaySkin3OneSale) != -1)
-		{
-			skin3 = SkinButtonState.Promo;
-
-			discount    = 30;
-			productName = Products.HolidaySkin3One;
-		}
-		else
-		{
-			skin3       = SkinButtonState.None;
-			discount    = 0;
-			productName = "";
-		}
+		skin3       = GetSkinState(SkinType.Skin3);
+		discount    = 0;
+		productName = GetSkinProductId(SkinType.Skin3);
 	}
 
-	private SkinButtonState GetSkinState(SkinType skin)
+	internal static SkinButtonState GetSkinState(SkinType skin)
 	{
-		if (User.I.entity.product.HasHolidaySkin(skin))
-			return SkinButtonState.Owned;
+		var economic = Contexts.sharedInstance.economic;
+		if (economic.hasCurrentSkin && economic.currentSkin.value == skin)
+		{
+			return SkinButtonState.Active;
+		}
 
-		return SkinButtonState.Locked;
+		if (skin == SkinType.Skin1 || economic.hasPlayerInventory && economic.playerInventory.boughtSkins != null && economic.playerInventory.boughtSkins.Contains(skin))
+		{
+			return SkinButtonState.Bought;
+		}
+
+		return SkinButtonState.NotBought;
+	}
+
+	internal static string GetSkinProductId(SkinType skin)
+	{
+		switch (skin)
+		{
+			case SkinType.Skin2: return IAPGoods.skin2;
+			case SkinType.Skin3: return IAPGoods.skin3;
+			default: return "";
+		}
 	}
 
 	public void OnSetSkin(SkinType type)
 	{
 		var state = GetSkinState(type);
-		if (state == SkinButtonState.Owned)
+		if (state != SkinButtonState.NotBought)
 		{
-			User.selectedSkin = type;
+			FSM.instance.GetState<MapLogic>().PlayerSetCurrentSkin(type);
 		}
 		else
 		{
-			ModalWindows.I.TryShow(
-				WindowType.OnlineShop,
-				new OnlineShopWindow.Context(type)
-			);
+			var product = Iaps.GetProduct(GetSkinProductId(type));
+			if (product != null)
+			{
+				Iaps.initiatePurchase(product);
+			}
 		}
 	}
 
@@ -131,37 +124,27 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 
 	public void Ascension()
 	{
-		Fader.I.Hide(Fader.Target.Loader, Fader.Target.WallpaperUI);
-		User.last_track_id = 0;
-		User.LastResult    = MapBattleOutcomeType.openAscensionMapRestartPopup;
+		var logic = FSM.instance.GetState<MapLogic>();
+		if (!logic.IsAscensionEnabled())
+		{
+			return;
+		}
+		logic.PlayerAscension();
 
 		PlayerPrefs.SetInt("AscensionTutor", 0);
 		PlayerPrefs.SetInt("GlobalMapRestart", 1);
 		PlayerPrefs.SetInt("wasTutWin", 1);
 
-		Exit();
+		var game = Contexts.sharedInstance.game;
+		FSM.instance.GetState<AscensionLoadingState>().value = game.hasAscension ? game.ascension.value : 0;
+		FSM.instance.ChangeState<AscensionLoadingState>();
 	}
 
 	public static void Email(int Stars, System.Action done)
 	{
-		if (User.I.social_id == "")
-		{
-			done();
-		}
-		else
-		{
-			EntityDB.Api.GET_VerifyEmail(
-				(ok, id) => {
-					if (ok)
-					{
-						done();
-					}
-				}
-			);
-		}
+		done();
 	}
 	public void SupportClick() {
-		ModalWindows.I.TryShow(WindowType.Support);
 	}
 
 	public void DiscordClick() {
@@ -178,18 +161,8 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 		url1 = "https://play.google.com/store/apps/details?id=com.example.app";
 		#endif
 
-		ModalWindows.I.Show(
-			bgCloseOnClick: true,
-			message: "Оцените игру",
-			positiveText: "Да",
-			onPositive: () =>
-			{
-				Application.OpenURL(url1);
+		Application.OpenURL(url1);
 
-				UserAnalytic.CustomEvent("Rate a game window", "", "Yes button");
-			},
-			negativeText: "Нет",
-			onNegative: () => { UserAnalytic.CustomEvent("Rate a game window", "", "No button"); }
-		);
+		Analytics.Custom("Rate a game window", "", "Yes button");
 	}
 }

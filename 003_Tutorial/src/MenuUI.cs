@@ -6,6 +6,7 @@ public class MenuUI : IStateGUIWithWindow<MenuWindow>
 {
 	public override void Awake()
 	{
+		base.Awake();
 		SetImage(AssetsPath.wall_mainMenu);
 	}
 

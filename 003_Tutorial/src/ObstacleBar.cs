@@ -11,7 +11,7 @@ public class ObstacleBar : MonoBehaviour
     public void Init(int val)
     {
         foreach (var r in new[] { back }.Concat(dots))
-            r.color = r.color.Alpha(val * 1.0f / dots.Length);
+            r.color = new Color(r.color.r, r.color.g, r.color.b, val * 1.0f / dots.Length);
     }
 
     public void UpdateValue(int val)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using BradetroPlatform;
 using UnityEngine.Assertions;
 
 public class OfferInappButton : MonoBehaviour
@@ -13,6 +12,9 @@ public class OfferInappButton : MonoBehaviour
 
 	public void init(OfferItem item)
 	{
+		TimeText.text = item.durationText;
+		RewardText.text = item.reward.ToString();
+		BillingButton.Init(item.productID);
 	}
 
 	void Start()

@@ -11,6 +11,7 @@ public class PanelButton : MonoBehaviour
     void Awake()
     {
         button = GetComponent<Button>();
+        if (button == null) button = gameObject.AddComponent<Button>();
         button.onClick.AddListener(delegate {SoundManager.Instance.OnButtonClick(); });
     }
 

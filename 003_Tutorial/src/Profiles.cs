@@ -45,7 +45,7 @@ public class Profiles
 
         var go = UnityEngine.Object.Instantiate(dbs[0].transform.parent.gameObject);
         go.name = name;
-        var db = go.GetComponent<StaticDatabase>();
+        var db = go.GetComponentInChildren<StaticDatabase>();
         db.name = name;
         go.SetActive(false);
 
@@ -67,6 +67,7 @@ public class Profiles
         var c = Current;
         dbs.Remove(c);
         UnityEngine.Object.DestroyImmediate(c.gameObject);
+        current = dbs[0].name;
         SetCurrent(dbs[0].name);
 
         return true;
@@ -79,6 +80,7 @@ public class Profiles
 
         c.name = name;
         c.transform.parent.gameObject.name = name;
+        current = name;
         return true;
     }
 }

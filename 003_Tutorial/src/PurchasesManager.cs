@@ -80,10 +80,9 @@ public class PurchasesManager:MonoBehaviour, IStoreListener{
     Product product = IsInitialized() ? storeController.products.WithID(productId) : null;
     if (product != null && product.availableToPurchase) {
       storeController.InitiatePurchase(product, payload);
-      RenvoLinEvents.Instance.SendStartCheckoutEvent();
     }
     else {
-      Messenger.Broadcast(MsgReceiver.OnPurchaseFailed, this);
+      Debug.LogError("initiatePurchase FAIL. Product not available: " + productId);
     }
   }
 

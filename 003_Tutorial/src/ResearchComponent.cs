@@ -6,4 +6,7 @@ public sealed class ResearchComponent : IComponent
 {
   [EntityIndex]
   public string id;
+
+    // The generated entity code writes the fields under these names.
+    public string Id { get => this.id; set => this.id = value; }
 }

@@ -8,11 +8,7 @@ public class ResearchesDB
 	{
 		this._researchesSo = Resources.Load<ResearchesSO>("ResearchesSO");
 		this._researches = new List<ResearchData>();
-		for (int i = 0; i < this._researchesSo.Count; i++)
-		{
-			this._researches.Add(JsonUtility.FromJson<ResearchData>(this._researchesSo.research[i].text));
-			this._researches[i].type = this._researchesSo.research[i].type;
-		}
+		this._researches.AddRange(this._researchesSo.researches);
 		this._researches.Sort((ResearchData a, ResearchData b) => a.queue.CompareTo(b.queue));
 	}
 

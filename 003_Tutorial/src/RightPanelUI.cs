@@ -17,6 +17,7 @@ public class RightPanelUI : MonoBehaviour, IEconomicAnyTimerListener
 
     // References
     private MapLogic logic;
+    private EconomicEntity _listener;
 
     #endregion
 
@@ -26,44 +27,73 @@ public class RightPanelUI : MonoBehaviour, IEconomicAnyTimerListener
     {
         buttonShop.button.onClick.AddListener(() =>
         {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Shop);
+            OnShopClick();
         });
 
         buttonBoost.button.onClick.AddListener(() =>
         {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Boosts);
+            OnBoostClick();
         });
 
         buttonUpgrades.button.onClick.AddListener(() =>
         {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Upgrades);
+            OnUpgradesClick();
         });
 
         buttonReward.button.onClick.AddListener(() =>
         {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Offer, OfferType.Supply);
+            OnRewardClick(false);
         });
         
         buttonRewardScience.button.onClick.AddListener(() =>
         {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Offer, OfferType.Science);
+            OnRewardClick(true);
         });
+    }
+
+    public void OnShopClick()
+    {
+        FSM.instance.PushState<BankState>();
+    }
+
+    public void OnBoostClick()
+    {
+        FSM.instance.PushState<Bank3State>();
+    }
+
+    public void OnUpgradesClick()
+    {
+        FSM.instance.PushState<BusUpgradeState>();
+    }
+
+    /// <summary>Opens the subsidy popup for the money offer, or for the science offer.</summary>
+    public void OnRewardClick(bool science)
+    {
+        FSM.instance.GetState<SubsidyState>().science = science;
+        FSM.instance.PushState<SubsidyState>();
     }
 
     public void init(MapLogic logic)
     {
         this.logic = logic;
         
-        logic.Entities.eCore.AddAnyTimerListener(this);
+        _listener = logic.getEconomicContext().CreateEntity();
+        _listener.AddEconomicAnyTimerListener(this);
+    }
+
+    public void UnSubscribe()
+    {
+        _listener?.Destroy();
+        _listener = null;
+        logic = null;
     }
 
     public void OnAnyTimer(EconomicEntity entity, TimerType type, int expiresAt)
     {
+        if (entity.hasBuildingsBoost)
+        {
+            showBoostTimer(expiresAt);
+        }
     }
 
     public void showBoostTimer(int time)
@@ -90,35 +120,10 @@ public class RightPanelUI : MonoBehaviour, IEconomicAnyTimerListener
 
     private void Update()
     {
-        if (logic != null && logic.Entities.economic.GameEntity.timer.Shop1.HasTimer == false
-        && logic.Entities.economic.GameEntity.timer.Upgrades.HasTimer == false
-        )
-        {
-            if (logic.Entities.economic.GameEntity.shop.Options1.Count == 0)
-            {
-                buttonShop.button.interactable = false;
-            }
-            else
-            {
-                buttonShop.button.interactable = true;
-            }
-        }
-
-        if (logic != null && logic.Entities.economic.GameEntity.timer.Upgrades.HasTimer == false)
-        {
-            if (logic.Entities.economic.GameEntity.upgrade.BasicUpgrades.Count == 0)
-            {
-                buttonUpgrades.button.interactable = false;
-            }
-            else
-            {
-                buttonUpgrades.button.interactable = true;
-            }
-        }
     }
 
     public void OnAnyTimer(GameEntity entity, TimerType type, int expiresAt)
     {
-        showBoostTimer(entity.timer.Boost.ExpiresAt);
+        showBoostTimer(entity.timer.expiresAt);
     }
 }

@@ -14,24 +14,26 @@ public class SafeZoneAnchor : MonoBehaviour
         _originalOffsetBottom = (canvas.transform as RectTransform).offsetMin;
     }
 
+    void Start()
+    {
+        UpdateSafeZone();
+    }
+
     void UpdateSafeZone()
     {
         RectTransform rectTransform = GetComponent<RectTransform>();
 
         rectTransform.pivot = new Vector2(0.5f, 0.5f);
-        var safeZone = canvas.GetComponent<SafeZone>();
+        var safeZone = Settings.getSafeArea();
 
         switch (anchor)
         {
-            case VerticalAnchorType.None:
+            case VerticalAnchorType.Center:
                 {
                     if ((canvas.transform as RectTransform).offsetMax != _originalOffsetTop || (canvas.transform as RectTransform).offsetMin != _originalOffsetBottom)
                     {
                         (canvas.transform as RectTransform).offsetMax = _originalOffsetTop;
                         (canvas.transform as RectTransform).offsetMin = _originalOffsetBottom;
-
-                        if(null!= safeZone)
-                        safeZone.ForceUpdateNow();
                     }
 
                     rectTransform.anchorMax = new Vector2(0.5f, 0.5f);
@@ -39,34 +41,32 @@ public class SafeZoneAnchor : MonoBehaviour
                     rectTransform.anchoredPosition = new Vector2(0, 0);
                 }
                 break;
-            case VerticalAnchorType.AtTop:
+            case VerticalAnchorType.Top:
                 {
-                    if (null != safeZone && safeZone.BottomRight.y != 0f)
+                    if (safeZone.y != 0f)
                     {
                         (canvas.transform as RectTransform).offsetMin = _originalOffsetBottom;
-                        safeZone.ForceUpdateNow();
                     }
 
                     rectTransform.anchorMax = new Vector2(0.5f, 1);
                     rectTransform.anchorMin = new Vector2(0.5f, 1);
 
-                    var realTopY = Mathf.Min(200f, Mathf.Max(20, canvas.pixelRect.height - safeZone.TopLeft.y));
+                    var realTopY = Mathf.Min(200f, Mathf.Max(20, canvas.pixelRect.height - safeZone.yMax));
 
                     rectTransform.anchoredPosition = new Vector2(0, -realTopY);
                 }
                 break;
-            case VerticalAnchorType.AtBottom:
+            case VerticalAnchorType.Bottom:
                 {
                     if ((canvas.transform as RectTransform).offsetMax != _originalOffsetTop)
                     {
                         (canvas.transform as RectTransform).offsetMax = _originalOffsetTop;
-                        safeZone.ForceUpdateNow();
                     }
 
                     rectTransform.anchorMax = new Vector2(0.5f, 0);
                     rectTransform.anchorMin = new Vector2(0.5f, 0);
 
-                    rectTransform.anchoredPosition = new Vector2(0, Mathf.Min(200f, Mathf.Max(20, safeZone.BottomRight.y)));
+                    rectTransform.anchoredPosition = new Vector2(0, Mathf.Min(200f, Mathf.Max(20, safeZone.y)));
                 }
                 break;
             default:

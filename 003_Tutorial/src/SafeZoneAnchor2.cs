@@ -38,23 +38,10 @@ public class SafeZoneAnchor2 : MonoBehaviour
         {
             UpdateAllCalled = true;
 
-            if (RootCanvasTransform.Instance.canvas.pixelRect.height == int.Parse(ResolutionManager.GetDeviceWidth()) && !GameDebug.DEBUG_NOTCH)
-            {
-                var safeZone = RootCanvasTransform.Instance.GetComponent<SafeZone2>();
-                safeZone.TopLeft = Vector2.zero;
-                safeZone.BottomRight = Vector2.zero;
-                safeZone.PlacementOffset = new RectOffset();
-            }
-
             for (int i = 0; i < instances.Count; i++)
             {
             	var v = instances[i];
                 v.UpdateSafeZone();
-            }
-
-            if (RootCanvasTransform.Instance.canvas.pixelRect.height == int.Parse(ResolutionManager.GetDeviceWidth()) && !GameDebug.DEBUG_NOTCH)
-            {
-                SafeZone2.Instance.ForceUpdateNow();
             }
         }
     }
@@ -63,9 +50,9 @@ public class SafeZoneAnchor2 : MonoBehaviour
     {
         var rectTransform = (RectTransform)transform;
 
-        var safeZone = RootCanvasTransform.Instance.GetComponent<SafeZone2>();
+        var safeZone = Settings.getSafeArea();
 
-        if (RootCanvasTransform.Instance.canvas.pixelRect.height == int.Parse(ResolutionManager.GetDeviceWidth()) && !GameDebug.DEBUG_NOTCH)
+        if (safeZone == new Rect(0, 0, Screen.width, Screen.height))
         {
             if (center)
             {
@@ -84,7 +71,7 @@ public class SafeZoneAnchor2 : MonoBehaviour
         {
             rectTransform.anchorMax = new Vector2(0.5f, 1);
             rectTransform.anchorMin = new Vector2(0.5f, 1);
-            var realTopY = RootCanvasTransform.Instance.canvas.pixelRect.height - safeZone.TopLeft.y;
+            var realTopY = Screen.height - safeZone.yMax;
             if (_originalOffsetTop != default(Vector2))
             {
                 rectTransform.offsetMax = _originalOffsetTop;
@@ -106,7 +93,7 @@ public class SafeZoneAnchor2 : MonoBehaviour
 
         if (bottom)
         {
-            rectTransform.anchoredPosition = new Vector2(0, safeZone.BottomRight.y);
+            rectTransform.anchoredPosition = new Vector2(0, safeZone.y);
         }
 
         if(bottomAnchoredPosition)

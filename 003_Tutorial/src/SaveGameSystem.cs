@@ -6,6 +6,13 @@ public sealed class SaveGameSystem : ReactiveSystem<GameEntity>, ICleanupSystem 
     private readonly Contexts _contexts;
     private StaticDatabase _db;
     private IGroup<GameEntity> _saveGames;
+    private PlayerSave _save;
+
+    public SaveGameSystem(Contexts contexts, PlayerSave save) : base(contexts.game)
+    {
+        _contexts = contexts;
+        _save = save;
+    }
 
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
     {

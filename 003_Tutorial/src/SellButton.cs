@@ -21,21 +21,23 @@ public class SellButton : MonoBehaviour
 
     private void Awake()
     {
-        coinsPool = new PoolFunc<Image>(50, c =>
-        {
-            c.GetComponent<Canvas>().overrideSorting = true;
-            c.GetComponent<Canvas>().sortingOrder = 1;
-            c.gameObject.SetActive(false);
-
-            return c;
-        }, () =>
+        coinsPool = new PoolFunc<Image>(() =>
         {
             var especificCoinPrefab = Instantiate(coinPrefab, topUI.moneyIcon);
 
             especificCoinPrefab.transform.localScale = new Vector3(0.55731f, 0.55731f, 0.55731f);
 
             return especificCoinPrefab;
-        }, c => { }, c => { Destroy(c.gameObject); });
+        });
+    }
+
+    private static Image PrepareCoin(Image c)
+    {
+        c.GetComponent<Canvas>().overrideSorting = true;
+        c.GetComponent<Canvas>().sortingOrder = 1;
+        c.gameObject.SetActive(false);
+
+        return c;
     }
 
     public void SetHasMoneyProduction(bool has)
@@ -88,26 +90,7 @@ public class SellButton : MonoBehaviour
             }
         }
 
-        var researchComplete = true;
-        if (GameSystem.EntitiesContext.gameData.HasDialogueData &&
-            GameSystem.EntitiesContext.gameData.DialogueData.ResearchComplete == false)
-        {
-            researchComplete = false;
-        }
-
-        var upgradeComplete = true;
-        if (GameSystem.EntitiesContext.economic.HasGameData &&
-            (GameSystem.EntitiesContext.economic.GameData.TutorialStep ==
-             EconomicGameData.Step.BuyFirstUpgradeOption ||
-             GameSystem.EntitiesContext.economic.GameData.TutorialStep ==
-             EconomicGameData.Step.BuyNextUpgradeOption ||
-             GameSystem.EntitiesContext.economic.GameData.TutorialStep ==
-             EconomicGameData.Step.BuyFinalUpgradeOption))
-        {
-            upgradeComplete = false;
-        }
-
-        if (researchComplete == false || upgradeComplete == false || _hasMoneyProduction == false)
+        if (_hasMoneyProduction == false)
         {
             clickSellArrow.SetActive(false);
         }
@@ -151,23 +134,22 @@ public class SellButton : MonoBehaviour
         var screenPoint = Camera.main.WorldToScreenPoint(worldPos);
         var currentPos = Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, 0));
 
-        var list = GameSystem.EntitiesContext.GetGroup(GameMatcher.Panel);
+        var list = FSM.instance.contexts.game.GetEntitiesWithBuilding(BuildingType.Energy);
         int count;
         if (list == null)
         {
             count = 0;
-            GameSystem.EntitiesContext.CreateEntity().AddPanel(0);
         }
         else
         {
-            count = list.count;
+            count = list.Count;
         }
 
         initialCoinPosition = topUI.moneyIcon.transform.position;
 
         IEnumerator CoinCoro(float delay)
         {
-            var coin = coinsPool.Request();
+            var coin = PrepareCoin(coinsPool.Get());
 
             SoundManager.Instance.PlaySound(SoundManager.Instance.coinsLoot);
 
@@ -193,7 +175,7 @@ public class SellButton : MonoBehaviour
                 var t = 0f;
                 while (t < 0.5f)
                 {
-                    coin.transform.position = QuadraticBezier.CalculatePoint(t / 0.5f, from, randomVert, to);
+                    coin.transform.position = CurveTest.quadBezier(from, randomVert, to, t / 0.5f);
 
                     yield return new WaitForEndOfFrame();
                     t += Time.deltaTime;
@@ -216,7 +198,7 @@ public class SellButton : MonoBehaviour
                 var t = 0f;
                 while (t < 0.5f)
                 {
-                    coin.transform.position = QuadraticBezier.CalculatePoint(t / 0.5f, from, randomVert, to);
+                    coin.transform.position = CurveTest.quadBezier(from, randomVert, to, t / 0.5f);
 
                     if (t >= 0.3f)
                     {
@@ -237,7 +219,8 @@ public class SellButton : MonoBehaviour
                 }
             }
 
-            coinsPool.ReturnToPool(coin);
+            coin.gameObject.SetActive(false);
+            coinsPool.Put(coin);
         }
 
         var coroutines = new Coroutine[count];

@@ -11,6 +11,7 @@ public class Services
         this.level = level;
 
         entity = new EntityService();
+        entity.Init(contexts, db, level);
         economic = new EconomicService(contexts, entity, db);
     }
 

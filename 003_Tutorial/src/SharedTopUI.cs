@@ -13,18 +13,11 @@ public class SharedTopUI : MonoBehaviour
 
     private void Awake()
     {
-        glowPool = new PoolFunc<GameObject>(12, go => { go.SetActive(false); }, () =>
+        glowPool = new PoolFunc<GameObject>(() =>
         {
             var instance = Instantiate(glowPrefab, transform);
             instance.gameObject.SetActive(false);
             return instance;
-        }, go =>
-        {
-            go.SetActive(false);
-        }, go =>
-        {
-            go.SetActive(false);
-            Destroy(go);
         });
     }
 
@@ -40,7 +33,7 @@ public class SharedTopUI : MonoBehaviour
 
     public GameObject PlayMoneyGlow(Vector3 pos)
     {
-        var glow = glowPool.Request();
+        var glow = glowPool.Get();
         glow.transform.position = pos;
         glow.transform.SetAsFirstSibling();
         glow.SetActive(true);
@@ -50,6 +43,7 @@ public class SharedTopUI : MonoBehaviour
 
     public void ReturnToPool(GameObject go)
     {
-        glowPool.ReturnToPool(go);
+        go.SetActive(false);
+        glowPool.Put(go);
     }
 }

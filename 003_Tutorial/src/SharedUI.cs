@@ -21,54 +21,32 @@ public class SharedUI : MonoBehaviour
 
     public void OnOpenBuildingClick()
     {
-        var entities = GameSystem.EntitiesContext.scene.SelectedEntity;
-
-        if (entities.Count == 0)
-        {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Market);
-        }
-        else
-        {
-            ToggleUI.Instance.Hide();
-            ToggleUI.Instance.Show(ToggleUI.MenuTab.Upgrade);
-        }
+        FSM.instance.PushState<BusBuildingState>();
     }
 
     public void OnOpenUpgradeClick()
     {
-        if (ToggleUI.Instance.upgradeUI.GetButtonActiveSelf())
-        {
-            GameSystem.Instance.Entities.economic.GameEntity.SetTutorialStep(
-                EconomicGameData.Step.BuyFirstUpgradeOption);
-        }
-
-        ToggleUI.Instance.Hide();
-        ToggleUI.Instance.Show(ToggleUI.MenuTab.Upgrades);
+        FSM.instance.PushState<BusUpgradeState>();
     }
 
     public void OnOpenResearchClick()
     {
-        ToggleUI.Instance.Hide();
-        ToggleUI.Instance.Show(ToggleUI.MenuTab.Research);
+        FSM.instance.PushState<BusResearchState>();
     }
 
     public void OnOpenEraseClick()
     {
-        GameSystem.EntitiesContext.scene.ReplaceSelectedEntity(GameEntity.Empty);
-
-        ToggleUI.Instance.Hide();
-        ToggleUI.Instance.Show(ToggleUI.MenuTab.Erase);
+        FSM.instance.PushState<MapEraseBuildingsState>();
     }
 
     public void OnSellEnergyClick()
     { 
-        ToggleUI.Instance.Hide();
+        FSM.instance.GetState<MapLogic>().PlayerSellEnergy();
     }
 
     public void OnMenuClick()
     {
-        ToggleUI.Instance.Hide();
+        FSM.instance.PushState<MenuState>();
     }
 
     public void Show()
@@ -78,51 +56,21 @@ public class SharedUI : MonoBehaviour
 
     public void SetTutorialResearch(bool show)
     {
-        if (show)
-        {
-            if (GameSystem.EntitiesContext.gameData.HasDialogueData == false ||
-                GameSystem.EntitiesContext.gameData.DialogueData.ResearchComplete == false)
-            {
-                tutorialArrow.gameObject.SetActive(show);
-            }
-        }
-        else
-        {
-            tutorialArrow.gameObject.SetActive(show);
-        }
+        tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialUpgrade(bool show)
     {
-        if (show)
-        {
-            if (GameSystem.EntitiesContext.economic.HasGameData &&
-                (GameSystem.EntitiesContext.economic.GameData.TutorialStep == EconomicGameData.Step.BuyFirstUpgradeOption ||
-                 GameSystem.EntitiesContext.economic.GameData.TutorialStep == EconomicGameData.Step.BuyNextUpgradeOption ||
-                 GameSystem.EntitiesContext.economic.GameData.TutorialStep == EconomicGameData.Step.BuyFinalUpgradeOption))
-            {
-                tutorialArrow.gameObject.SetActive(show);
-            }
-        }
-        else
-        {
-            tutorialArrow.gameObject.SetActive(show);
-        }
+        tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialBuild(bool show)
     {
-        if (show & GameSystem.EntitiesContext.tutorial.isBuild)
-        {
-            tutorialArrow.gameObject.SetActive(show);
-        }
+        tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialErase(bool show)
     {
-        if (show & GameSystem.EntitiesContext.tutorial.isErase)
-        {
-            tutorialArrow.gameObject.SetActive(show);
-        }
+        tutorialArrow.gameObject.SetActive(show);
     }
 }

@@ -6,5 +6,10 @@ public class ShipBar : MonoBehaviour
 
     public void UpdateValue(float value)
     {
+        if (foreground == null)
+            return;
+        Vector3 scale = foreground.transform.localScale;
+        scale.x = Mathf.Clamp01(value);
+        foreground.transform.localScale = scale;
     }
 }

@@ -17,17 +17,19 @@ public class SimpleButton : MonoBehaviour
 
     void Awake()
     {
+        button = button ?? GetComponent<Button>();
+        if (button == null) button = gameObject.AddComponent<Button>();
     }
 
     public Button.ButtonClickedEvent onClick => button.onClick;
 
     public void enableGlow(string color){
         GlowImage.gameObject.SetActive(true);
-        GlowImage.color = GlowImage.color.From(color);
+        if (ColorUtility.TryParseHtmlString(color, out var glowColor)) GlowImage.color = glowColor;
     }
 
     public void setColor(string color){
-        Image.color = Image.color.From(color);
+        if (ColorUtility.TryParseHtmlString(color, out var imageColor)) Image.color = imageColor;
     }
     void Start()
     {

@@ -3,11 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public interface IOrientationChangedHandler : IEventSystemHandler
-{
-    void OnOrientationChanged(OrientationEventData eventData);
-}
-
 public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : SmartListItem
 {
     public T listItemPrefab;
@@ -21,6 +16,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
     public OrientationTrigger orientationTrigger;
 
     protected List<T> _items = new List<T>();
+    protected List<T> items => _items;
 
     bool _isHorizontal;
     float _sizeDif;
@@ -29,7 +25,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
     void Awake()
     {
         scroll.onValueChanged.AddListener(OnScrollChanged);
-        _isHorizontal = orientationTrigger.orientationType == OrientationType.Horizontal;
+        _isHorizontal = OrientationTrigger.isHorizontal;
         _sizeDif = listItemPrefab.RectTransform().rect.width;
 
         _itemWidth = listItemPrefab.RectTransform().sizeDelta.x;
@@ -39,7 +35,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
     {
         gameObject.SetActive(true);
 
-        UpdateOrientation(orientationTrigger.orientationType == OrientationType.Horizontal);
+        UpdateOrientation(OrientationTrigger.isHorizontal);
     }
 
     public virtual void Hide()
@@ -55,7 +51,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
             if (null == d.orientationTrigger)
                 Debug.LogError(d.gameObject.name + " has not set orientationTrigger");
         }
-        UpdateOrientation(orientationTrigger.orientationType == OrientationType.Horizontal);
+        UpdateOrientation(OrientationTrigger.isHorizontal);
 
         OnScrollChanged(scroll.content.anchoredPosition);
     }
@@ -104,7 +100,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
 
             if (horizontal)
             {
-                if (orientationTrigger.orientationType == OrientationType.Vertical)
+                if (!OrientationTrigger.isHorizontal)
                     viewport.sizeDelta = new Vector2(viewport.sizeDelta.x, 400);
 
                 content.localPosition = new Vector3();
@@ -112,7 +108,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
             else
             {
 
-                if (orientationTrigger.orientationType == OrientationType.Horizontal)
+                if (OrientationTrigger.isHorizontal)
                     viewport.sizeDelta = new Vector2(viewport.sizeDelta.x, 850);
 
                 content.localPosition = new Vector3();
@@ -124,11 +120,19 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
     {
     }
 
+    /// <summary>Makes a new row from listItemPrefab under content and adds it to the list.</summary>
+    protected T CreateItem()
+    {
+        var item = Instantiate(listItemPrefab, content);
+        _items.Add(item);
+        return item;
+    }
+
     public void OnScrollChanged(Vector2 pos)
     {
         if (!viewport || !parentContent || !this.content)
         {
-            Debug.LogError($"SmartList<{typeof(T).Name}>.OnScrollChanged: Иди пешкодрал, ты автоссылки поломатал! ({gameObject.NiceTransformName()})");
+            Debug.LogError($"SmartList<{typeof(T).Name}>.OnScrollChanged: Иди пешкодрал, ты автоссылки поломатал! ({gameObject.name})");
             return;
         }
 
@@ -153,7 +157,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
     {
         if (_isHorizontal)
         {
-            var width = orientationTrigger.orientationType == OrientationType.Horizontal ? 1064f : 1064f;
+            var width = OrientationTrigger.isHorizontal ? 1064f : 1064f;
 
             if (content.childCount > 0 && (content.childCount * _itemWidth) > width * 2)
             {
@@ -179,11 +183,6 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
             var firstItemInScroll = (int)(firstVisibleY / _itemWidth);
             var lastItemInScroll = firstItemInScroll + (int)(viewport.rect.height / _itemWidth);
 
-            if (AssistantManager.currentTutorial!=null && AssistantManager.currentTutorial.name == "OPEN_MODERNIZE_MENU")
-            {
-                lastItemInScroll = _items.Count - 1;
-            }
-
             firstItem = firstItemInScroll;
             lastItem = lastItemInScroll;
         }
@@ -191,9 +190,9 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
 
     public void OnOrientationChanged(OrientationEventData eventData)
     {
-        if (eventData.Object == orientationTrigger)
+        if (null != orientationTrigger)
         {
-            UpdateOrientation(eventData.Orientation == OrientationType.Horizontal);
+            UpdateOrientation(eventData.isHorizontal);
             OnScrollChanged(scroll.content.localPosition);
         }
     }

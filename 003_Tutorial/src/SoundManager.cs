@@ -62,7 +62,7 @@ public class SoundManager : MonoBehaviour
 
     public void UpdateMute()
     {
-        var v = PlayerPrefs.GetInt(settingsui.StringMute);
+        var v = PlayerPrefs.GetInt(Settings.PP_SOUND_MUTE);
         if (v == 1)
         {
             _instance.musicSource.volume = 0f;
@@ -117,6 +117,8 @@ public class SoundManager : MonoBehaviour
     
     IEnumerator coroMusicLoop()
     {
+            if (music == null || music.Length == 0)
+                yield break;
             musicSource.clip = music[UnityEngine.Random.Range(0, music.Length)];
             yield return new WaitUntil(() => !_musicPaused);
             if(!musicSource.isPlaying) 

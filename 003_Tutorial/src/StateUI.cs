@@ -14,6 +14,6 @@ public class StateUI : MonoBehaviour
 
     protected T GetState<T>() where T : FSMState
     {
-        return null;
+        return FSM.instance.GetState<T>();
     }
 }

@@ -1,10 +1,18 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class StaticDatabase
+public class StaticDatabase : MonoBehaviour
 {
 	public void Init()
 	{
+		this.maps ??= new LevelsDB();
+		this.templates ??= new TemplatesDB();
+		this.buildings = new BuildingsDB();
+		this.researches = new ResearchesDB();
+		this.upgrades = new UpgradesDB();
+		this.stations = new StationsDB();
+		this.tutorial = new TutorialDB();
 		this.maps.Init();
 		this.templates.Init();
 		this.buildings.Init();

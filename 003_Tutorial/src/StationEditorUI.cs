@@ -8,13 +8,16 @@ public class StationEditorUI : IStateGUIWithWindow<StationEditorWindow>
 
     public override void Awake()
     {
+        base.Awake();
     }
 
     public override void Show()
     {
+        base.Show();
     }
 
     public override void Hide()
     {
+        base.Hide();
     }
 }

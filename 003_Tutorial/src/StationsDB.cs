@@ -8,11 +8,8 @@ public class StationsDB
 	{
 		this._stationsSo = Resources.Load<StationsSO>("StationsSO");
 		this._stations = new List<StationData>();
-		for (int i = 0; i < this._stationsSo.Count; i++)
-		{
-			this._stations.Add(JsonUtility.FromJson<StationData>(this._stationsSo.station[i].text));
-		}
-		this._stations.Sort((StationData a, StationData b) => a.name.CompareTo(b.name));
+		this._stations.AddRange(this._stationsSo.stations);
+		this._stations.Sort((StationData a, StationData b) => a.id.CompareTo(b.id));
 	}
 
 	public StationData FindStation(int id)

@@ -5,6 +5,8 @@ using UnityEngine.EventSystems;
 public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragHandler, IDragHandler, IScrollHandler, IPointerExitHandler,IPointerEnterHandler, IPointerDownHandler,IPointerUpHandler, IPointerClickHandler, ICameraPitchHandler, IOrientationChangedHandler
 {
     public static StrategicCameraControl instance;
+    /// <summary>The whole map in cells, as the camera was set up for it.</summary>
+    public static Rect full;
     public const float ModeSwitchTime = 0.5f;
     
     public System.Action<Point> OnMapClick;
@@ -66,6 +68,58 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
 
     public void Init(Rect rect)
     {
+        full = rect;
+        if (camera == null)
+            camera = Camera.main;
+        if (collider == null)
+            collider = GetComponent<BoxCollider2D>() ?? gameObject.AddComponent<BoxCollider2D>();
+        _minScroll = minScroll;
+        _maxScroll = Mathf.Max(maxScroll, _minScroll, camera.orthographicSize);
+        if (defaultScroll > 0f)
+            camera.orthographicSize = Mathf.Clamp(defaultScroll, _minScroll, _maxScroll);
+        _horizontalExtent = Settings.CELL_WIDTH_UNITS / 2f;
+        _verticalExtent = _horizontalExtent * 0.57735f;
+        UpdateSize(rect.width, rect.height);
+        _screenSize = new Vector2(Screen.width, Screen.height);
+    }
+
+    Vector2 _screenSize;
+
+    /// <summary>Keeps the camera's bounds fitting the screen when the screen's size changes.</summary>
+    public void UpdateScale()
+    {
+        var screenSize = new Vector2(Screen.width, Screen.height);
+        if (camera == null || screenSize == _screenSize)
+            return;
+        _screenSize = screenSize;
+        UpdateBounds();
+        UpdatePosition(transform.position);
+    }
+
+    /// <summary>Lets the camera move over the area from the origin to the given corner.</summary>
+    public void SetNewBounds(Vector2 corner)
+    {
+        _scrollBounds = new Bounds(new Vector3(corner.x / 2f, corner.y / 2f, 0f),
+            new Vector3(Mathf.Abs(corner.x), Mathf.Abs(corner.y), 1f));
+        UpdatePosition(transform.position);
+    }
+
+    /// <summary>A screen point, as a position relative to the camera.</summary>
+    public Vector3 screenToCameraPoint(Vector2 screenPosition)
+    {
+        return screenPosition.ScreenToWorld(camera) - transform.position;
+    }
+
+    /// <summary>Where a cell is drawn, relative to the map.</summary>
+    public Vector3 toLocalPosition(Point cell)
+    {
+        return cell.ToUnityPositionDesign();
+    }
+
+    /// <summary>A tap on a cell of the map.</summary>
+    public void TapCell(int x, int y)
+    {
+        OnMapClick?.Invoke(new Point(x, y));
     }
 
     public void devSetCameraMaxDistance(float val)
@@ -98,13 +152,18 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     {
         _mouseOver = false;
     }
+
+    public void OnMouseExit()
+    {
+        OnMouseOut();
+    }
     
     void BeginOrEndDrag(PointerEventData e)
     {
         Vector3 downPos;
         switch (_dragMode)
         {
-            case MapDragMode.Move:
+            case MapDragMode.Scroll:
                 Ray ray = camera.ScreenPointToRay(e.position);
                 downPos = ray.origin.y * ray.direction / ray.direction.y + ray.origin;
                 _downPos?.Dispose();
@@ -167,7 +226,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
 
         switch (_dragMode)
         {
-            case MapDragMode.Move:
+            case MapDragMode.Scroll:
                 if (!_downPos.HasValue)
                     break;
 
@@ -210,10 +269,10 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
                 _currentPos?.Dispose();
                 _currentPos = DataConverter.WorldToGrid(Input.mousePosition);
 
-                ChangeDragMode(MapDragMode.Move);
+                ChangeDragMode(MapDragMode.Scroll);
             }
 
-            if (time < ModeSwitchTime && _downPos != null && _dragMode == MapDragMode.Move)
+            if (time < ModeSwitchTime && _downPos != null && _dragMode == MapDragMode.Scroll)
             {
                 ChangeDragMode(MapDragMode.Draw);
             }
@@ -241,7 +300,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     }
     public void OnOrientationChanged(OrientationEventData eventData)
     {
-        if(eventData.landscapeLayout)
+        if(eventData.isHorizontal)
         {
             UpdatePosition(Vector3.zero);
             _isHorizontalLayout = true;
@@ -286,7 +345,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         var vextent = camera.orthographicSize * HorizontalMod;
         var hextent = camera.orthographicSize * VerticalMod;
 
-        _horizontalExtent = (templateViewScreen.width + vextent / 2f) * _horizontalExtent;
+        _horizontalExtent = Settings.CELL_WIDTH_UNITS / 2f;
         _verticalExtent = _horizontalExtent * 0.57735f;
 
         _scrollBounds = new Bounds(_scrollBounds.center - new Vector3(0, 0, hextent / 4f), new Vector3(2 * (templateViewScreen.x - 1 + templateViewScreen.width) * _horizontalExtent - (vextent * 0.57735f), 1, 2 * (templateViewScreen.y - 1 + templateViewScreen.height) * _verticalExtent - hextent));
@@ -330,10 +389,12 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
 
     public void OnPointerExit(PointerEventData eventData)
     {
+        _mouseOver = false;
     }
 
     public void OnPointerEnter(PointerEventData eventData)
     {
+        _mouseOver = true;
     }
     
     public void UpdateSize(float width, float height) 

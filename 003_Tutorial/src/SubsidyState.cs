@@ -10,21 +10,42 @@ public class SubsidyState : GameState<SubsidyUI>
 	public EngNotation scienceReward;
 	protected override void OnEntered()
 	{
+		base.OnEntered();
+		ui.Show();
+
+		var ad = new OfferItem { science = science, reward = science ? scienceReward : moneyReward };
+		ui.window.Init(ad,
+			new OfferItem { science = science, productID = science ? IAPGoods.offer_science_1 : IAPGoods.offer_money_1 },
+			new OfferItem { science = science, productID = science ? IAPGoods.offer_science_2 : IAPGoods.offer_money_2 },
+			new OfferItem { science = science, productID = science ? IAPGoods.offer_science_3 : IAPGoods.offer_money_3 });
+
+		_adsRewardedListenerImplementation = new AdRewardedState(science ? Ads.OFFER_SCIENCE : Ads.OFFER_MONEY);
+		_adsRewardedListenerImplementation.Init(ui.window, AdReward);
 	}
 
 	public override void Exit()
 	{
+		_adsRewardedListenerImplementation?.Deinit();
+		_adsRewardedListenerImplementation = null;
+		base.Exit();
 	}
 
 	public void OnAdClick()
 	{
+		_adsRewardedListenerImplementation.ShowAd();
 	}
 
 	void AdReward()
 	{
+		if (science)
+			Logic.PlayerSubsidy(new EngNotation(), scienceReward);
+		else
+			Logic.PlayerSubsidy(moneyReward, new EngNotation());
 	}
 
 	public void OnCancelClick()
 	{
+		if (FSM.instance.CurrentState == this)
+			FSM.instance.PopState();
 	}
 }

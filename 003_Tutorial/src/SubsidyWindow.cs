@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using BradetroPlatform;
 using System.Collections.Generic;
 
 public class SubsidyWindow : MonoBehaviour, IAdWindow
@@ -22,6 +21,7 @@ public class SubsidyWindow : MonoBehaviour, IAdWindow
 
     public void Show()
     {
+        gameObject.SetActive(true);
     }
 
     public void setAdButtonState(bool enabled)
@@ -35,21 +35,40 @@ public class SubsidyWindow : MonoBehaviour, IAdWindow
 
     public void Hide()
     {
+        gameObject.SetActive(false);
     }
 
     public void OnCancelClick()
     {
+        _state.OnCancelClick();
     }
 
     public void OnAdClick()
     {
+        _state.OnAdClick();
+    }
+
+    private WindowState _adState;
+
+    public WindowState State => _adState;
+
+    public void SetState(WindowState state)
+    {
+        _adState = state;
+        UpdateAdButton(state == WindowState.Unviewed);
     }
 
     public void UpdateAdButton(bool isReady)
     {
+        setAdButtonState(isReady);
     }
 
     public void Init(OfferItem ad, OfferItem rew1, OfferItem rew2, OfferItem rew3)
     {
+        _state = FSM.instance.GetState<SubsidyState>();
+        moneyText.text = ad.reward.ToString();
+        offerButton1.init(rew1);
+        offerButton2.init(rew2);
+        offerButton3.init(rew3);
     }
 }

@@ -59,7 +59,7 @@ public class TemplateData : ISerializationCallbackReceiver
 
 	public GameObject GetBackgrounPrefab()
 	{
-		return ResetBuilding.WrapAsPrefab();
+		return Resources.Load<GroundView>("GroundView").gameObject;
 	}
 
 	public bool GetGroundAt(Point coords)

@@ -12,10 +12,10 @@ public class TemplateUIControl : MonoBehaviour, IBeginDragHandler, IDragHandler,
 	public RawImage image;
 	public GameObject selection;
 
-	public Action<TemplateUIControl, PointerEventData> OnDragStarted;
-	public Action<TemplateUIControl, PointerEventData> OnDragEnded;
-	public Action<TemplateUIControl, PointerEventData> OnDragged;
-	public Action<TemplateUIControl> OnClick;
+	public Action<TemplateUIControl, PointerEventData> evOnBeginDrag;
+	public Action<TemplateUIControl, PointerEventData> evOnEndDrag;
+	public Action<TemplateUIControl, PointerEventData> evOnDrag;
+	public Action<TemplateUIControl> evOnClick;
 
 	private ScrollRect _scrollRect;
 	private bool _isScrolling;
@@ -24,40 +24,80 @@ public class TemplateUIControl : MonoBehaviour, IBeginDragHandler, IDragHandler,
 	[NonSerialized]
 	private TemplateData _data;
 
+	public TemplateData templateData => _data;
+
+	public TemplateData data => _data;
+
 	private void SetData(TemplateData value)
 	{
+		_data = value;
+		if (value == null)
+			return;
+		width = value.width;
+		widthText.text = value.width + "x" + value.height;
+		typeText.text = value.name;
 	}
 
 	public TemplateData GetData()
 	{
-		return null;
+		return _data;
 	}
 
 	public void Init(TemplateData temp, ScrollRect rect)
 	{
+		_scrollRect = rect;
+		SetData(temp);
+		Select(false);
 	}
 
+	public void Deinit()
+	{
+		evOnBeginDrag = null;
+		evOnEndDrag = null;
+		evOnDrag = null;
+		evOnClick = null;
+	}
+
+	/// <summary>A mostly vertical drag scrolls the palette; any other drag takes the template out onto the map.</summary>
 	public void OnBeginDrag(PointerEventData eventData)
 	{
+		_isScrolling = _scrollRect != null && Mathf.Abs(eventData.delta.y) > Mathf.Abs(eventData.delta.x);
+		if (_isScrolling)
+			(_scrollRect as IBeginDragHandler)?.OnBeginDrag(eventData);
+		else
+			evOnBeginDrag?.Invoke(this, eventData);
 	}
 
 	public void OnEndDrag(PointerEventData eventData)
 	{
+		if (_isScrolling)
+			(_scrollRect as IEndDragHandler)?.OnEndDrag(eventData);
+		else
+			evOnEndDrag?.Invoke(this, eventData);
+		_isScrolling = false;
 	}
 
 	public void OnDrag(PointerEventData eventData)
 	{
+		if (_isScrolling)
+			(_scrollRect as IDragHandler)?.OnDrag(eventData);
+		else
+			evOnDrag?.Invoke(this, eventData);
 	}
 
 	public void Select(bool select)
 	{
+		_selected = select;
+		selection.SetActive(select);
 	}
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
+		evOnClick?.Invoke(this);
 	}
 
 	public void SetTexture(Texture2D texture)
 	{
+		image.texture = texture;
 	}
 }

@@ -5,6 +5,16 @@ using UnityEngine;
 [Serializable]
 public class TemplatesDB
 {
+	/// <summary>Reads the shipped station templates (Resources/TemplatesDB.json) when none are held yet.</summary>
+	public void Init()
+	{
+		TextAsset data = Resources.Load<TextAsset>("TemplatesDB");
+		if (this._templates.Count == 0 && data != null)
+		{
+			JsonUtility.FromJsonOverwrite(data.text, this);
+		}
+	}
+
 	public TemplateData FindTemplate(int id)
 	{
 		return this.Templates.Find((TemplateData t) => t.id == id);

@@ -10,4 +10,8 @@ using Entitas.CodeGeneration.Attributes;
 public sealed class TimerComponent : IComponent {
     public TimerType type;
     public int expiresAt;
+
+    // The generated entity code writes the fields under these names.
+    public TimerType Type { get => this.type; set => this.type = value; }
+    public int ExpiresAt { get => this.expiresAt; set => this.expiresAt = value; }
 }

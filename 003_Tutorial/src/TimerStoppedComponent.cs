@@ -10,4 +10,7 @@ public class TimerStoppedComponent : IComponent {
     /// Records which kind of timer stopped, using the same TimerType values.
     /// </summary>
     public TimerType type;
+
+    // The generated entity code writes the fields under these names.
+    public TimerType Type { get => this.type; set => this.type = value; }
 }

@@ -18,10 +18,17 @@ public abstract class ToolUIControl : MonoBehaviour
     
     protected void Init(AssetReference iconRef)
     {
+        Deinit();
+        SetSelected(false);
+        if (iconRef != null)
+            _setSpriteCoroutine = StartCoroutine(AsyncUtils.SetSpriteToImage(iconRef, image));
     }
 
     public void Deinit()
     {
+        if (_setSpriteCoroutine != null)
+            StopCoroutine(_setSpriteCoroutine);
+        _setSpriteCoroutine = null;
     }
 
     public void OnClick()

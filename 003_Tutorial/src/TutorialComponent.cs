@@ -9,4 +9,7 @@ using Entitas.CodeGeneration.Attributes;
 [Unique]
 public sealed class TutorialComponent : IComponent {
     public int stage;
+
+    // The generated entity code writes the fields under these names.
+    public int Stage { get => this.stage; set => this.stage = value; }
 }

@@ -121,4 +121,9 @@ public class UnityAnalyticsImplementation : IAnalyticsImplementation {
         AnalyticsEvent.Custom(id, eventData);
         Debug.Log("Custom:" + id + "|" + p1 + "|" + v1 + "|" + p2 + "|" + v2 + "|" + p3 + "|" + v3);
     }
+
+    public void CustumEvent(string id, System.Collections.Generic.Dictionary<string, object> data) {
+        AnalyticsEvent.Custom(id, data);
+        Debug.Log("Custom:" + id + "|" + string.Join("|", data));
+    }
 }

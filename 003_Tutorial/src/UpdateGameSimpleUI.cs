@@ -7,9 +7,13 @@ public class UpdateGameSimpleUI : MonoBehaviour
 
     public void Awake()
     {
+        instance = this;
+        gameObject.SetActive(false);
     }
 
     public static void Show()
     {
+        instance.gameObject.SetActive(true);
+        instance.window.gameObject.SetActive(true);
     }
 }

@@ -10,4 +10,8 @@ public sealed class UpgradeComponent : IComponent {
     [EntityIndex]
     public string id;
     public int level;
+
+    // The generated entity code writes the fields under these names.
+    public string Id { get => this.id; set => this.id = value; }
+    public int Level { get => this.level; set => this.level = value; }
 }

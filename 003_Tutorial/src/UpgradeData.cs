@@ -12,23 +12,18 @@ public class UpgradeData
 		}
 	}
 
+	/// <summary>The value at the given upgrade level: multiplied by modifier, or raised by it, once per level.</summary>
 	public EngNotation GetModified(EngNotation value, int level)
 	{
-		return new EngNotation
-		{
-			Exponent = (int)this.modifier * level + value.Exponent,
-			Pow10Exp = (int)(0.5 * this.modifier * (double)level + 0.5 + (double)value.Pow10Exp)
-		};
+		return this.modifierType == ModifierType.Multiply
+			? value * Math.Pow(this.modifier, (double)level)
+			: value + new EngNotation(this.modifier * (double)level);
 	}
 
 	public EngNotation GetModifiedCost(int level)
 	{
 		double num = Math.Pow(this.costModifier, (double)level);
-		return new EngNotation
-		{
-			Exponent = (int)num * this.baseCost.Exponent,
-			Pow10Exp = (int)(0.5 * num + 0.5 + (double)this.baseCost.Pow10Exp)
-		};
+		return this.baseCost * num;
 	}
 
 	public int GetModified(int value, int level)

@@ -7,10 +7,7 @@ public class UpgradesDB
 	{
 		this._upgradesSo = Resources.Load<UpgradesSO>("UpgradesSO");
 		this._upgrades = new List<UpgradeData>();
-		for (int i = 0; i < this._upgradesSo.Count; i++)
-		{
-			this._upgrades.Add(JsonUtility.FromJson<UpgradeData>(this._upgradesSo.upgrade[i].text));
-		}
+		this._upgrades.AddRange(this._upgradesSo.upgrades);
 	}
 
 	public UpgradeData FindUpgrade(string id)

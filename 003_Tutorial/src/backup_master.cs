@@ -6,6 +6,8 @@ public class ObstacleSave {
     public bool IsRemoved => false;
     public Point pos;
     public int damage;
+
+    public bool ContainsPos(Point point) => pos == point;
 }
 
 /// <summary>
@@ -34,6 +36,12 @@ public struct Point
     public static Point[] directions = {up, right, down, left};
 
     public Point(int x, int y) { this.x = x; this.y = y; }
+
+    /// <summary>The cell moved by dx, dy.</summary>
+    public Point Translate(int dx, int dy) => new Point(x + dx, y + dy);
+
+    /// <summary>The cell's index when a grid of the given width is read row by row.</summary>
+    public int LinearIndex(int width) => y * width + x;
 
     public override bool Equals(object other) {return Equals((Point)other);}
     public bool Equals(Point other) => x == other.x && y == other.y;

@@ -55,12 +55,39 @@ public abstract class FOView: MonoBehaviour {
 	protected int originalSortingID;
 	[Il2CppDummyDll.FieldOffsetAttribute(Offset = "0xB0")]
 	private bool firstDelay;
+	/// <summary>The point the object flies to, and the transform that flies (the object itself).</summary>
+	protected Vector3 to;
+	public Transform object2D => transform;
+	/// <summary>Kept alive when the game resumes from a pause.</summary>
+	protected bool keepWhenResume;
+	protected bool _loop;
+	protected bool _was_loop;
+	protected bool _useFixedSpeed;
+	protected bool _last_useFixedSpeed;
+	/// <summary>When Deinit was called; flights in progress stop shortly after it.</summary>
+	protected float _destroyTime = float.MaxValue;
+	protected Action _callback;
+	private LinearMoving _linearMovingComponent;
+	private LinearMoving _linearMovingAltComponent;
+	/// <summary>Moves the object along a straight line.</summary>
+	protected LinearMoving _linearMoving => _linearMovingComponent != null ? _linearMovingComponent : (_linearMovingComponent = GetComponent<LinearMoving>() ?? gameObject.AddComponent<LinearMoving>());
+	public LinearMoving linearMoving => _linearMoving;
+	/// <summary>A second mover for the object's sway once it has landed.</summary>
+	protected LinearMoving _linearMoving_alt => _linearMovingAltComponent != null ? _linearMovingAltComponent : (_linearMovingAltComponent = gameObject.AddComponent<LinearMoving>());
+	/// <summary>Turns the object so that its up side points along the direction (in the map's plane).</summary>
+	protected void PointUpTo(Vector3 direction) {
+		object2D.rotation = Quaternion.Euler(0f, 0f, -Mathf.Atan2(direction.x, direction.y) * Mathf.Rad2Deg);
+	}
 	protected abstract IEnumerator PlayTargetAnim();
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEF92A4", Offset = "0xEF92A4", VA = "0xEF92A4", Slot = "4")]
 	protected virtual void xInit() {
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEF92A8", Offset = "0xEF92A8", VA = "0xEF92A8", Slot = "5")]
 	public virtual void Init(BuildingData data, int visualUpgradeLevel) {
+		_data = data;
+		_visualUpgradeLevel = visualUpgradeLevel;
+		_destroyTime = float.MaxValue;
+		xInit();
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEF9358", Offset = "0xEF9358", VA = "0xEF9358")]
 	[Il2CppDummyDll.AttributeAttribute(Name = "IteratorStateMachineAttribute", RVA = "0x617488", Offset = "0x617488")]
@@ -69,6 +96,7 @@ public abstract class FOView: MonoBehaviour {
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEF4EE8", Offset = "0xEF4EE8", VA = "0xEF4EE8")]
 	public void Deinit() {
+		_destroyTime = Time.time;
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEF93F4", Offset = "0xEF93F4", VA = "0xEF93F4")]
 	protected void CalculateCurves(Vector3 start, Vector3 end) {
@@ -390,9 +418,11 @@ public class MapDerivedState<T>: GameState<T> where T : StateUI {
 	
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xAD0F34", Offset = "0xAD0F34", VA = "0xAD0F34", Slot = "11")]
 	protected override void OnEntered() {
+		base.OnEntered();
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xAD0F58", Offset = "0xAD0F58", VA = "0xAD0F58", Slot = "5")]
 	public override void Exit() {
+		base.Exit();
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xAD0F7C", Offset = "0xAD0F7C", VA = "0xAD0F7C")]
 	protected void SetTutorialArrow(GameObject arrow, Vector3 position, bool show) {

@@ -14,17 +14,18 @@ namespace Tutorial
 
 		public override bool Check(Contexts contexts)
 		{
-			var list = contexts.game.GetEntities(GameMatcher.Station);
-			// Substring match on the station Url, so any station whose Url contains buildingType
+			var list = contexts.game.GetEntities(GameMatcher.Building);
+			// Substring match on the building's id, so any building whose id contains buildingType
 			// counts.
-			return list.Any(b => b.station.Url.Contains(buildingType));
+			return list.Any(b => b.building.id.Contains(buildingType));
 		}
 
 		public override void Start(Contexts contexts, IConditionTutor tutor)
 		{
 			_conditionTutor = tutor;
 			// The listener lives on its own entity; End must destroy it to stop notifications.
-			_listener = contexts.game.CreateEntity().AddAnyBuildingListener(this);
+			_listener = contexts.game.CreateEntity();
+			_listener.AddAnyBuildingListener(this);
 		}
 
 		public override void End(Contexts contexts)

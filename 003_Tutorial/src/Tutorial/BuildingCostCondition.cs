@@ -12,12 +12,21 @@ namespace Tutorial
 		/// </summary>
 		public override EngNotation GetMoney()
 		{
-			return Building.Factory.Get(type).Price.GetPrice();
+			BuildingData data = FindBuilding();
+			return data != null ? data.cost : default;
 		}
 
 		public override Currency GetCurrency()
 		{
-			return Building.Factory.Get(type).Price.Currency;
+			return Currency.Money;
+		}
+
+		/// <summary>
+		/// The building of this type in the static database; buildings are paid in money.
+		/// </summary>
+		private BuildingData FindBuilding()
+		{
+			return FSM.instance != null ? FSM.instance.database.buildings.FindById(type) : null;
 		}
 	}
 }

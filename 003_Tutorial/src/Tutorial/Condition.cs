@@ -17,5 +17,13 @@ namespace Tutorial
     public interface IConditionTutor
     {
         void CheckNextStageTriggers();
+        /// <summary>
+        /// A condition's game state changed: the tutor checks its stages again.
+        /// </summary>
+        void NotifyChanged();
+        /// <summary>
+        /// A condition holds now: the tutor checks its stages again (ignored while it is checking).
+        /// </summary>
+        void Perform(Contexts contexts);
     }
 }

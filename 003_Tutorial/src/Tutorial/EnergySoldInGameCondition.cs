@@ -20,7 +20,8 @@ namespace Tutorial
 		public override void Start(Contexts contexts, IConditionTutor tutor)
 		{
 			_tutor = tutor;
-			_listener = contexts.game.CreateEntity().AddAnySellEnergyEventListener(this);
+			_listener = contexts.game.CreateEntity();
+			_listener.AddAnySellEnergyEventListener(this);
 		}
 
 		public override void End(Contexts contexts)
@@ -31,7 +32,7 @@ namespace Tutorial
 		public void OnAnySellEnergyEvent(GameEntity entity, EngNotation value)
 		{
 			// Zero or negative sales do not count and trigger no recheck.
-			if (value <= EngNotation.Zero)
+			if (value <= EngNotation.zero)
 				return;
 			_sold = true;
 			_tutor.NotifyChanged();

@@ -17,7 +17,8 @@ namespace Tutorial
 		public override void Start(Contexts contexts, IConditionTutor tutor)
 		{
 			_tutor = tutor;
-			_listener = contexts.game.CreateEntity().AddAnyEngineerSentEventListener(this);
+			_listener = contexts.game.CreateEntity();
+			_listener.AddAnyEngineerSentEventListener(this);
 		}
 
 		public override void End(Contexts contexts)

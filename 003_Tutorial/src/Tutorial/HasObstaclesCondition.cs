@@ -13,9 +13,9 @@ namespace Tutorial
 
         public override bool Check(Contexts contexts)
         {
-            List<GameEntity> list = contexts.game.GetEntities(BaseObstacleMatcher.Active).ToList();
+            List<GameEntity> list = contexts.game.GetEntities(GameMatcher.Obstacle).ToList();
 
-            List<GameEntity> forestList = list.Where(ge => ge.obstacle.isForest || ge.tutor.forceForest).ToList();
+            List<GameEntity> forestList = list.Where(ge => ge.obstacle.isActive).ToList();
 
             if (forestList.Count > 0)
                 return true;

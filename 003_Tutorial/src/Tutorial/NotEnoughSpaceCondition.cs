@@ -19,22 +19,22 @@ namespace Tutorial
 
             if (_destroyed)
             {
-                if (_listener != null && _listener.isObstacleListener)
+                if (_listener != null && _listener.hasAnyObstacleListener)
                 {
-                    _listener.RemoveObstacleListener(this);
+                    _listener.RemoveAnyObstacleListener(this);
                     _listener = null;
                 }
 
                 return true;
             }
 
-            List<GameEntity> inventoryList = contexts.game.GetEntities(BaseGridCellMatcher.Active).ToList();
+            List<GameEntity> inventoryList = contexts.game.GetEntities(GameMatcher.Cell).ToList();
 
             if (inventoryList.Count > 0)
             {
-                List<GameEntity> list = contexts.game.GetEntities(BaseObstacleMatcher.Active).ToList();
+                List<GameEntity> list = contexts.game.GetEntities(GameMatcher.Obstacle).ToList();
 
-                List<GameEntity> forestList = list.Where(ge => ge.obstacle.isForest || ge.tutor.forceForest).ToList();
+                List<GameEntity> forestList = list.Where(ge => ge.obstacle.isActive).ToList();
 
                 int count = inventoryList.Count - forestList.Count;
 
@@ -52,7 +52,7 @@ namespace Tutorial
             _destroyed = false;
 
             GameEntity listener = contexts.game.CreateEntity();
-            listener.AddObstacleListener(this);
+            listener.AddAnyObstacleListener(this);
 
             _listener = listener;
         }
@@ -62,7 +62,7 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemoveObstacleListener(this);
+            _listener.RemoveAnyObstacleListener(this);
             _listener = null;
         }
 
@@ -70,9 +70,10 @@ namespace Tutorial
         {
             if (entity.hasObstacle == false) return;
 
-            if (entity.obstacle.isForest == false) return;
+            if (isActive) return;
 
             _destroyed = true;
+            _tutor?.NotifyChanged();
         }
     }
 }

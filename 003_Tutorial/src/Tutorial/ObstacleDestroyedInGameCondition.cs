@@ -15,9 +15,9 @@ namespace Tutorial
         {
             if (_destroyed)
             {
-                if (_listener != null && _listener.isObstacleListener)
+                if (_listener != null && _listener.hasAnyObstacleListener)
                 {
-                    _listener.RemoveObstacleListener(this);
+                    _listener.RemoveAnyObstacleListener(this);
                     _listener = null;
                 }
 
@@ -34,7 +34,7 @@ namespace Tutorial
             _destroyed = false;
 
             GameEntity listener = contexts.game.CreateEntity();
-            listener.AddObstacleListener(this);
+            listener.AddAnyObstacleListener(this);
 
             _listener = listener;
         }
@@ -44,16 +44,17 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemoveObstacleListener(this);
+            _listener.RemoveAnyObstacleListener(this);
             _listener = null;
         }
 
         public void OnAnyObstacle(GameEntity entity, int hp, bool isActive)
         {
-            if (!entity.resource.isForest) return;
+            if (!entity.hasObstacle) return;
             if (isActive) return;
 
             _destroyed = true;
+            _tutor?.NotifyChanged();
         }
     }
 }

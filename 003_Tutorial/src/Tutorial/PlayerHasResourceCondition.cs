@@ -14,15 +14,15 @@ namespace Tutorial
         {
             EngNotation resource = GetMoney();
 
-            if (resource == null)
+            if (resource.isZero())
                 return true;
 
             EngNotation playerResources = GetPlayerResources(contexts);
 
-            if (playerResources == null)
+            if (playerResources.isZero())
                 return false;
 
-            if (!playerResources.IsAdequate(resource))
+            if (!(playerResources >= resource))
                 return false;
 
             ConditionTutor.Perform(contexts);
@@ -34,7 +34,7 @@ namespace Tutorial
         {
             for (int i = 0; i < contexts.economic.GetEntities().Length; i++)
             {
-                if (contexts.economic.GetEntities()[i].isInGamePlayer)
+                if (HoldsCurrency(contexts.economic.GetEntities()[i]))
                 {
                     switch (GetCurrency())
                     {
@@ -44,13 +44,32 @@ namespace Tutorial
                         case Currency.Energy:
                             return contexts.economic.GetEntities()[i].energy.value;
 
-                        case Currency.Science:
+                        case Currency.Research:
                             return contexts.economic.GetEntities()[i].science.value;
                     }
-                    return null;
+                    return default;
                 }
             }
-            return null;
+            return default;
+        }
+
+        /// <summary>
+        /// The player's entity that holds the resource of this condition's currency.
+        /// </summary>
+        private bool HoldsCurrency(EconomicEntity entity)
+        {
+            switch (GetCurrency())
+            {
+                case Currency.Money:
+                    return entity.hasMoney;
+
+                case Currency.Energy:
+                    return entity.hasEnergy;
+
+                case Currency.Research:
+                    return entity.hasScience;
+            }
+            return false;
         }
 
         public override void Start(Contexts contexts, IConditionTutor tutor)
@@ -58,9 +77,9 @@ namespace Tutorial
             ConditionTutor = tutor;
 
             _listener = contexts.economic.CreateEntity();
-            _listener.AddMoneyListener(this);
-            _listener.AddEnergyListener(this);
-            _listener.AddScienceListener(this);
+            _listener.AddAnyMoneyListener(this);
+            _listener.AddAnyEnergyListener(this);
+            _listener.AddAnyScienceListener(this);
         }
 
         public override void End(Contexts contexts)
@@ -68,13 +87,13 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            if (_listener.isMoneyListener)
-                _listener.RemoveMoneyListener(this);
+            if (_listener.hasAnyMoneyListener)
+                _listener.RemoveAnyMoneyListener(this);
 
-            if (_listener.isEnergyListener)
-                _listener.RemoveEnergyListener(this);
+            if (_listener.hasAnyEnergyListener)
+                _listener.RemoveAnyEnergyListener(this);
 
-            _listener.RemoveScienceListener(this);
+            _listener.RemoveAnyScienceListener(this);
             _listener = null;
         }
 
@@ -94,7 +113,7 @@ namespace Tutorial
 
         public void OnAnyScience(EconomicEntity entity, EngNotation value)
         {
-            if (GetCurrency() != Currency.Science)
+            if (GetCurrency() != Currency.Research)
                 return;
             Check(Contexts.sharedInstance);
         }

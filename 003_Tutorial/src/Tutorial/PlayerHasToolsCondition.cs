@@ -14,12 +14,12 @@ namespace Tutorial
 
         public override bool Check(Contexts contexts)
         {
-            EconomicEntity entity = contexts.economic.GetEntities().SingleOrDefault(e => e.hasInventory);
+            EconomicEntity entity = contexts.economic.GetEntities().SingleOrDefault(e => e.hasPlayerInventory);
 
             if (entity == null)
                 return false;
 
-            if (entity.inventory.forestTools == 0)
+            if (entity.playerInventory.forestTools == 0)
                 return false;
 
             return true;
@@ -30,7 +30,7 @@ namespace Tutorial
             ConditionTutor = tutor;
 
             _listener = contexts.economic.CreateEntity();
-            _listener.AddPlayerInventoryListener(this);
+            _listener.AddAnyPlayerInventoryListener(this);
         }
 
         public override void End(Contexts contexts)
@@ -38,13 +38,14 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemovePlayerInventoryListener(this);
+            _listener.RemoveAnyPlayerInventoryListener(this);
             _listener = null;
         }
 
         public void OnAnyPlayerInventory(EconomicEntity entity, int forestTools, List<SkinType> boughtSkins, bool allObstaclesRemoved)
         {
             Check(Contexts.sharedInstance);
+            ConditionTutor?.NotifyChanged();
         }
     }
 }

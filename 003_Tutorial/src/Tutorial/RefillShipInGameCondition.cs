@@ -17,18 +17,18 @@ namespace Tutorial
         {
             if (_refilled)
             {
-                if (_listener != null && _listener.isActiveListener)
+                if (_listener != null && _listener.hasAnyActiveListener)
                 {
-                    _listener.RemoveActiveListener(this);
+                    _listener.RemoveAnyActiveListener(this);
                     _listener = null;
                 }
 
                 return true;
             }
 
-            List<GameEntity> list = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Tutor, GameMatcher.MovableItem, GameMatcher.Id, GameMatcher.Active)).ToList();
+            List<GameEntity> list = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Ship, GameMatcher.Active)).ToList();
 
-            List<GameEntity> rndEntity = list.Where(e => e.tutor.forceForest).ToList();
+            List<GameEntity> rndEntity = list.Where(e => !e.active.value).ToList();
 
             if (rndEntity.Count == 0)
                 return true;
@@ -43,7 +43,7 @@ namespace Tutorial
             _refilled = false;
 
             GameEntity listener = contexts.game.CreateEntity();
-            listener.AddActiveListener(this);
+            listener.AddAnyActiveListener(this);
 
             _listener = listener;
         }
@@ -53,21 +53,23 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemoveActiveListener(this);
+            _listener.RemoveAnyActiveListener(this);
             _listener = null;
         }
 
         public void OnAnyActive(GameEntity entity, bool value)
         {
-            if (value)
+            if (!value)
                 return;
 
-            List<GameEntity> list = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Tutor, GameMatcher.MovableItem, GameMatcher.Id, GameMatcher.Active)).ToList();
+            List<GameEntity> list = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Ship, GameMatcher.Active)).ToList();
 
-            List<GameEntity> rndEntity = list.Where(e => e.tutor.forceForest).ToList();
+            List<GameEntity> rndEntity = list.Where(e => !e.active.value).ToList();
 
             if (rndEntity.Count == 0)
                 _refilled = true;
+            if (_refilled)
+                _tutor?.NotifyChanged();
         }
     }
 }

@@ -14,8 +14,8 @@ namespace Tutorial
 
         public override bool Check(Contexts contexts)
         {
-            GameEntity entity = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Item, GameMatcher.ItemValue))
-                .SingleOrDefault(b => b.item.value == researchType);
+            GameEntity entity = contexts.game.GetEntities(GameMatcher.Research)
+                .FirstOrDefault(b => b.research.id == researchType);
 
             if (entity != null)
             {
@@ -35,7 +35,7 @@ namespace Tutorial
             _conditionTutor = tutor;
 
             _listener = contexts.game.CreateEntity();
-            _listener.AddResearchListener(this);
+            _listener.AddAnyResearchListener(this);
         }
 
         public override void End(Contexts contexts)
@@ -43,12 +43,14 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemoveResearchListener(this);
+            _listener.RemoveAnyResearchListener(this);
             _listener = null;
         }
 
         public void OnAnyResearch(GameEntity entity, string id)
         {
+            if (id == GetId())
+                _conditionTutor?.NotifyChanged();
         }
     }
 }

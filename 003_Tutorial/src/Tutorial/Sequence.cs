@@ -11,6 +11,20 @@ namespace Tutorial
         public int stage;
         public int step;
         public TutorialStageData data;
+        /// <summary>
+        /// A label for the log.
+        /// </summary>
+        public string desc;
+        /// <summary>
+        /// Set by the tutor: checks the running stage's cancel and complete triggers.
+        /// </summary>
+        public Action<Sequence> onCheck;
+        private StepsController _stepsController;
+
+        /// <summary>
+        /// The cursor over the stage's steps that the tutor moves.
+        /// </summary>
+        public StepsController stepsController => _stepsController ??= new StepsController(this);
         
         public void Prepare(Contexts contexts, Tutor tutor)
         {
@@ -36,15 +50,13 @@ namespace Tutorial
                 break;
             }
 
-            if (contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Tutor, GameMatcher.Animation)).SingleEntity()
+            // The game state on screen shows the current step's hint with the latest caption.
+            if (Step.TutorialScreen
                 != null)
             {
 
-                tutor.view.animationController.SetTrigger(TutorAnimationType.SHOW);
+                GetCurrentStep().GetValue()?.Show(Step.TutorialScreen, stepData?.captionKey, true);
             }
-
-            tutor.view.visibilityController.Show();
-            tutor.view.captionController.Show(stepData.captionKey);
         }
 
         public StepData GetCurrentStep() => data.steps[step];
@@ -63,23 +75,42 @@ namespace Tutorial
             ++step;
             if (step == 0)
             {
-                tutor.Start(contexts);
+                GetCurrentStep().GetValue().Start(contexts, tutor);
                 return;
             }
 
             if (step >= data.steps.Count)
             {
-                state = SequenceState.COMPLETE;
+                state = SequenceState.StageCompleted;
                 return;
             }
 
-            state = SequenceState.NONE;
+            state = SequenceState.Prepared;
         }
 
         public void Deinit(Contexts contexts)
         {
             foreach (StepData stepData in data.steps)
                 stepData.GetValue().Deinit(contexts);
+        }
+
+        /// <summary>
+        /// Stops the running step, takes its hint off the screen and ends the stage.
+        /// </summary>
+        public void End(Contexts contexts)
+        {
+            Step current = stepsController.step;
+            if (current != null)
+            {
+                current.End(contexts);
+                current.Show(Step.TutorialScreen, null, false);
+            }
+
+            if (data == null)
+                return;
+
+            data.End(contexts);
+            Deinit(contexts);
         }
     }
 }

@@ -25,26 +25,32 @@ namespace Tutorial
         {
             switch (type)
             {
-                case TutorialStepType.WINDOW:
+                case TutorialStepType.Window:
                     return window;
 
-                case TutorialStepType.BUILD:
+                case TutorialStepType.Build:
                     return build;
 
-                case TutorialStepType.RESEARCH:
+                case TutorialStepType.Research:
                     return research;
 
-                case TutorialStepType.SEND_ENGINEERS:
+                case TutorialStepType.SendEngineer:
                     return sendEngineers;
 
-                case TutorialStepType.DESTROY_OBSTACLE:
+                case TutorialStepType.DestroyObstacle:
                     return destroyObstacle;
 
-                case TutorialStepType.REFILL_SHIP:
+                case TutorialStepType.RefillShip:
                     return refillShip;
 
-                case TutorialStepType.BUY_STATION:
+                case TutorialStepType.BuyStation:
                     return buyStation;
+
+                case TutorialStepType.SellEnergy:
+                    return sellEnergy;
+
+                case TutorialStepType.Upgrade:
+                    return upgrade;
             }
             return null;
         }
@@ -58,14 +64,26 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _listener = contexts.game.CreateEntity();
+            _listener.AddAnyBuildingListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _listener?.Destroy();
+            _listener = null;
         }
 
         public void OnAnyBuilding(GameEntity entity, string id, BuildingType type)
         {
+            if (_listener != null && id == building)
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialBuild(image, captionKey, windowKey, building, show);
         }
     }
 
@@ -76,14 +94,26 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _gameListener = contexts.game.CreateEntity();
+            _gameListener.AddAnyStationListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _gameListener?.Destroy();
+            _gameListener = null;
         }
 
         public void OnAnyStation(GameEntity entity, int id, bool isPaid)
         {
+            if (_gameListener != null && isPaid)
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialBuyStation(image, captionKey, windowKey, show);
         }
     }
 
@@ -95,18 +125,39 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _gameListener = contexts.game.CreateEntity();
+            _gameListener.AddAnyObstacleListener(this);
+            _economicListener = contexts.economic.CreateEntity();
+            _economicListener.AddAnyPlayerInventoryListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _gameListener?.Destroy();
+            _gameListener = null;
+            _economicListener?.Destroy();
+            _economicListener = null;
         }
 
+        /// <summary>
+        /// An obstacle that turns inactive has been removed.
+        /// </summary>
         public void OnAnyObstacle(GameEntity entity, int hp, bool isActive)
         {
+            if (_gameListener != null && !isActive)
+                Done();
         }
 
         public void OnAnyPlayerInventory(EconomicEntity entity, int forestTools, System.Collections.Generic.List<SkinType> boughtSkins, bool allObstaclesRemoved)
         {
+            if (_economicListener != null && allObstaclesRemoved)
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialDestroyObstacle(image, captionKey, windowKey, show);
         }
     }
 
@@ -114,21 +165,39 @@ namespace Tutorial
     public class RefillShipStep : Step, IAnyActiveListener
     {
         private GameEntity _gameListener;
+        private int _currentValue;
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _currentValue = 0;
+            _gameListener = contexts.game.CreateEntity();
+            _gameListener.AddAnyActiveListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _gameListener?.Destroy();
+            _gameListener = null;
         }
 
+        /// <summary>
+        /// A ship that turns active again has been refilled.
+        /// </summary>
         public void OnAnyActive(GameEntity entity, bool value)
         {
             if (!value)
                 return;
+            if (_gameListener == null || !entity.hasShip)
+                return;
 
             _currentValue = 1;
+            Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialRefillShip(image, captionKey, windowKey, show);
         }
     }
 
@@ -145,14 +214,26 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _listener = contexts.game.CreateEntity();
+            _listener.AddAnyResearchListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _listener?.Destroy();
+            _listener = null;
         }
 
         public void OnAnyResearch(GameEntity entity, string id)
         {
+            if (_listener != null && id == GetId())
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialResearch(image, captionKey, windowKey, research, show);
         }
     }
 
@@ -163,14 +244,26 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _listener = contexts.game.CreateEntity();
+            _listener.AddAnySellEnergyEventListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _listener?.Destroy();
+            _listener = null;
         }
 
         public void OnAnySellEnergyEvent(GameEntity entity, EngNotation value)
         {
+            if (_listener != null && value > EngNotation.zero)
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialSellEnergy(image, captionKey, windowKey, show);
         }
     }
 
@@ -181,14 +274,26 @@ namespace Tutorial
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
+            Init(tutor);
+            _gameListener = contexts.game.CreateEntity();
+            _gameListener.AddAnyEngineerSentEventListener(this);
         }
 
         public override void End(Contexts contexts)
         {
+            _gameListener?.Destroy();
+            _gameListener = null;
         }
 
         public void OnAnyEngineerSentEvent(GameEntity entity, GameEntity obstacle, bool forward)
         {
+            if (_gameListener != null)
+                Done();
+        }
+
+        public override void Show(ITutorialState state, string captionKey, bool show)
+        {
+            state?.SetTutorialSendEngineer(image, captionKey, windowKey, show);
         }
     }
 }

@@ -92,6 +92,12 @@ namespace Tutorial {
 
         #endregion
 
+        #region Tutorial Stage
+
+        public List<TutorialStageCondition> tutorialStage;
+
+        #endregion
+
         #region Private
 
         /// <summary>
@@ -206,6 +212,13 @@ namespace Tutorial {
 
             if (buyStation != null && buyStation.Count > 0)
                 _triggers.AddRange(buyStation);
+
+            #endregion
+
+            #region Tutorial Stage
+
+            if (tutorialStage != null && tutorialStage.Count > 0)
+                _triggers.AddRange(tutorialStage);
 
             #endregion
         }

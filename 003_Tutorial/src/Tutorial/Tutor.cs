@@ -1,12 +1,11 @@
 using System;
-using Scripts;
-using Scripts.UI.GUI.Tutorial;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Tutorial {
     /// <summary>
-    /// Runs the tutorial one stage at a time. meta.tutorial.current is the index of the current
-    /// stage in tutorialData.Data.array, and every stage lookup here depends on it being in range.
+    /// Runs the tutorial one stage at a time. game.tutorial.stage is the index of the current
+    /// stage in the TutorialDB's data.array, and every stage lookup here depends on it being in range.
     /// </summary>
     public class Tutor : IConditionTutor, IStepTutor {
         private bool            debug                   = false;
@@ -15,6 +14,129 @@ namespace Tutorial {
         public Sequence         sequence                = null;
         private Contexts        _contexts               = null;
         private string          logColor                = "white";
+        private readonly List<Condition> _listening     = new List<Condition>();
+        private bool            _checking               = false;
+
+        /// <summary>
+        /// The tutorial's stages, from the static database of the current profile.
+        /// </summary>
+        TutorialData Data => FSM.instance.database.tutorial.data;
+
+        /// <summary>
+        /// Starts the tutorial: takes the stage from the game context (the saved one; -1, before the
+        /// first stage, when there is none), listens to the triggers that can move it on, runs the
+        /// saved stage again when it is not complete yet, else checks for the next one. Without
+        /// tutorial data it does nothing.
+        /// </summary>
+        public void Start(Contexts contexts) {
+            Init(contexts);
+            if (Data == null || Data.array == null || Data.array.Length == 0)
+                return;
+            if (!_contexts.game.hasTutorial)
+                _contexts.game.SetTutorial(-1);
+            var stage = _contexts.game.tutorial.stage;
+            if (stage >= Data.array.Length) {
+                return;
+            }
+            Listen(stage);
+            var resume = false;
+            _checking = true;
+            try {
+                resume = stage >= 0 && !CheckTriggers(Data.array[stage].completeTriggersAnd);
+            }
+            finally {
+                _checking = false;
+            }
+            if (resume) {
+                PrepareNextSequence(Data.array[stage], stage);
+                return;
+            }
+            NotifyChanged();
+        }
+
+        /// <summary>
+        /// Re-checks after a condition's game state changed: a running stage may be cancelled or
+        /// completed; with none running, the next stage may start (the first one while the stage
+        /// is -1). A check started while another runs is dropped.
+        /// </summary>
+        public void NotifyChanged() {
+            if (_checking || _contexts == null || Data == null || Data.array == null || !_contexts.game.hasTutorial)
+                return;
+            _checking = true;
+            try {
+                if (sequence != null)
+                    sequence.onCheck?.Invoke(sequence);
+                if (sequence == null) {
+                    if (_contexts.game.tutorial.stage >= 0)
+                        CheckCurrentStageTriggers();
+                    else {
+                        var first = GetNextStage();
+                        if (first != null && CheckTriggers(first.startTriggersAnd))
+                            PrepareNextSequence(first, 0);
+                    }
+                }
+            }
+            finally {
+                _checking = false;
+            }
+        }
+
+        public void Perform(Contexts contexts) {
+            NotifyChanged();
+        }
+
+        /// <summary>
+        /// Shows the running step's hint on the game state now on screen; a state that can show
+        /// tutorial hints calls it when it is entered or resumed.
+        /// </summary>
+        public void ShowCurrentStep() {
+            if (sequence != null && sequence.stepsController.step != null)
+                sequence.Start(_contexts, this);
+        }
+
+        /// <summary>
+        /// Listens to the triggers that can move the tutorial on from this stage: its complete and
+        /// cancel triggers and the next stage's start triggers. Stops the ones listened to before.
+        /// </summary>
+        void Listen(int stage) {
+            foreach (var condition in _listening)
+                condition.End(_contexts);
+            _listening.Clear();
+            var array = Data != null ? Data.array : null;
+            if (array == null)
+                return;
+            if (stage >= 0 && stage < array.Length && array[stage] != null) {
+                Collect(array[stage].completeTriggersAnd);
+                Collect(array[stage].cancelTriggersAnd);
+            }
+            if (stage + 1 >= 0 && stage + 1 < array.Length && array[stage + 1] != null)
+                Collect(array[stage + 1].startTriggersAnd);
+            foreach (var condition in _listening)
+                condition.Start(_contexts, this);
+        }
+
+        void Collect(TriggerDisjunction triggers) {
+            if (triggers == null || triggers.conjunctions == null)
+                return;
+            foreach (var conjunction in triggers.conjunctions) {
+                var list = conjunction != null ? conjunction.GetTriggers() : null;
+                if (list != null)
+                    _listening.AddRange(list);
+            }
+        }
+
+        /// <summary>
+        /// The running stage's triggers hold: its current step stops and takes its hint off the
+        /// screen, then the sequence completes.
+        /// </summary>
+        void FinishCurrentSequence() {
+            var current = sequence.stepsController.step;
+            if (current != null) {
+                current.End(_contexts);
+                current.Show(Step.TutorialScreen, null, false);
+            }
+            CompleteCurrentSequence();
+        }
 
         public void Init(Contexts contexts) {
             _contexts               = contexts;
@@ -23,6 +145,8 @@ namespace Tutorial {
         public void Deinit() {
             if (sequence != null)
                 CancelCurrentSequence();
+            Listen(int.MinValue);
+            _contexts = null;
         }
 
         /// <summary>
@@ -30,21 +154,41 @@ namespace Tutorial {
         /// no step is left, the sequence counts as completed.
         /// </summary>
         public void NextStep() {
+            if (sequence == null)
+                return;
+            var running             = sequence;
             var current             = sequence.stepsController.step;
             current.End(_contexts);
+            current.Show(Step.TutorialScreen, null, false);
             sequence.stepsController.Load();
             var next                = sequence.stepsController.step;
             if (next != null)
                 next.Start(_contexts, this);
             else
                 CompleteCurrentSequence();
+            if (next != null)
+                running.Start(_contexts, this);
+            else
+                NotifyChanged();
         }
 
         /// <summary>
         /// Only completion triggers are checked here. Cancel triggers are handled in CheckSequence.
         /// </summary>
         public void CheckNextStageTriggers() {
-            var currentStageData    = _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current];
+            if (_checking || _contexts == null || Data == null || !_contexts.game.hasTutorial || _contexts.game.tutorial.stage < 0)
+                return;
+            _checking = true;
+            try {
+                CheckCurrentStageTriggers();
+            }
+            finally {
+                _checking = false;
+            }
+        }
+
+        void CheckCurrentStageTriggers() {
+            var currentStageData    = Data.array[_contexts.game.tutorial.stage];
             var canCompleteStage    = CheckTriggers(currentStageData.completeTriggersAnd);
             Log("canComplete: "+canCompleteStage);
             if (canCompleteStage)
@@ -52,7 +196,7 @@ namespace Tutorial {
         }
         
         void CheckNextStage() {
-            TutorialStageData currentStageData  = _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current];
+            TutorialStageData currentStageData  = Data.array[_contexts.game.tutorial.stage];
             TutorialStageData nextStageData     = GetNextStage();
             // A null stage entry cancels, which runs sequence.End. Otherwise the sequence
             // completes, which does not call End.
@@ -65,19 +209,19 @@ namespace Tutorial {
             // The next stage starts only if its start triggers hold now. Otherwise no sequence
             // runs until a later check succeeds.
             if (nextStageData != null && CheckTriggers(nextStageData.startTriggersAnd))
-                PrepareNextSequence(nextStageData, _contexts.meta.tutorial.current+1);
+                PrepareNextSequence(nextStageData, _contexts.game.tutorial.stage+1);
         }
 
         TutorialStageData GetNextStage() {
             // Returns null when the array is missing or current is the last index. For example,
             // with Length 5 and current 4 there is no next stage.
-            if (_contexts.game.tutorialData.Data.array == null || _contexts.meta.tutorial.current >= _contexts.game.tutorialData.Data.array.Length-1) {
+            if (Data.array == null || _contexts.game.tutorial.stage >= Data.array.Length-1) {
                 Log($"GetNextStage: null");
                 return null;
             }
             else {
-                Log($"GetNextStage: {_contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current+1].description}");
-                return _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current+1];
+                Log($"GetNextStage: {Data.array[_contexts.game.tutorial.stage+1].description}");
+                return Data.array[_contexts.game.tutorial.stage+1];
             }
         }
 
@@ -87,15 +231,24 @@ namespace Tutorial {
         /// one step.
         /// </summary>
         void PrepareNextSequence(TutorialStageData data, int stage) {
-            _contexts.meta.tutorial.current         = stage;
+            _contexts.game.ReplaceTutorial(stage);
             sequence                                = new Sequence();
+            sequence.data                           = data;
+            sequence.stage                          = stage;
+            sequence.step                           = -1;
+            sequence.state                          = SequenceState.Active;
             sequence.desc                           = $"Sequence[{stage}] {data.description}";
             data.Prepare(_contexts, this);
+            sequence.Prepare(_contexts, this);
+            data.Start(_contexts, this);
+            Listen(stage);
             sequence.onCheck                        = CheckSequence;
             sequence.stepsController.Load();
+            var running                             = sequence;
             var step                                = sequence.stepsController.step;
             step.Start(_contexts, this);
-            Log($"@@@ PrepareNextSequence({stage}) Data Start: {data.description}; Step Start: {sequence.stepsController.step.GetType()}({sequence.stepsController.current})");
+            running.Start(_contexts, this);
+            Log($"@@@ PrepareNextSequence({stage}) Data Start: {data.description}; Step Start: {step.GetType()}({running.stepsController.current})");
         }
 
         /// <summary>
@@ -107,7 +260,7 @@ namespace Tutorial {
                 Log($"#### {sequence} sequence is NULL #####");
                 return;
             }
-            var stage                               = _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current];
+            var stage                               = Data.array[_contexts.game.tutorial.stage];
             if (stage == null) {
                 Log($"#### {sequence} DATA is NULL #####");
                 return;
@@ -122,7 +275,7 @@ namespace Tutorial {
                 // After a cancel the next stage may start straight away. If its start triggers
                 // fail, the tutorial stays idle.
                 if (next != null && CheckTriggers(next.startTriggersAnd)) {
-                    PrepareNextSequence(next, _contexts.meta.tutorial.current+1);
+                    PrepareNextSequence(next, _contexts.game.tutorial.stage+1);
                     return;
                 }
                 return;
@@ -130,7 +283,7 @@ namespace Tutorial {
             var canComplete                         = CheckTriggers(stage.completeTriggersAnd);
             Log($"canComplete: {canComplete}");
             if (canComplete)
-                CompleteCurrentSequence();
+                FinishCurrentSequence();
         }
 
         /// <summary>
@@ -138,8 +291,9 @@ namespace Tutorial {
         /// back into CheckSequence.
         /// </summary>
         void CancelCurrentSequence() {
-            var stage       = _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current];
+            var stage       = Data.array[_contexts.game.tutorial.stage];
             sequence.onCheck= null;
+            sequence.state  = SequenceState.Canceled;
             sequence.End(_contexts);
             sequence        = null;
             OnTutorialUpdate?.Invoke();
@@ -151,8 +305,9 @@ namespace Tutorial {
         /// a non-null sequence.
         /// </summary>
         public void CompleteCurrentSequence() {
-            var stage       = _contexts.game.tutorialData.Data.array[_contexts.meta.tutorial.current];
+            var stage       = Data.array[_contexts.game.tutorial.stage];
             sequence.onCheck= null;
+            sequence.state  = SequenceState.StageCompleted;
             sequence        = null;
             OnTutorialUpdate?.Invoke();
             Log($"XXX STAGE COMPLETED: {stage.description} XXX");
@@ -189,7 +344,7 @@ namespace Tutorial {
             var triggers = conjunction.GetTriggers();
             if (triggers != null && triggers.Count > 0) {
                 foreach (var trigger in triggers) {
-                    if (!trigger.Check())
+                    if (trigger.Check(_contexts) == trigger.negation)
                         return false;
                 }
                 return true;

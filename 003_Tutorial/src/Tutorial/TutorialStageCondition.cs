@@ -12,9 +12,9 @@ namespace Tutorial
         public override bool Check(Contexts contexts)
         {
             int contextsTutorStage =
-                contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.TutorStage, GameMatcher.TutorStageValue))
+                contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Tutorial))
                     .SingleEntity()
-                    .tutorStage.value;
+                    .tutorial.stage;
 
             if (contextsTutorStage >= stage)
                 return true;

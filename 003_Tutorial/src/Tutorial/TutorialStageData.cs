@@ -1,7 +1,4 @@
 using System;
-using Gui;
-using Scripts;
-using Scripts.UI.GUI.Tutorial;
 using UnityEngine;
 
 namespace Tutorial {
@@ -43,22 +40,18 @@ namespace Tutorial {
         public void Prepare(Contexts contexts, IConditionTutor tutor) {
             // IndexOf compares by reference and returns -1 if this stage is not in the array. The
             // tutor would then index out of range.
-            contexts.meta.tutorial.current          = Array.IndexOf(contexts.game.tutorialData.Data.array, this);
+            contexts.game.ReplaceTutorial(Array.IndexOf(FSM.instance.database.tutorial.data.array, this));
             // Picks the localised step texts. Any language not listed falls back to English.
-            switch (contexts.game.gameSettings.language.ISO) {
-                case Constants.Language.Code.ENGLISH:   {
+            switch (Localization.DetectLanguage()) {
+                case Language.en:                       {
                                                             steps.LoadTexts("steps_en");
                                                             break;
                                                         }
-                case Constants.Language.Code.RUSSIAN:   {
+                case Language.ru:                       {
                                                             steps.LoadTexts("steps_ru");
                                                             break;
                                                         }
-                case Constants.Language.Code.CHINESE:   {
-                                                            steps.LoadTexts("steps_zh");
-                                                            break;
-                                                        }
-                case Constants.Language.Code.GERMAN:    {
+                case Language.de:                       {
                                                             steps.LoadTexts("steps_de");
                                                             break;
                                                         }
@@ -70,14 +63,10 @@ namespace Tutorial {
         }
 
         /// <summary>
-        /// Marks the stage as started so that End clears click listeners only after a matching
+        /// Marks the stage as started so that End acts only after a matching
         /// Start.
         /// </summary>
         public void Start(Contexts contexts, IConditionTutor tutor) {
-            UI.Instance.Content.pixelPerfectCanvasAdapter.simpleAdapter.enabled = true;
-            contexts.meta.windows.Push(Core.Scripts.GUI.UnitWindowNames.HotBuildings_Tutorial);
-            MainWindow.Instance.Content.showObserver.Init();
-            contexts.meta.fr.View.TutorialElementsRoot.clickDetector.Event.RemoveAllListeners();
             _started                    = true;
         }
 
@@ -86,7 +75,6 @@ namespace Tutorial {
         /// </summary>
         public void End(Contexts contexts) {
             if (_started) {
-                contexts.meta.fr.View.TutorialElementsRoot.clickDetector.Event.RemoveAllListeners();
                 _started                = false;
             }
         }

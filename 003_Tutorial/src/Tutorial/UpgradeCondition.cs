@@ -15,34 +15,33 @@ namespace Tutorial
 
         public override bool Check(Contexts contexts)
         {
-            GameEntity entity = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Upgrade, GameMatcher.ItemValue))
-                .SingleOrDefault(b => b.item.value == building);
+            GameEntity entity = contexts.game.GetEntities(GameMatcher.Upgrade)
+                .FirstOrDefault(b => b.upgrade.id == upgradeType.ToString() && b.upgrade.level > 0);
 
             if (entity != null)
             {
-                if (upgradeType == UpgradeType.UPGRADE_EQUIPMENT)
-                {
-                    if (!entity.hasToolUpgrade)
-                        return false;
-
-                    try
-                    {
-                        entity = contexts.game.GetEntities(GameMatcher.Upgrade)
-                            .SingleOrDefault(b => b.id.value == entity.toolUpgrade.targetUpgradeItem);
-                    }
-                    catch
-                    {
-                        return false;
-                    }
-
-                    if (entity == null)
-                        return false;
-                }
+                // The upgrade of this kind must be one that applies to the building.
+                if (!AppliesTo(entity.upgrade.id, building))
+                    return false;
 
                 return true;
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Whether the upgrade with this id works on the building, by the static database.
+        /// </summary>
+        public static bool AppliesTo(string upgradeId, string building)
+        {
+            UpgradeData data = FSM.instance != null ? FSM.instance.database.upgrades.FindUpgrade(upgradeId) : null;
+            if (data == null || data.buildings == null)
+            {
+                return false;
+            }
+
+            return string.IsNullOrEmpty(building) || data.buildings.Contains(building);
         }
 
         private string GetId()
@@ -55,7 +54,7 @@ namespace Tutorial
             _conditionTutor = tutor;
 
             _listener = contexts.game.CreateEntity();
-            _listener.AddUpgradeListener(this);
+            _listener.AddAnyUpgradeListener(this);
         }
 
         public override void End(Contexts contexts)
@@ -63,13 +62,13 @@ namespace Tutorial
             if (_listener == null)
                 return;
 
-            _listener.RemoveUpgradeListener(this);
+            _listener.RemoveAnyUpgradeListener(this);
             _listener = null;
         }
 
         public void OnAnyUpgrade(GameEntity entity, string id, int level)
         {
-            var matcher = GameMatcher.AllOf(GameMatcher.Upgrade).AnyOf(GameMatcher.Id);
+            var matcher = GameMatcher.AllOf(GameMatcher.Upgrade);
             var entities = Contexts.sharedInstance.game.GetEntities(matcher);
 
             if (GetId() == id)
@@ -78,7 +77,7 @@ namespace Tutorial
             }
             else
             {
-                GameEntity clientEssence = entities.SingleOrDefault(b => b.id.value == id);
+                GameEntity clientEssence = entities.FirstOrDefault(b => b.upgrade.id == id);
 
                 if (clientEssence != null)
                 {

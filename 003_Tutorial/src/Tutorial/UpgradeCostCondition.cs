@@ -1,3 +1,4 @@
+using Entitas;
 using System.Linq;
 
 namespace Tutorial
@@ -12,15 +13,16 @@ namespace Tutorial
 
         public override EngNotation GetMoney()
         {
-            EngNotation notation = null;
+            EngNotation notation = default;
 
-            var entity = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Upgrade, GameMatcher.Price))
-                .SingleOrDefault(b => b.item.value == building);
+            var entity = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Upgrade))
+                .FirstOrDefault(b => b.upgrade.id == upgradeType.ToString());
 
-            if (entity != null && entity.hasToolUpgrade)
+            if (entity != null && UpgradeCondition.AppliesTo(entity.upgrade.id, building))
             {
-                if (upgradeType == UpgradeType.UPGRADE_BUILDING)
-                    notation = entity.price.value;
+                UpgradeData data = FSM.instance != null ? FSM.instance.database.upgrades.FindUpgrade(entity.upgrade.id) : null;
+                if (data != null)
+                    notation = data.GetModifiedCost(entity.upgrade.level);
             }
             return notation;
         }

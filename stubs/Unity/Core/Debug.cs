@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: the console. Every message goes to standard output and to Application.logMessageReceived.
+// Stand-in for the Unity engine: the console. Every message goes to standard output and to Application.logMessageReceived;
+// the setting UNITY_LOG_STACK=1 adds the stack of logged exceptions.
 using System;
 
 namespace UnityEngine
@@ -42,6 +43,7 @@ namespace UnityEngine
         private static void Write(LogType type, object message, string stackTrace = "")
         {
             var text = message is Exception e ? $"{e.GetType().Name}: {e.Message}" : message?.ToString() ?? "Null";
+            if (message is Exception ex && Environment.GetEnvironmentVariable("UNITY_LOG_STACK") == "1") text += "\n" + ex.StackTrace;
             var prefix = type == LogType.Log ? "" : $"[{type}] ";
             lock (typeof(Debug)) Console.Out.WriteLine(prefix + text);
             Application.RaiseLog(text, stackTrace ?? "", type);

@@ -329,9 +329,10 @@ namespace UnityEngine
 
             public override SynchronizationContext CreateCopy() => this;
 
+            /// <summary>Runs the work posted so far; work that it posts in turn waits for the next drain.</summary>
             public void Drain()
             {
-                while (_queue.TryDequeue(out var work)) Safe(() => work.Item1(work.Item2));
+                for (int n = _queue.Count; n > 0 && _queue.TryDequeue(out var work); n--) Safe(() => work.Item1(work.Item2));
             }
         }
     }

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: what scenes and prefabs would build. Scenes and prefabs are not written; an object
 // they would have built gets its null public or [SerializeField] engine-object fields filled with new blank objects
-// (a GameObject carrying that component), to a small depth; null arrays and lists become empty, as Unity's
-// serializer leaves them. Instantiate clones a hierarchy and remaps references inside it.
+// (a GameObject carrying that component; a prefab asset where the field's name says prefab; for a data asset, the data
+// file named like its type in Resources, else a blank one), to a small depth; null
+// arrays, lists and serializable classes are made, as Unity's serializer leaves them. Instantiate clones a hierarchy,
+// remaps references inside it and copies its serialized data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,7 +43,7 @@ namespace UnityEngine
                 return c;
             }
             if (typeof(ScriptableObject).IsAssignableFrom(type))
-                return type.IsAbstract ? null : ScriptableObject.CreateInstance(type);
+                return type.IsAbstract ? null : Resources.Load(type.Name, type) ?? ScriptableObject.CreateInstance(type);
             if (type.IsAbstract) return null;
             var asset = (Object)(type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
                 ? Activator.CreateInstance(type, true)
@@ -68,13 +70,12 @@ namespace UnityEngine
                 if (typeof(Object).IsAssignableFrom(type))
                 {
                     if (value is Object o && o != null) continue;
-                    var created = Blank(type, f.Name, owner as Component, depth);
+                    var created = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0
+                        ? Create(type, f.Name)
+                        : Blank(type, f.Name, owner as Component, depth);
                     if (created != null) f.SetValue(owner, created);
                 }
-                else if (value == null && type.IsArray)
-                    f.SetValue(owner, Array.CreateInstance(type.GetElementType(), 0));
-                else if (value == null && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-                    f.SetValue(owner, Activator.CreateInstance(type));
+                else if (value == null) f.SetValue(owner, JsonUtility.NewSerializable(type));
             }
         }
 
@@ -174,7 +175,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (t == typeof(MonoBehaviour) || t == typeof(Behaviour)) continue;
-                    if (f.IsPublic || f.IsDefined(typeof(SerializeField))) f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (f.IsPublic || f.IsDefined(typeof(SerializeField))) f.SetValue(to, JsonUtility.Copy(f.GetValue(from), o => map.TryGetValue((Object)o, out var m) ? m : o));
                 }
             // Non-serialized fields start from the script's own initializers, as in Unity.
             var ctor = to.GetType().GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
@@ -186,24 +187,6 @@ namespace UnityEngine
                         if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) && t != typeof(MonoBehaviour) && t != typeof(Behaviour))
                             f.SetValue(to, f.GetValue(fresh));
             }
-        }
-
-        private static object Remap(object value, Dictionary<Object, Object> map)
-        {
-            if (value is Object o) return map.TryGetValue(o, out var m) ? m : o;
-            if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
-            {
-                var copy = (Array)array.Clone();
-                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
-                return copy;
-            }
-            if (value is IList list && value.GetType().IsGenericType && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
-            {
-                var copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (var item in list) copy.Add(Remap(item, map));
-                return copy;
-            }
-            return value;
         }
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Gui;
 using Core.Scripts.StatesLib;
 
 namespace Core.Scripts.StatesLib
@@ -24,7 +23,7 @@ namespace Core.Scripts.StatesLib
         public override void Show()
         {
             if (window == null)
-                window = UI.Instance.Loader.CreatePrefab<T> (windowPrefab, content);
+                window = Instantiate(windowPrefab, content);
 
             window.gameObject.SetActive(true);
         }

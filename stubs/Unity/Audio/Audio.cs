@@ -1,0 +1,35 @@
+// Stand-in for the Unity engine's audio (UnityEngine.AudioSource, AudioListener): a played clip runs on game time
+// and stops when its length has passed; volumes are kept. Nothing is heard.
+namespace UnityEngine
+{
+    public sealed class AudioSource : Behaviour
+    {
+        [SerializeField] private AudioClip m_Clip;
+        [SerializeField] private float m_Volume = 1f;
+        private bool _playing;
+        private float _start;
+
+        public AudioClip clip { get => m_Clip; set => m_Clip = value; }
+        public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
+        public bool isPlaying => _playing && m_Clip != null && Time.time - _start < m_Clip.length;
+        public float time => isPlaying ? Time.time - _start : 0f;
+
+        public void Play()
+        {
+            _playing = true;
+            _start = Time.time;
+        }
+
+        /// <summary>A one-shot sound plays beside the source's clip and leaves its state alone.</summary>
+        public void PlayOneShot(AudioClip clip) { }
+
+        public void Stop() => _playing = false;
+    }
+
+    public sealed class AudioListener : Behaviour
+    {
+        private static float _volume = 1f;
+
+        public static float volume { get => _volume; set => _volume = Mathf.Clamp01(value); }
+    }
+}
