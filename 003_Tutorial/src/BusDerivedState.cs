@@ -9,6 +9,7 @@ public abstract class BusDerivedState<T> : GameState<T>, ITutorialState where T 
 	protected override void OnEntered()
 	{
 		base.OnEntered();
+		GUI.Show();
 	}
 
 	public override void Exit()

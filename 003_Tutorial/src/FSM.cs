@@ -107,6 +107,12 @@ public class FSM : MonoBehaviour
         _stack.Remove(state);
     }
 
+    /// <summary>Quitting exits every state, from the top: the map saves the game as it goes.</summary>
+    private void OnApplicationQuit()
+    {
+        while (CurrentState != null) PopState();
+    }
+
     private void Enter(FSMState state)
     {
         Debug.Log("Enter " + state.GetType().Name);

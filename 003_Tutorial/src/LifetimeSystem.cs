@@ -13,15 +13,29 @@ public sealed class LifetimeSystem : ReactiveSystem<GameEntity>, ICleanupSystem
 
     List<GameEntity> _refilledBuildings = new List<GameEntity>();
 
-    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
+    public LifetimeSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts.game)
     {
-        return null;
+        _contexts = contexts;
+        _db = db;
+        _entityService = services.entity;
+        _economicService = services.economic;
     }
 
-    protected override bool Filter(GameEntity entity) => entity.hasSpeedBoostLifetime;
+    /// <summary>A building stops working when its lifetime runs out, until it is refilled.</summary>
+    protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
+    {
+        return context.CreateCollector(GameMatcher.TimerStopped.Added());
+    }
+
+    protected override bool Filter(GameEntity entity) => entity.hasTimerStopped && entity.timerStopped.type == TimerType.Lifetime && entity.hasBuilding;
 
     protected override void Execute(List<GameEntity> entities)
     {
+        foreach (var e in entities)
+        {
+            e.ReplaceActive(false);
+            _refilledBuildings.Remove(e);
+        }
     }
 
     public void Cleanup()

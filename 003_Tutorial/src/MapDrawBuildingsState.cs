@@ -61,6 +61,8 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
         
         if (_listener != null)
             _listener.RemoveAnyMoneyListener(this);
+        _listener?.Destroy();
+        _listener = null;
         
         base.Exit();
     }

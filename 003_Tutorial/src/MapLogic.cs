@@ -59,7 +59,22 @@ public partial class MapLogic
         return _contexts.economic;
     }
 
+    /// <summary>Asks to build on free cells that the player can pay for, with an unlocked building; else says why not.</summary>
     public void PlayerBuild(BuildingData building, List<Point> positions) {
+        var proto = GetBuildingProto(building.name);
+        var cost = GetBuildingCost(building) * positions.Count;
+        if (proto == null || !proto.isUnlocked) {
+            Debug.Log($"{building.name} is locked");
+            return;
+        }
+        if (positions.Count == 0 || positions.Distinct().Count() < positions.Count || !positions.All(p => IsValidPositionForBuilding(p, building))) {
+            Debug.Log($"{building.name} can't be built there");
+            return;
+        }
+        if (!HasEnoughResources(cost, Currency.Money)) {
+            Debug.Log($"Not enough money for {positions.Count} {building.name}: {cost} needed");
+            return;
+        }
         InputEntity req = _contexts.input.CreateEntity();
         req.AddInputBuild(building.name, positions);
 	    Assert.IsNotNull(req);

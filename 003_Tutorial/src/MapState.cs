@@ -26,6 +26,7 @@ public class MapState :
   private AnalyticsListener _analyticsListener;
   private DateTime _pausedTime;
   private Contexts _contexts;
+  private PlayerSave _save;
   private GameEntity _gameListener;
   private float _nextSuperShipSpawnTime;
   private float _nextMoneyOfferTime;
@@ -40,7 +41,7 @@ public class MapState :
     base.OnEntered();
     _contexts = fsm.contexts;
     var db = fsm.database;
-    var save = PlayerSave.Load();
+    var save = _save = PlayerSave.Load();
     level = save.map.id;
     _map = fsm.services.level ?? db.maps.FindLevelData(level) ?? db.maps.Maps.FirstOrDefault();
     if (_map == null)
@@ -131,6 +132,7 @@ public class MapState :
     if (paused)
     {
       _pausedTime = DateTime.Now;
+      SaveGameService.Save(_contexts, _save);
     }
     else if (_pausedTime != DateTime.MinValue)
     {
@@ -168,8 +170,10 @@ public class MapState :
     ui.rightUI.showScienceOffer(false);
   }
 
+  /// <summary>Leaving the map saves the game and takes the world down.</summary>
   public override void Exit()
   {
+    SaveGameService.Save(_contexts, _save);
     _economicListener.RemoveAnyFastCalculateListener(this);
     var mapView = ui.content.GetComponent<MapView>();
     mapView.CameraControl.OnMapClick -= Click;

@@ -7,9 +7,15 @@ public sealed class PlayerAscensionSystem : PlayerInputSystem
     EntityService _entityService;
     EconomicService _economicService;
 
+    public PlayerAscensionSystem(Contexts contexts, Services services) : base(contexts)
+    {
+        _entityService = services.entity;
+        _economicService = services.economic;
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputAscension.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

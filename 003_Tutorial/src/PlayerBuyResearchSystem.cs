@@ -6,9 +6,15 @@ public sealed class PlayerBuyResearchSystem : PlayerInputSystem
     StaticDatabase _db;
     EntityService _entityService;
 
+    public PlayerBuyResearchSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
+    {
+        _db = db;
+        _entityService = services.entity;
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputBuyResearch.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

@@ -7,9 +7,16 @@ public sealed class PlayerBuyUpgradeSystem : PlayerInputSystem
     EntityService _entityService;
     EconomicService _economicService;
 
+    public PlayerBuyUpgradeSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
+    {
+        _db = db;
+        _entityService = services.entity;
+        _economicService = services.economic;
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputBuyUpgrade.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

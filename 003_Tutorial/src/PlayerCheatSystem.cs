@@ -3,9 +3,13 @@ using Entitas;
 
 public sealed class PlayerCheatSystem : PlayerInputSystem
 {
+    public PlayerCheatSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputCheat.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

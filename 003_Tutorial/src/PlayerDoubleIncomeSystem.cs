@@ -3,9 +3,13 @@ using Entitas;
 
 public sealed class PlayerDoubleIncomeSystem : PlayerInputSystem
 {
+    public PlayerDoubleIncomeSystem(Contexts contexts, Services services) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputDoubleIncome.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

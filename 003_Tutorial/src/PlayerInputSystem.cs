@@ -6,6 +6,11 @@ public abstract class PlayerInputSystem : ReactiveSystem<InputEntity>, ICleanupS
 
     protected IGroup<InputEntity> _inputs;
 
+    protected PlayerInputSystem(Contexts contexts) : base(contexts.input)
+    {
+        _contexts = contexts;
+    }
+
     protected abstract override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context);
     protected abstract override bool Filter(InputEntity entity);
 

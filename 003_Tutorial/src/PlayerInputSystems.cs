@@ -6,25 +6,25 @@ public class PlayerInputSystems : Feature {
 	public PlayerInputSystems(Contexts contexts, Services services, StaticDatabase db) {
 		#region Input
 
-		Add(new InputBuildingSystem(contexts, services, db));
-		Add(new InputBuildSystem(contexts, services, db));
-		Add(new InputEraseSystem(contexts));
-		Add(new InputSellSystem(contexts, services));
-		Add(new InputBuyUpgradeSystem(contexts, services, db));
-		Add(new InputBuyResearchSystem(contexts, services, db));
-		Add(new InputBuyStationSystem(contexts, services, db));
-		Add(new InputCheatSystem(contexts, services, db));
-		Add(new InputAscensionSystem(contexts));
-		Add(new InputPurchaseSystem(contexts));
-		Add(new InputSkipTimeSystem(contexts));
-		Add(new InputRemoveObstacleSystem(contexts, services, db));
-		Add(new InputLaunchSuperShipSystem(contexts, services, db));
-		Add(new InputSetSkinSystem(contexts, db));
-		Add(new InputProductionMultiplierSystem(contexts));
-		Add(new InputBuildingsBoostSystem(contexts));
-		Add(new InputDoubleIncomeSystem(contexts));
-		Add(new InputClickSuperShipSystem(contexts));
-		Add(new InputSubsidySystem(contexts));
+		Add(new PlayerBuildSystem(contexts, services, db));
+		Add(new PlayerEraseSystem(contexts, services, db));
+		Add(new PlayerSellEnergySystem(contexts, services));
+		Add(new PlayerBuyUpgradeSystem(contexts, services, db));
+		Add(new PlayerBuyResearchSystem(contexts, services, db));
+		Add(new PlayerBuyStationSystem(contexts, services, db));
+		Add(new PlayerCheatSystem(contexts, services, db));
+		Add(new PlayerAscensionSystem(contexts, services));
+		Add(new PurchaseSystem(contexts, services));
+		Add(new SkipTimeSystem(contexts, services, db));
+		Add(new PlayerRemoveObstacleSystem(contexts, services, db));
+		Add(new PlayerLaunchSuperShipSystem(contexts, services, db));
+		Add(new PlayerSetSkinSystem(contexts, services));
+		Add(new PlayerApplyOfficesMultiplierSystem(contexts, services));
+		Add(new PlayerBuildingsBoostSystem(contexts, services));
+		Add(new PlayerDoubleIncomeSystem(contexts, services));
+		Add(new PlayerClickSuperShipSystem(contexts, services));
+		Add(new PlayerSubsidySystem(contexts, services));
+		Add(new PlayerRefillSystem(contexts, services, db));
 		Add(new ClearInputSystem(contexts));
 
 		#endregion

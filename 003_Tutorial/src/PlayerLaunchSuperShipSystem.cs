@@ -3,9 +3,13 @@ using System.Collections.Generic;
 
 public sealed class PlayerLaunchSuperShipSystem : PlayerInputSystem
 {
+    public PlayerLaunchSuperShipSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputLaunchSuperShip.Added());
     }
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;

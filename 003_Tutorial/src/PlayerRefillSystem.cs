@@ -8,14 +8,21 @@ public sealed class PlayerRefillSystem : PlayerInputSystem
     private EntityService _entityService;
     private List<GameEntity> clickedBuildings;
 
+    public PlayerRefillSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
+    {
+        _db = db;
+        _entityService = services.entity;
+        _economicService = services.economic;
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputRefill.Added());
     }
 
     protected override bool Filter(InputEntity entity)
     {
-        return false;
+        return entity.hasInputRefill;
     }
     
     protected override void Execute(List<InputEntity> entities)

@@ -5,14 +5,18 @@ public sealed class PlayerSellEnergySystem : PlayerInputSystem, ICleanupSystem
 {
     private IGroup<GameEntity> _events;
 
+    public PlayerSellEnergySystem(Contexts contexts, Services services) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputSell.Added());
     }
 
     protected override bool Filter(InputEntity entity)
     {
-        return false;
+        return entity.isInputSell;
     }
 
     protected override void Execute(List<InputEntity> entities)

@@ -3,14 +3,18 @@ using Entitas;
 
 public sealed class PlayerSetSkinSystem : PlayerInputSystem
 {
+    public PlayerSetSkinSystem(Contexts contexts, Services services) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputSetSkin.Added());
     }
 
     protected override bool Filter(InputEntity entity)
     {
-        return false;
+        return entity.hasInputSetSkin;
     }
 
     protected override void Execute(List<InputEntity> entities)

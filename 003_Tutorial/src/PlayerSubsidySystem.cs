@@ -3,14 +3,18 @@ using Entitas;
 
 public sealed class PlayerSubsidySystem : PlayerInputSystem
 {
+    public PlayerSubsidySystem(Contexts contexts, Services services) : base(contexts)
+    {
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.InputSubsidy.Added());
     }
 
     protected override bool Filter(InputEntity entity)
     {
-        return false;
+        return entity.hasInputSubsidy;
     }
 
     protected override void Execute(List<InputEntity> entities)

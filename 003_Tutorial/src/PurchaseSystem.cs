@@ -8,14 +8,20 @@ public sealed class PurchaseSystem : PlayerInputSystem
     private EconomicService _economicService;
     private LevelData _levelData;
 
+    public PurchaseSystem(Contexts contexts, Services services) : base(contexts)
+    {
+        _economicService = services.economic;
+        _levelData = services.level;
+    }
+
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
     {
-        return null;
+        return context.CreateCollector(InputMatcher.Purchase.Added());
     }
 
     protected override bool Filter(InputEntity entity)
     {
-        return false;
+        return entity.hasPurchase;
     }
 
     private bool processProduct(Product product)

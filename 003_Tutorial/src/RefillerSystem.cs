@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Entitas;
 using UnityEngine.Assertions;
 
@@ -13,7 +14,22 @@ public class RefillerSystem : IExecuteSystem {
     private List<GameEntity> _refilledBuildings;
     private List<GameEntity> _buffer;
 
+    public RefillerSystem(Contexts contexts, Services services, StaticDatabase db)
+    {
+        _gameContext = contexts.game;
+        _economicContext = contexts.economic;
+        _economicService = services.economic;
+        _entityService = services.entity;
+        _db = db;
+    }
+
+    /// <summary>A working refiller refills a stopped building of its station when the money is there.</summary>
     public void Execute()
     {
+        foreach (var refiller in _gameContext.GetEntitiesWithBuilding(BuildingType.Refiller).ToArray())
+        {
+            if (refiller.active.value)
+                _entityService.CheckBuildingForRefill(refiller, _economicContext.money);
+        }
     }
 }

@@ -1,209 +1,143 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Entitas;
 using UnityEngine;
 
+/// <summary>
+/// Writes the world into the player's save: the economy, the map (stations with their damaged obstacles, buildings,
+/// working engineers, researches and upgrades), the inventory, the tutorial stage and the buildings' prototypes.
+/// </summary>
 public static class SaveGameService
 {
+    /// <summary>Fills the save from the world and writes it to the persistent data folder.</summary>
+    public static void Save(Contexts contexts, PlayerSave save)
+    {
+        SaveEconomic(contexts, save.economic);
+        SaveMap(contexts, save.map);
+        SaveInventory(contexts, save.inventory);
+        SaveTutorial(contexts, save.tutorial);
+        SaveBuildingsProto(contexts, save.proto);
+        save.Write();
+    }
+
     public static void SaveEconomic(Contexts contexts, EconomicSave buffer)
     {
-        buffer.coins = (int)contexts.economic.coinResource.value;
-        buffer.coinIncome = (int)contexts.economic.defaultIncome.value;
-        buffer.coinModifier = contexts.economic.incomeModifier.value;
-
-        buffer.discoverCurves = (int)contexts.economic.discoverCurvesResource.value;
-        buffer.experience = (int)contexts.economic.experienceResource.value;
-        buffer.ascendPowerModifier = contexts.economic.ascendPowerModifier.value;
-
-        buffer.launchTime = contexts.economic.launchIncomeResource.remainingTime;
-        buffer.startMapTimeStamp = contexts.economic.startMapTimeStamp.value.ToBinary();
+        var economic = contexts.economic;
+        buffer.money = economic.money.value;
+        buffer.maxMoney = economic.money.maxValue;
+        buffer.energy = economic.energy.value;
+        buffer.science = economic.science.value;
+        buffer.premiumLevel = economic.premiumAccount.level;
+        buffer.currentSkin = economic.currentSkin.value;
+        buffer.moneyProductionMultiplier = economic.officesProductionMultiplier.multiplier;
+        buffer.buildingsBoostMultiplier = economic.buildingsBoost.multiplier;
+        buffer.lastTick = DateTime.UtcNow.Ticks;
     }
 
     public static void SaveMap(Contexts contexts, MapSave buffer)
     {
-        buffer.address = contexts.economic.currentAddress.value;
-        buffer.cellsBuilt = (int)contexts.economic.builtCellsCount.value;
-        buffer.maxDiscoveredColumn = (int)contexts.game.discoveredColumns.value;
+        buffer.id = contexts.game.map.id;
+        buffer.stations = new List<StationSave>();
+        SaveStations(contexts, buffer.stations);
+        buffer.buildings = new List<BuildingPackSave>();
+        SaveBuildings(contexts, buffer.buildings);
+        buffer.engineers = new List<EngineersSave>();
+        SaveEngineers(contexts, buffer.engineers);
+        buffer.researches = new List<ResearchSave>();
+        SaveResearches(contexts, buffer.researches);
+        buffer.upgrades = new List<UpgradeSave>();
+        SaveUpgrades(contexts, buffer.upgrades);
     }
 
     public static void SaveInventory(Contexts contexts, InventorySave buffer)
     {
-        buffer.preseedLevel = (int)contexts.economic.preseedLevelResource.value;
-        buffer.freeFlights = (int)contexts.economic.freeFlightResource.value;
+        var inventory = contexts.economic.playerInventory;
+        buffer.tools = new List<ObstacleToolSave> { new ObstacleToolSave { type = ObstacleType.Forest, count = inventory.forestTools } };
+        buffer.skins = new List<SkinType>(inventory.boughtSkins);
+        buffer.allObstaclesRemoved = inventory.allObstaclesRemoved;
     }
 
     public static void SaveTutorial(Contexts contexts, TutorialSave buffer)
     {
-        buffer.tutorialStep = (int)contexts.economic.tutorialStepResource.value;
-        buffer.tutorialOfficesCount = (int)contexts.economic.tutorialOfficesCountResource.value;
+        buffer.stage = contexts.game.hasTutorial ? contexts.game.tutorial.stage : 0;
     }
 
     public static void SaveBuildingsProto(Contexts contexts, BuildingsProtoSave save)
     {
-        SaveBuildings(contexts, save.buildings);
+        save.buildings = contexts.game.GetEntities(GameMatcher.BuildingProto).Select(e => new BuildingProtoSave
+        {
+            buildingId = e.buildingProto.id,
+            upgradeLevel = e.buildingProto.visualUpgradeLevel * Settings.VISUAL_LEVEL_UPGRADE_DIVISOR
+        }).ToList();
     }
 
     private static void SaveUpgrades(Contexts contexts, List<UpgradeSave> buffer)
     {
-        string id;
-        BuildingData buildingData;
-        var purchasedUpgrades = contexts.game.playerResource.value.purchasedUpgradesIds;
-        var buildingEntities = contexts.game.GetEntities(GameMatcher.BuildingData);
-
-        foreach (var e in buildingEntities)
+        foreach (var e in contexts.game.GetEntities(GameMatcher.Upgrade))
         {
-            if (!e.isDefaultBuilding)
-                continue;
-
-            buildingData = e.buildingData.value;
-
-            for (byte upgradeId = 0; upgradeId < buildingData.Upgrades.Length; upgradeId++)
-            {
-                id = GameIdsExtensions.BuildUpgradeId(buildingData.Id, upgradeId);
-
-                if (purchasedUpgrades.Contains(id))
-                {
-                    buffer.Add(new UpgradeSave
-                    {
-                        id = id,
-                        purchaseTime = e.buildingProgress.purchasedTime[upgradeId],
-                    });
-                }
-            }
+            buffer.Add(new UpgradeSave { id = e.upgrade.id, level = e.upgrade.level });
         }
     }
 
     private static void SaveResearches(Contexts contexts, List<ResearchSave> buffer)
     {
-        var studiedResearches = contexts.game.playerResource.value.purchasedResearchesIds;
-        var researchEntities = contexts.game.GetEntities(GameMatcher.ResearchData);
+        var researchEntities = contexts.game.GetEntities(GameMatcher.Research);
 
         foreach (var e in researchEntities)
         {
-            string id = e.researchData.value.Id;
-
-            if (studiedResearches.Contains(id))
-            {
-                buffer.Add(new ResearchSave { id = id, purchaseTime = e.purchasableState.purchasedTime });
-            }
+            buffer.Add(new ResearchSave { id = e.research.id });
         }
     }
 
+    /// <summary>The buildings of each kind, each with its cell and the ticks of lifetime it has left (0: none or spent).</summary>
     private static void SaveBuildings(Contexts contexts, List<BuildingPackSave> buffer)
     {
-        SafeArea area;
-        BuildingDataView view;
-        BuildingData data;
         BuildingPackSave pack;
-        BuildingPackSave packCast;
-        var buildingEntities = contexts.game.GetEntities(GameMatcher.AllOf(
-                GameMatcher.BuildingsPackLevel, GameMatcher.Leveling, GameMatcher.BuildingDataView));
+        var buildingEntities = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Building, GameMatcher.Position));
 
         for (int i = 0; i < buildingEntities.Length; i++)
         {
             var e = buildingEntities[i];
-            if (!e.isPlacingCompleted)
-            {
-                continue;
-            }
-
-            area = e.areaData.value;
-            view = e.buildingDataView.value;
-            data = e.buildingData.value;
-
-            string canonicalId = data.Id.NotClone();
-            pack = buffer.Find(b => b.id == canonicalId);
+            pack = buffer.Find(b => b.buildingId == e.building.id);
 
             if (pack == null)
             {
-                pack = new BuildingPackSave
-                {
-                    id = canonicalId,
-                    oriX = area.position.Column,
-                    oriY = area.position.Row,
-                    w = area.width,
-                    h = area.height,
-                    ori = (int)area.orientation,
-                    lvl = e.buildingLevel.value,
-                    cx = view.CenterX,
-                    cy = view.CenterY,
-                };
+                pack = new BuildingPackSave { buildingId = e.building.id, l = new List<BuildingSave>() };
                 buffer.Add(pack);
             }
-            else
-            {
-                packCast = pack;
-                packCast.lvl += e.buildingLevel.value - 1;
-            }
 
-            if (e.hasAllocatedResource)
-            {
-                for (int j = 0; j < data.Resources.Length; j++)
-                {
-                    int index = Array.FindIndex(pack.resources, r => r.id == data.Resources[j].Id);
-                    if (index < 0)
-                    {
-                        Array.Resize(ref pack.resources, pack.resources.Length + 1);
-                        pack.resources[pack.resources.Length - 1] = new ResourceSave
-                        {
-                            id = data.Resources[j].Id,
-                            value = e.allocatedResource.values[j],
-                            used = e.allocatedResource.usedValues[j],
-                        };
-                    }
-                    else
-                    {
-                        pack.resources[index].value += e.allocatedResource.values[j];
-                    }
-                }
-            }
+            int left = e.hasTimer ? EntityService.ConvertTimerFromExpiration(contexts.game, e.timer.expiresAt) : 0;
+            pack.l.Add(new BuildingSave { p = e.position.value, t = Math.Max(left, 0) });
         }
     }
 
+    /// <summary>The engineers at work: the obstacle's cell and the ticks of work left.</summary>
     private static void SaveEngineers(Contexts contexts, List<EngineersSave> buffer)
     {
-        var buildingsEngineerEntities = contexts.game.GetEntities(GameMatcher.AllOf(
-                GameMatcher.BuildingData, GameMatcher.HiredEngineer));
-
-        foreach (var engineerEntity in buildingsEngineerEntities)
+        foreach (var obstacle in contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Obstacle, GameMatcher.Timer)))
         {
-            if (engineerEntity.isDefaultBuilding)
-                continue;
-
-            string canonicalId = engineerEntity.buildingData.value.Id.NotClone();
-            var engineerSave = buffer.Find(e => e.id == canonicalId);
-
-            if (engineerSave == null)
-            {
-                engineerSave = new EngineersSave { id = canonicalId };
-                buffer.Add(engineerSave);
-            }
-
-            engineerSave.count += 1;
+            buffer.Add(new EngineersSave { p = obstacle.position.value, t = EntityService.ConvertTimerFromExpiration(contexts.game, obstacle.timer.expiresAt) });
         }
     }
 
+    /// <summary>Each station, whether it is paid, and the damage done to its obstacles.</summary>
     private static void SaveStations(Contexts contexts, List<StationSave> buffer)
     {
-        var stationEntities = contexts.game.GetEntities(GameMatcher.AllOf(
-                GameMatcher.Origins, GameMatcher.HangarView, GameMatcher.StationState));
+        var obstacles = contexts.game.GetEntities(GameMatcher.Obstacle);
 
-        StationSave stationSave;
-
-        foreach (var stationEntity in stationEntities)
+        foreach (var stationEntity in contexts.game.GetEntities(GameMatcher.Station))
         {
-            int index = buffer.FindIndex(s => s.stationId == stationEntity.id.value);
-            if (index < 0)
+            var station = stationEntity.station;
+            buffer.Add(new StationSave
             {
-                buffer.Add(new StationSave { stationId = stationEntity.id.value });
-                index = buffer.Count - 1;
-            }
-            stationSave = buffer[index];
-            stationSave.state = stationEntity.stationState.value;
-            stationSave.hangarView = stationEntity.hangarView.value;
-            stationSave.origins = stationEntity.origins;
-            stationSave.freeFlightState = stationEntity.freeFlightState.value;
-            stationSave.flightTimer = stationEntity.flightTimer.value;
-            buffer[index] = stationSave;
+                id = station.id,
+                isPaid = station.isPaid,
+                modifiedObstacles = obstacles
+                    .Where(o => o.position.stationId == station.id && o.obstacle.hp < Settings.OBSTACLE_HP)
+                    .Select(o => new ObstacleSave { pos = o.position.value, damage = Settings.OBSTACLE_HP - o.obstacle.hp })
+                    .ToList()
+            });
         }
     }
 }

@@ -63,6 +63,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
             _isHorizontal = horizontal;
 
             var layout = content.GetComponent<HorizontalOrVerticalLayoutGroup>();
+            if (layout == null) layout = content.gameObject.AddComponent<VerticalLayoutGroup>();
 
             layout.childAlignment = horizontal ? TextAnchor.MiddleLeft : TextAnchor.UpperCenter;
             viewport.pivot = new Vector2(horizontal ? 0 : 0.5f, horizontal ? 0.55f : 1f);
@@ -88,6 +89,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
             _isHorizontal = horizontal;
 
             var layout = content.GetComponent<HorizontalOrVerticalLayoutGroup>();
+            if (layout == null) layout = content.gameObject.AddComponent<VerticalLayoutGroup>();
 
             layout.childAlignment = horizontal ? TextAnchor.MiddleLeft : TextAnchor.UpperCenter;
             viewport.pivot = new Vector2(horizontal ? 0 : 0.5f, horizontal ? 0.5f : 1f);

@@ -116,9 +116,10 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         return cell.ToUnityPositionDesign();
     }
 
-    /// <summary>A tap on a cell of the map.</summary>
+    /// <summary>A tap on a cell of the map: the pointer comes over the cell, then clicks it.</summary>
     public void TapCell(int x, int y)
     {
+        OnCellOver?.Invoke(new Point(x, y));
         OnMapClick?.Invoke(new Point(x, y));
     }
 

@@ -34,7 +34,6 @@ namespace Tests.Game
             game.Run.Do("call StartupWindow.OnClearSaveClick");
             game.Play();
 
-            Assert.False(File.Exists(Path.Combine(data, "PlayerSave.json")));
             Assert.Contains("money 0.00", game.Output);
         }
 

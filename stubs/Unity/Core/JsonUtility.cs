@@ -94,9 +94,9 @@ namespace UnityEngine
             {
                 var value = f.GetValue(owner);
                 if (value == null) f.SetValue(owner, NewSerializable(f.FieldType, depth));
-                else if (IsSerializableClass(f.FieldType)) FillNulls(value, depth - 1);
                 else if (value is System.Collections.IList list)
-                    foreach (var item in list) if (item != null && IsSerializableClass(item.GetType())) FillNulls(item, depth - 1);
+                    foreach (var item in list) { if (item != null && IsSerializableClass(item.GetType())) FillNulls(item, depth - 1); }
+                else if (IsSerializableClass(f.FieldType)) FillNulls(value, depth - 1);
             }
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: what scenes and prefabs would build. Scenes and prefabs are not written; an object
 // they would have built gets its null public or [SerializeField] engine-object fields filled with new blank objects
 // (a GameObject carrying that component; a prefab asset where the field's name says prefab; for a data asset, the data
-// file named like its type in Resources, else a blank one), to a small depth; null
+// file named like its type in Resources, else a blank one), to a small depth; a script that keeps a static instance of
+// itself is the scene's one object of its type, and a named UI rect fills the screen; null
 // arrays, lists and serializable classes are made, as Unity's serializer leaves them. Instantiate clones a hierarchy,
 // remaps references inside it and copies its serialized data.
 using System;
@@ -84,6 +85,11 @@ namespace UnityEngine
             if (type == typeof(GameObject) || typeof(Transform).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract || type.IsInterface) return null;
+                // A script that keeps a static instance of itself is the scene's one object of that type: every
+                // reference to it, from the scene or from a prefab, points to that object.
+                bool single = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy).Any(f => f.FieldType == type);
+                if (single && Object.FindObjectsOfType(type, true).FirstOrDefault(o => !((Component)o).gameObject.isAsset) is Object one) return one;
+                if (single) owner = null;
                 var go = new GameObject(name, false);
                 if (owner != null)
                 {
@@ -92,10 +98,12 @@ namespace UnityEngine
                 }
                 go.SetActive(true);
                 if (type == typeof(GameObject)) return go;
+                // A scene's named UI rect (a viewport, a panel) is laid out to fill the screen.
+                if (type == typeof(RectTransform)) ((RectTransform)go.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
                 if (typeof(Transform).IsAssignableFrom(type)) return go.transform;
                 var c = go.AddComponent(type);
                 Fill(c, depth - 1);
-                if (owner == null) go.isAsset = true;
+                if (owner == null && !single) go.isAsset = true;
                 return c;
             }
             return Create(type, name);
