@@ -10,6 +10,7 @@ public class AscensionLoadingState : GameState<AscensionLoadingUI>
 
         ui.Show();
         ui.Window.Init(value);
+        fsm.GetState<MapState>().NewRun(ui.Window);
     }
 
     public override void Exit()

@@ -35,7 +35,7 @@ public class BusResearchState : BusDerivedState<BusResearchUI>
 
     public void Ascension()
     {
-        fsm.PushState<AscensionLoadingState>();
+        fsm.GetState<MenuState>().Ascension();
     }
 
     public override void SetTutorialResearch(AssetReference imageRef, string captionKey, string windowKey,

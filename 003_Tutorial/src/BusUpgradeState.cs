@@ -1,9 +1,10 @@
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 
-public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
+public class BusUpgradeState : BusDerivedState<BusUpgradeUI>, IAnyUpgradeListener
 {
 	private string _tutorialUpgrade;
+	private GameEntity _listener;
 	
 	protected override void OnEntered()
 	{
@@ -12,6 +13,8 @@ public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
 		GUI.BusWindow.tabButtonResearch.gameObject.SetActive(true);
 		base.OnEntered();
 		GUI.window.Init(fsm.database, Logic);
+		_listener = Contexts.sharedInstance.game.CreateEntity();
+		_listener.AddAnyUpgradeListener(this);
 
 		GUI.SetTutorialArrow(false);
 		GUI.strategicCamera.DisableSwipe();
@@ -19,6 +22,8 @@ public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
 
 	public override void Exit()
 	{
+		_listener?.Destroy();
+		_listener = null;
 		base.Exit();
 		GUI.SetTutorialArrow(false);
 		GUI.strategicCamera.EnableSwipe();
@@ -27,6 +32,12 @@ public class BusUpgradeState : BusDerivedState<BusUpgradeUI>
 	public void OnUpgradeClick(UpgradeData data)
 	{
 		Logic.PlayerBuyUpgrade(data);
+	}
+
+	/// <summary>A bought upgrade: the rows show the levels and costs as they are now.</summary>
+	public void OnAnyUpgrade(GameEntity entity, string id, int level)
+	{
+		GUI.window.UpdateItems(Logic);
 	}
 
 	public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey, string building, bool show)

@@ -31,6 +31,16 @@ public class BusUpgradeWindow : SmartList<BusUpgradeItemProxy>
 		base.Init();
 	}
 
+	/// <summary>Each row shows its upgrade's level as it is now, with the cost of the next one.</summary>
+	public void UpdateItems(MapLogic logic)
+	{
+		foreach (var item in items)
+		{
+			item.Data.component = logic.FindUpgrade(item.Data.data);
+			item.Show();
+		}
+	}
+
 	public void Deinit()
 	{
 		foreach (var item in items)

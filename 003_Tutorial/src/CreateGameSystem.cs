@@ -36,7 +36,7 @@ public class CreateGameSystem : IInitializeSystem, ITearDownSystem
 
         game.SetMap(_level.id);
         game.SetCurrentTick(0);
-        game.SetAscension(0);
+        game.SetAscension(_save.economic.ascension);
         game.SetTutorial(_save.tutorial.stage);
         game.SetEngineers(0, 0);
 
@@ -70,6 +70,11 @@ public class CreateGameSystem : IInitializeSystem, ITearDownSystem
         {
             var proto = _save.proto.buildings.FirstOrDefault(p => p.buildingId == data.name);
             _entityService.CreateBuildingProto(data, IsUnlocked(data), proto != null ? proto.upgradeLevel : 0);
+        }
+        foreach (var upgrade in _save.map.upgrades)
+        {
+            var data = _db.upgrades.FindUpgrade(upgrade.id);
+            if (data != null) _entityService.ApplyUpgrade(data, upgrade.level);
         }
 
         foreach (var pack in _save.map.buildings) CreateBuilding(pack, game);

@@ -8,6 +8,7 @@ public class EconomicSave {
   public float buildingsBoostMultiplier;
   public int buildingsBoostExpireTime;
   public SkinType currentSkin;
+  public int ascension;
 
   public long lastTick;
   public EngNotation money;

@@ -131,7 +131,8 @@ public class EconomicService {
         _economic.ReplaceScienceStats(researchStats.production);
     }
 
+    /// <summary>Each ascension makes production ASCENSION_MODIFIER times as large.</summary>
     public static EngNotation AscensionModifiedProduction(int ascensionValue, EngNotation production) {
-        return production;
+        return production * Math.Pow(Settings.ASCENSION_MODIFIER, ascensionValue);
     }
 }

@@ -113,6 +113,26 @@ public class EntityService {
         return proto;
     }
 
+    /// <summary>
+    /// The prototypes of the upgrade's buildings at the upgrade's level: their data's production (or lifetime) modified
+    /// once per level.
+    /// </summary>
+    public void ApplyUpgrade(UpgradeData upgrade, int level) {
+        foreach (string name in upgrade.buildings) {
+            BuildingData data = _staticDatabase.buildings.FindById(name);
+            GameEntity proto = _contexts.game.GetEntitiesWithBuildingProto(name).FirstOrDefault();
+            if (data == null || proto == null) {
+                continue;
+            }
+
+            var p = proto.buildingProto;
+            proto.ReplaceBuildingProto(name, p.isUnlocked,
+                upgrade.type == UpgradeType.Lifetime ? upgrade.GetModified(data.lifetime, level) : p.lifetimeSeconds,
+                level / Settings.VISUAL_LEVEL_UPGRADE_DIVISOR,
+                upgrade.type == UpgradeType.Production ? upgrade.GetModified(data.production, level) : p.production);
+        }
+    }
+
     public void ActivateShip(GameEntity shipEntity, BuildingProtoComponent proto) {
         shipEntity.ReplaceActive(true);
 

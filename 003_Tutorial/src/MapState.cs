@@ -73,8 +73,26 @@ public class MapState :
     loader?.StateLoaded();
   }
 
-  /// <summary>The world keeps running while a window is open over the map.</summary>
-  public override bool IsInerruptable => true;
+  /// <summary>The world keeps running while a window is open over the map, but not while a new run loads.</summary>
+  public override bool IsInerruptable => !(fsm.CurrentState is AscensionLoadingState);
+
+  /// <summary>
+  /// A new run, after ascension: the world is saved and taken down, the save forgets the run (the map, its economy
+  /// and the buildings' upgrades) and keeps the ascension and the rest, and the map is entered anew under the
+  /// loading screen.
+  /// </summary>
+  public void NewRun(IStateLoader loadingScreen)
+  {
+    Exit();
+    var fresh = JsonUtility.FromJson<PlayerSave>("{}");
+    _save.map = fresh.map;
+    _save.proto = fresh.proto;
+    _save.economic.money = _save.economic.energy = _save.economic.science = EngNotation.zero;
+    _save.economic.lastTick = 0;
+    _save.Write();
+    loader = loadingScreen;
+    Enter();
+  }
 
   private void CheckSuperShip()
   {
@@ -216,9 +234,21 @@ public class MapState :
     CheckSuperShip();
   }
 
-  /// <summary>A tap on a cell: an active obstacle there is removed, by an engineer while one is free.</summary>
+  /// <summary>
+  /// A tap on a cell of the map, when no other state takes the taps: a station not bought yet offers itself for sale;
+  /// an active obstacle there is removed, by an engineer while one is free.
+  /// </summary>
   public void Click(Point pos)
   {
+    if (fsm.CurrentState != this)
+      return;
+    int stationId = Logic.GetStationIdAtPosition(pos);
+    if (!Logic.IsStationBought(stationId) && _contexts.game.GetEntitiesWithPosition(pos).Any(e => e.isCell))
+    {
+      fsm.GetState<BuyStationState>().stationId = stationId;
+      fsm.PushState<BuyStationState>();
+      return;
+    }
     if (Logic.GetObstacle(pos, true) == null)
       return;
     Logic.PlayerRemoveObstacle(pos, Logic.HasEngineers() ? RemoveObstacleType.Free : RemoveObstacleType.Paid);

@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using UnityEngine;
 
 public sealed class PlayerAscensionSystem : PlayerInputSystem
 {
@@ -20,7 +21,13 @@ public sealed class PlayerAscensionSystem : PlayerInputSystem
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;
 
+    /// <summary>The player ascends: the ascension rises to the value asked for, and its listeners hear of it.</summary>
     protected override void Execute(List<InputEntity> entities)
     {
+        foreach (var e in entities)
+        {
+            _contexts.game.ReplaceAscension(e.inputAscension.value);
+            Debug.Log($"Ascension {e.inputAscension.value}");
+        }
     }
 }

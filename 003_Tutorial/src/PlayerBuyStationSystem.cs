@@ -1,5 +1,7 @@
 using Entitas;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
 public sealed class PlayerBuyStationSystem : PlayerInputSystem
 {
@@ -19,7 +21,33 @@ public sealed class PlayerBuyStationSystem : PlayerInputSystem
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;
 
+    /// <summary>
+    /// Pays the station's price (nothing when it is given for free) and opens it: its obstacles stand and its cells
+    /// take buildings. A station already open, or one the money does not pay for, stays as it is.
+    /// </summary>
     protected override void Execute(List<InputEntity> entities)
     {
+        var game = _contexts.game;
+        var economic = _contexts.economic;
+        foreach (var e in entities)
+        {
+            int id = e.inputBuyStation.stationId;
+            var station = game.GetEntitiesWithStation(id).FirstOrDefault();
+            var data = _db.stations.FindStation(id);
+            var cost = e.inputBuyStation.forFree || data == null ? EngNotation.zero : data.cost;
+            if (station == null || station.station.isPaid || economic.money.value < cost)
+            {
+                Debug.Log($"Station {id} can't be bought for {cost}");
+                continue;
+            }
+
+            economic.ReplaceMoney(economic.money.value - cost, economic.money.maxValue);
+            station.ReplaceStation(id, true);
+            foreach (var obstacle in game.GetEntities(GameMatcher.Obstacle).Where(o => o.position.stationId == id))
+            {
+                obstacle.ReplaceObstacle(obstacle.obstacle.hp, true);
+            }
+            Debug.Log($"Bought station {id} for {cost}");
+        }
     }
 }

@@ -33,6 +33,7 @@ public static class SaveGameService
         buffer.moneyProductionMultiplier = economic.officesProductionMultiplier.multiplier;
         buffer.buildingsBoostMultiplier = economic.buildingsBoost.multiplier;
         buffer.lastTick = DateTime.UtcNow.Ticks;
+        buffer.ascension = contexts.game.ascension.value;
     }
 
     public static void SaveMap(Contexts contexts, MapSave buffer)

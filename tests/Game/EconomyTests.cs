@@ -12,64 +12,24 @@ namespace Tests.Game
     {
         private const string Office = "3", Lab = "2", Ship = "5", SolarPanel = "6";
 
-        /// <summary>Chooses a building in the build list (by its row), taps the cells and approves.</summary>
-        private static void Build(GameRun game, string row, params (int x, int y)[] cells)
-        {
-            game.Run.Do("call SharedUI.OnOpenBuildingClick", $"call BusBuildingItem[{row}].OnBuildClick");
-            foreach (var (x, y) in cells) game.Run.Do($"call StrategicCameraControl.TapCell {x} {y}");
-            game.Run.Do("call MapDrawBuildingsWindow.OnApproveBuildClick");
-        }
-
-        private static double D(EngNotation value) => value.m * Math.Pow(10, value.o);
-
-        private static string[] Buildings(GameRun game)
-            => game.Contexts.game.GetEntities(GameMatcher.Building).Select(b => $"{b.building.id}{b.position.value}").OrderBy(s => s).ToArray();
-
-        /// <summary>A data folder holding a save with the money and the buildings given, made the seconds given ago.</summary>
-        private static string SavedGame(double money, double secondsAgo, params (string id, int x, int y)[] buildings)
-        {
-            var data = HostRun.NewDataPath();
-            Directory.CreateDirectory(data);
-            var save = new JObject
-            {
-                ["economic"] = new JObject
-                {
-                    ["lastTick"] = DateTime.UtcNow.AddSeconds(-secondsAgo).Ticks,
-                    ["money"] = new JObject { ["m"] = money, ["o"] = 0 },
-                },
-                ["map"] = new JObject
-                {
-                    ["id"] = 1,
-                    ["stations"] = new JArray(new JObject { ["id"] = 0, ["isPaid"] = true }),
-                    ["buildings"] = new JArray(buildings.Select(b => new JObject
-                    {
-                        ["buildingId"] = b.id,
-                        ["l"] = new JArray(new JObject { ["t"] = 0, ["p"] = new JObject { ["x"] = b.x, ["y"] = b.y } }),
-                    })),
-                },
-            };
-            File.WriteAllText(Path.Combine(data, "PlayerSave.json"), save.ToString());
-            return data;
-        }
-
         [Fact]
         public void A_building_chosen_in_the_build_list_is_placed_paid_for_and_produces()
         {
             using var game = new GameRun().Play();
 
-            Build(game, SolarPanel, (0, 0), (1, 1));
+            game.Build(SolarPanel, (0, 0), (1, 1));
             game.Run.Do("wait 10");
 
             Assert.Contains("Built 2 SolarPanel for 0.00", game.Output);
-            Assert.Equal(new[] { "SolarPanel(0, 0)", "SolarPanel(1, 1)" }, Buildings(game));
-            Assert.InRange(D(game.Contexts.economic.energy.value), 20.0, 20.5);
+            Assert.Equal(new[] { "SolarPanel(0, 0)", "SolarPanel(1, 1)" }, game.Buildings());
+            Assert.InRange(GameRun.D(game.Contexts.economic.energy.value), 20.0, 20.5);
         }
 
         [Fact]
         public void Placement_refuses_occupied_and_unaffordable_cells_and_builds_nothing()
         {
             using var game = new GameRun().Play();
-            Build(game, SolarPanel, (0, 0));
+            game.Build(SolarPanel, (0, 0));
 
             game.Run.Do("call SharedUI.OnOpenBuildingClick", $"call BusBuildingItem[{SolarPanel}].OnBuildClick",
                 "call StrategicCameraControl.TapCell 0 0", "show MapDrawBuildingsWindow", "call MapDrawBuildingsWindow.OnApproveBuildClick",
@@ -80,55 +40,55 @@ namespace Tests.Game
                 "call StrategicCameraControl.TapCell 2 2", "show MapDrawBuildingsWindow", "call MapDrawBuildingsWindow.OnApproveBuildClick");
             Assert.Contains("helpText=\"Not enough money.\"", game.Output);
 
-            Assert.Equal(new[] { "SolarPanel(0, 0)" }, Buildings(game));
-            Assert.Equal(0.0, D(game.Contexts.economic.money.value));
+            Assert.Equal(new[] { "SolarPanel(0, 0)" }, game.Buildings());
+            Assert.Equal(0.0, GameRun.D(game.Contexts.economic.money.value));
         }
 
         [Fact]
         public void Erase_mode_removes_the_marked_buildings_and_their_production()
         {
             using var game = new GameRun().Play();
-            Build(game, SolarPanel, (0, 0), (1, 1));
+            game.Build(SolarPanel, (0, 0), (1, 1));
 
             game.Run.Do("call SharedUI.OnOpenEraseClick", "call StrategicCameraControl.TapCell 1 1", "call MapEraseBuildingsWindow.OnApproveBuildClick", "wait 1");
 
             Assert.Contains("Erased SolarPanel at (1, 1)", game.Output);
-            Assert.Equal(new[] { "SolarPanel(0, 0)" }, Buildings(game));
-            Assert.Equal(1.0, D(game.Contexts.economic.energyStats.production));
+            Assert.Equal(new[] { "SolarPanel(0, 0)" }, game.Buildings());
+            Assert.Equal(1.0, GameRun.D(game.Contexts.economic.energyStats.production));
         }
 
         [Fact]
         public void Offices_make_money_and_labs_science_each_second_by_their_data()
         {
-            using var game = new GameRun(SavedGame(1000, 0)).Play();
+            using var game = new GameRun(GameRun.SavedGame(1000, 0)).Play();
 
-            Build(game, Office, (2, 2), (1, 0));
-            Build(game, Lab, (0, 1));
-            double money = D(game.Contexts.economic.money.value), science = D(game.Contexts.economic.science.value);
+            game.Build(Office, (2, 2), (1, 0));
+            game.Build(Lab, (0, 1));
+            double money = GameRun.D(game.Contexts.economic.money.value), science = GameRun.D(game.Contexts.economic.science.value);
             game.Run.Do("wait 10");
 
             Assert.Contains("Built 2 Office for 100.00", game.Output);
-            Assert.InRange(D(game.Contexts.economic.money.value) - money, 39.5, 40.5);
-            Assert.InRange(D(game.Contexts.economic.science.value) - science, 4.9, 5.1);
+            Assert.InRange(GameRun.D(game.Contexts.economic.money.value) - money, 39.5, 40.5);
+            Assert.InRange(GameRun.D(game.Contexts.economic.science.value) - science, 4.9, 5.1);
         }
 
         [Fact]
         public void Energy_stops_at_the_store_and_overflows()
         {
             using var game = new GameRun().Play();
-            Build(game, SolarPanel, (0, 0));
+            game.Build(SolarPanel, (0, 0));
 
             game.Run.Do("wait 1001");
 
-            Assert.Equal(1000.0, D(game.Contexts.economic.energy.value));
+            Assert.Equal(1000.0, GameRun.D(game.Contexts.economic.energy.value));
             Assert.True(game.Contexts.economic.energy.overflow);
         }
 
         [Fact]
         public void A_ships_lifetime_runs_out_and_it_stops_working()
         {
-            using var game = new GameRun(SavedGame(1000, 0)).Play();
-            Build(game, Ship, (0, 0));
+            using var game = new GameRun(GameRun.SavedGame(1000, 0)).Play();
+            game.Build(Ship, (0, 0));
             var ship = game.Contexts.game.GetEntities(GameMatcher.Building).Single();
 
             game.Run.Do("wait 299");
@@ -140,10 +100,10 @@ namespace Tests.Game
         [Fact]
         public void Progress_is_saved_on_quit_and_the_time_away_pays_up_to_two_minutes_of_income()
         {
-            var data = SavedGame(1000, 0);
+            var data = GameRun.SavedGame(1000, 0);
             using (var game = new GameRun(data).Play())
             {
-                Build(game, Office, (2, 2), (1, 0));
+                game.Build(Office, (2, 2), (1, 0));
                 game.Run.Do("quit");
             }
             var file = Path.Combine(data, "PlayerSave.json");
@@ -154,9 +114,9 @@ namespace Tests.Game
 
             using var next = new GameRun(data).Play();
 
-            Assert.Equal(new[] { "Office(1, 0)", "Office(2, 2)" }, Buildings(next));
+            Assert.Equal(new[] { "Office(1, 0)", "Office(2, 2)" }, next.Buildings());
             Assert.Contains("Skipped 300 s: money +480.00", next.Output);
-            Assert.InRange(D(next.Contexts.economic.money.value) - money, 480, 480 + 4 * 7);
+            Assert.InRange(GameRun.D(next.Contexts.economic.money.value) - money, 480, 480 + 4 * 7);
         }
 
         [Fact]
