@@ -85,6 +85,7 @@ public class BuildingInfoWindow : MonoBehaviour
 	{
 		if (_currentControl == null) return;
 		_currentControl.descText = descText;
+		descText.text = Localization.GetBuildingDescription(data.type, data.name, proto.production, proto.lifetimeSeconds);
 		_currentControl.UpdateInfo(data, logic, proto, entity, warningWindow2);
 	}
 

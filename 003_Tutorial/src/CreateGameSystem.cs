@@ -78,6 +78,11 @@ public class CreateGameSystem : IInitializeSystem, ITearDownSystem
         }
 
         foreach (var pack in _save.map.buildings) CreateBuilding(pack, game);
+        foreach (var engineer in _save.map.engineers)
+        {
+            var obstacle = game.GetEntitiesWithPosition(engineer.p).FirstOrDefault(e => e.hasObstacle);
+            obstacle?.AddTimer(TimerType.WorkingEngineer, EntityService.ConvertTimerToExpiration(game, engineer.t));
+        }
 
         _economicService.SyncStats();
 

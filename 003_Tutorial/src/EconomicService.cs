@@ -104,6 +104,11 @@ public class EconomicService {
         }
 
         UpdateEconomicStats(economic, moneyStats, energyStats, scienceStats);
+
+        // Each working engineer building has an engineer; those at work on an obstacle are not free.
+        int engineers = game.GetEntitiesWithBuilding(BuildingType.Engineers).Count(b => b.active.value);
+        int working = game.GetEntities(GameMatcher.AllOf(GameMatcher.Obstacle, GameMatcher.Timer)).Length;
+        game.ReplaceEngineers(Math.Max(engineers - working, 0), engineers);
     }
 
     /// <summary>Adds what the buildings make in the given seconds to the resources.</summary>

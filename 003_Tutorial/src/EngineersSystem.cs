@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using UnityEngine;
 
 public sealed class EngineersSystem : ReactiveSystem<GameEntity>
 {
@@ -12,7 +13,11 @@ public sealed class EngineersSystem : ReactiveSystem<GameEntity>
         _entityService = services.entity;
     }
 
-    /// <summary>An engineer's work on an obstacle is done when its timer runs out: the obstacle is gone and the engineer free again.</summary>
+    /// <summary>
+    /// An engineer's hit on an obstacle lands when its timer runs out, a hit each OBSTACLE_HP-th of the time to remove
+    /// an obstacle: the engineer works on until no hit points are left, then the obstacle is gone and the engineer
+    /// comes back, free again.
+    /// </summary>
     protected override ICollector<GameEntity> GetTrigger(IContext<GameEntity> context)
     {
         return context.CreateCollector(GameMatcher.TimerStopped.Added());
@@ -27,7 +32,16 @@ public sealed class EngineersSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            e.ReplaceObstacle(0, false);
+            int hp = e.obstacle.hp - 1;
+            e.ReplaceObstacle(hp, hp > 0);
+            Debug.Log($"Obstacle at {e.position.value}: {hp} hit points left");
+            if (hp > 0)
+            {
+                e.ReplaceTimer(TimerType.WorkingEngineer, EntityService.ConvertTimerToExpiration(_contexts.game, Settings.ObstacleRemoveTimeTicks() / Settings.OBSTACLE_HP));
+                continue;
+            }
+
+            e.ReplaceEngineerSentEvent(e, false);
             var engineers = _contexts.game.engineers;
             _contexts.game.ReplaceEngineers(engineers.free + 1, engineers.maxFree);
         }

@@ -146,7 +146,13 @@ public partial class MapLogic
         Assert.IsNotNull(req);
     }
 
+    /// <summary>Takes down at once every obstacle that stands on the player's stations.</summary>
     public void PlayerRemoveAllObstaclesPaid() {
+        foreach (GameEntity obstacle in _contexts.game.GetEntities(GameMatcher.Obstacle)) {
+            if (obstacle.obstacle.isActive) {
+                this.PlayerRemoveObstacle(obstacle.position.value, RemoveObstacleType.RemoveAll);
+            }
+        }
     }
 
     public void PlayerDoubleIncome(EngNotation money, EngNotation science) {

@@ -236,7 +236,8 @@ public class MapState :
 
   /// <summary>
   /// A tap on a cell of the map, when no other state takes the taps: a station not bought yet offers itself for sale;
-  /// an active obstacle there is removed, by an engineer while one is free.
+  /// a building whose lifetime has run out is refilled, another shows its info; an active obstacle there is removed,
+  /// by an engineer while one is free.
   /// </summary>
   public void Click(Point pos)
   {
@@ -247,6 +248,18 @@ public class MapState :
     {
       fsm.GetState<BuyStationState>().stationId = stationId;
       fsm.PushState<BuyStationState>();
+      return;
+    }
+    var building = Logic.GetBuildingAt(pos);
+    if (building != null && !building.active.value && Logic.GetBuildingProto(building.building.id).lifetimeSeconds > 0)
+    {
+      Logic.PlayerRefill(pos);
+      return;
+    }
+    if (building != null)
+    {
+      fsm.GetState<BuildingInfoState>().entity = building;
+      fsm.PushState<BuildingInfoState>();
       return;
     }
     if (Logic.GetObstacle(pos, true) == null)
