@@ -9,6 +9,10 @@ public class Bank3State : MapDerivedState<Bank3UI>
 		var economic = Contexts.sharedInstance.economic;
 		ui.Show();
 		ui.window.Init(Logic, economic.buildingsBoostEntity);
+
+		_adsRewardedListenerImplementation = new AdRewardedState(Ads.BUILDINGS_BOOST_AD);
+		_adsRewardedListenerImplementation.Init(ui.window,
+			() => Logic.PlayerBuildingsBoostAds(Settings.BULDINGS_BOOST_ADS_PERCENT, Settings.BULDINGS_BOOST_ADS_DURATION_SECONDS));
 	}
 
 	public override void Exit()
@@ -20,5 +24,6 @@ public class Bank3State : MapDerivedState<Bank3UI>
 
 	public void ShowAdsClick()
 	{
+		_adsRewardedListenerImplementation.ShowAd();
 	}
 }

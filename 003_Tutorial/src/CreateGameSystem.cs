@@ -46,7 +46,10 @@ public class CreateGameSystem : IInitializeSystem, ITearDownSystem
         economic.SetCurrentSkin(_save.economic.currentSkin);
         economic.SetPremiumAccount(_save.economic.premiumLevel);
         economic.SetOfficesProductionMultiplier(_save.economic.moneyProductionMultiplier > 0 ? _save.economic.moneyProductionMultiplier : 1f);
-        economic.SetBuildingsBoost(_save.economic.buildingsBoostMultiplier > 0 ? _save.economic.buildingsBoostMultiplier : 1f, false);
+        // A boost lasts only for the ticks it had left.
+        bool boosted = _save.economic.buildingsBoostMultiplier > 0 && _save.economic.buildingsBoostExpireTime > 0;
+        economic.SetBuildingsBoost(boosted ? _save.economic.buildingsBoostMultiplier : 1f, false);
+        if (boosted) economic.buildingsBoostEntity.AddTimer(TimerType.Production, EntityService.ConvertTimerToExpiration(game, _save.economic.buildingsBoostExpireTime));
         economic.SetPlayerInventory(newGame ? Settings.PLAYER_START_TOOLS : _save.inventory.tools.Sum(t => t.count),
             new List<SkinType>(_save.inventory.skins), _save.inventory.allObstaclesRemoved);
         economic.SetMoneyStats(EngNotation.zero, EngNotation.zero);

@@ -111,6 +111,27 @@ public class EconomicService {
         game.ReplaceEngineers(Math.Max(engineers - working, 0), engineers);
     }
 
+    /// <summary>The player gets the money and science given.</summary>
+    public void AddIncome(EngNotation money, EngNotation science) {
+        var economic = _contexts.economic;
+        var total = economic.money.value + money;
+        economic.ReplaceMoney(total, EngNotation.Max(total, economic.money.maxValue));
+        economic.ReplaceScience(economic.science.value + science);
+    }
+
+    /// <summary>
+    /// A subsidy of money: a share (SUBSIDY_PERCENT_OF_MAX) of the most money the player had, or the money the buildings
+    /// make in SUBSIDY_INCOME_SECONDS, whichever is more; of science: the science they make in that time. At least
+    /// SUBSIDY_MIN.
+    /// </summary>
+    public EngNotation Subsidy(bool science) {
+        var economic = _contexts.economic;
+        var reward = science
+            ? economic.scienceStats.production * Settings.SUBSIDY_INCOME_SECONDS
+            : EngNotation.Max(economic.money.maxValue * Settings.SUBSIDY_PERCENT_OF_MAX, economic.moneyStats.production * Settings.SUBSIDY_INCOME_SECONDS);
+        return EngNotation.Max(reward, Settings.SUBSIDY_MIN);
+    }
+
     /// <summary>Adds what the buildings make in the given seconds to the resources.</summary>
     public static void ChangeResourcesForBuildingInTime(BuildingData data, int count, BuildingProtoComponent proto, float seconds, MoneyComponent money, EnergyComponent energy, ScienceComponent research) {
         EngNotation made = proto.production * count * seconds;

@@ -191,6 +191,12 @@ public partial class MapLogic
         Assert.IsNotNull(req);
     }
 
+    /// <summary>The player taps the flying super ship.</summary>
+    public void ClickSuperShip() {
+        var req = _contexts.input.CreateEntity();
+        req.AddInputClickSuperShip(1);
+    }
+
     public void DespawnSuperShip() {
         var req = _contexts.input.CreateEntity();
         req.AddInputClickSuperShip(0);
@@ -746,6 +752,11 @@ public partial class MapLogic
     public bool IsRefillerOpened()
     {
         return HasResearch(ResearchType.Refill.ToString());
+    }
+
+    /// <summary>The subsidy that a rewarded ad pays, of money or of science.</summary>
+    public EngNotation GetSubsidy(bool science) {
+        return _services.economic.Subsidy(science);
     }
 
     public EngNotation getMoneyOfferReward(float seconds) {

@@ -342,15 +342,22 @@ public class MapState :
   {
   }
 
+  /// <summary>The super ship has taken off: it shows and flies over the map.</summary>
   public void OnAnySuperShipActive(GameEntity entity)
   {
     if (!entity.isSuperShipActive)
       return;
-    ui.content.GetComponent<MapView>().ActivateSuperShip();
+    ui.content.GetComponent<MapView>().postResume();
   }
 
   public void OnShipArrived()
   {
     Logic.DespawnSuperShip();
+  }
+
+  /// <summary>The player tapped the flying super ship.</summary>
+  public void OnShipClicked()
+  {
+    Logic.ClickSuperShip();
   }
 }

@@ -331,10 +331,14 @@ public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, Buildi
 
     _superShip.Init(OnShipArrived);
     _superShip.gameObject.SetActive(false);
+    // A ship that took off while its view was loading flies now.
+    if (_contexts.game.isSuperShipActive)
+      postResume();
   }
 
   private void OnShipArrived()
   {
+    DeactivateSuperShip();
     FSM.instance?.GetState<MapState>()?.OnShipArrived();
   }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using UnityEngine;
 
 public sealed class PlayerBuildingsBoostSystem : PlayerInputSystem
 {
@@ -20,5 +21,16 @@ public sealed class PlayerBuildingsBoostSystem : PlayerInputSystem
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;
 
-    protected override void Execute(List<InputEntity> entities) { }
+    /// <summary>Every building's production grows by the boost until the tick asked for; then it returns (TimersSystem).</summary>
+    protected override void Execute(List<InputEntity> entities)
+    {
+        foreach (var e in entities)
+        {
+            var boost = e.inputBuildingsBoost;
+            float seconds = Settings.TicksToSeconds(EntityService.ConvertTimerFromExpiration(_contexts.game, boost.expiresAt));
+            _economicService.AddInputBuildingsBoost(boost.boost, seconds, boost.ads);
+            _economicService.SyncStats();
+            Debug.Log($"Buildings boost x{boost.boost} for {seconds:F0} s");
+        }
+    }
 }

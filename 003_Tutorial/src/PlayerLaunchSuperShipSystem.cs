@@ -14,5 +14,9 @@ public sealed class PlayerLaunchSuperShipSystem : PlayerInputSystem
 
     protected override bool Filter(InputEntity entity) => entity.isExecuting;
 
-    protected override void Execute(List<InputEntity> entities) { }
+    /// <summary>The super ship takes off: the world flags it as flying, and its listeners show it.</summary>
+    protected override void Execute(List<InputEntity> entities)
+    {
+        _contexts.game.isSuperShipActive = true;
+    }
 }

@@ -32,6 +32,8 @@ public static class SaveGameService
         buffer.currentSkin = economic.currentSkin.value;
         buffer.moneyProductionMultiplier = economic.officesProductionMultiplier.multiplier;
         buffer.buildingsBoostMultiplier = economic.buildingsBoost.multiplier;
+        var boost = economic.buildingsBoostEntity;
+        buffer.buildingsBoostExpireTime = boost.hasTimer ? EntityService.ConvertTimerFromExpiration(contexts.game, boost.timer.expiresAt) : 0;
         buffer.lastTick = DateTime.UtcNow.Ticks;
         buffer.ascension = contexts.game.ascension.value;
     }

@@ -6,11 +6,13 @@ public sealed class SkipTimeSystem : PlayerInputSystem
 {
     private StaticDatabase _db;
     private EntityService _entityService;
+    private EconomicService _economicService;
 
     public SkipTimeSystem(Contexts contexts, Services services, StaticDatabase db) : base(contexts)
     {
         _db = db;
         _entityService = services.entity;
+        _economicService = services.economic;
     }
 
     protected override ICollector<InputEntity> GetTrigger(IContext<InputEntity> context)
@@ -29,17 +31,18 @@ public sealed class SkipTimeSystem : PlayerInputSystem
         return expiresAt - Settings.SecondsToTicks(secondsPassed);
     }
 
-    /// <summary>Skipping time gives the money and science made in it, and brings the timers' ends closer by it.</summary>
+    /// <summary>Skipping time gives the money and science made in it, and brings the timers' ends (the world's and the economy's) closer by it.</summary>
     protected override void Execute(List<InputEntity> entities)
     {
-        var economic = _contexts.economic;
         foreach (var e in entities)
         {
             var skip = e.skipTime;
-            var money = economic.money.value + skip.money;
-            economic.ReplaceMoney(money, EngNotation.Max(money, economic.money.maxValue));
-            economic.ReplaceScience(economic.science.value + skip.science);
+            _economicService.AddIncome(skip.money, skip.science);
             foreach (var timed in _contexts.game.GetEntities(GameMatcher.Timer))
+            {
+                timed.ReplaceTimer(timed.timer.type, calculateNewAbsoluteTick(skip.seconds, timed.timer.expiresAt));
+            }
+            foreach (var timed in _contexts.economic.GetEntities(EconomicMatcher.Timer))
             {
                 timed.ReplaceTimer(timed.timer.type, calculateNewAbsoluteTick(skip.seconds, timed.timer.expiresAt));
             }

@@ -12,6 +12,8 @@ public class SubsidyState : GameState<SubsidyUI>
 	{
 		base.OnEntered();
 		ui.Show();
+		moneyReward = Logic.GetSubsidy(false);
+		scienceReward = Logic.GetSubsidy(true);
 
 		var ad = new OfferItem { science = science, reward = science ? scienceReward : moneyReward };
 		ui.window.Init(ad,

@@ -29,6 +29,15 @@ public class SuperShipView : MonoBehaviour
         _flying = true;
     }
 
+    /// <summary>A tap on the flying ship: it stops, goes and tells the map.</summary>
+    public void OnMouseDown()
+    {
+        if (!_flying) return;
+        _flying = false;
+        gameObject.SetActive(false);
+        FSM.instance?.GetState<MapState>()?.OnShipClicked();
+    }
+
     private void Update()
     {
         if (!_flying) return;

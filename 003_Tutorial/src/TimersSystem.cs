@@ -47,6 +47,11 @@ public class TimersSystem : IExecuteSystem, ICleanupSystem {
             if (e.timer.expiresAt > tick) continue;
             e.ReplaceTimerStopped(e.timer.type);
             e.RemoveTimer();
+            if (!e.hasBuildingsBoost) continue;
+            // The buildings boost is over: production returns.
+            _economicContext.ReplaceBuildingsBoost(1f, false);
+            _economicService.SyncStats();
+            Debug.Log("Buildings boost over");
         }
     }
 

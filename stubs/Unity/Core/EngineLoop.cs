@@ -108,6 +108,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in objects.ToArray()) go.destroyed = true;
+            foreach (var behaviour in behaviours) behaviour.destroyed = true;
             objects.Clear();
             destroyQueue.Clear();
             behaviours.Clear();
