@@ -6,8 +6,7 @@ public class DroneEditorSelectLevelState : GameState<DroneEditorSelectLevelUI>
 	protected override void OnEntered()
 	{
 		base.OnEntered();
-		if (DroneData.levels == null)
-			DroneData.Init();
+		DroneData.Init();
 		ui.Show();
 		ui.window.Init(DroneData.levels);
 	}
@@ -18,12 +17,12 @@ public class DroneEditorSelectLevelState : GameState<DroneEditorSelectLevelUI>
 		base.Exit();
 	}
 
-	/// <summary>Writes the drone editor's levels to their file (EditorDataStore.DroneLevelsPath).</summary>
+	/// <summary>Writes the levels, in the list's order, to the profile's file (EditorDataStore.LevelsPath).</summary>
 	public async void Save()
 	{
 		try
 		{
-			await EditorDataStore.SaveDroneLevels(DroneData.levels);
+			await EditorDataStore.SaveLevels(DroneData.levels);
 		}
 		catch (Exception e)
 		{
@@ -31,17 +30,16 @@ public class DroneEditorSelectLevelState : GameState<DroneEditorSelectLevelUI>
 		}
 	}
 
-	/// <summary>Opens a level of the list in the map editor, which saves it back into this list.</summary>
+	/// <summary>Opens a level of the list in the map editor.</summary>
 	public void EditLevel(LevelData levelData)
 	{
-		fsm.GetState<MapEditorState>().SetLevel(levelData, DroneData.levels);
+		fsm.GetState<MapEditorState>().SetLevel(levelData);
 		fsm.PushState<MapEditorState>();
 	}
 
-	/// <summary>Plays a level: it becomes the services' level and the game loads from the start.</summary>
+	/// <summary>Plays a level: the editors close and the game loads from the start on that level.</summary>
 	public void OnPlayClick(LevelData levelData)
 	{
-		fsm.services.level = levelData;
-		fsm.ChangeState<LoadingState>();
+		MapEditorState.Play(fsm, levelData);
 	}
 }

@@ -106,6 +106,8 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
 
     public void Deinit()
     {
+        // Ends every run of the drawing, the ones that adding, removing and moving started too.
+        _renderRun++;
         if(coroutine != null)
             StopCoroutine(coroutine);
         ClearLevels();

@@ -3,8 +3,8 @@ using System.Threading.Tasks;
 using UnityEngine;
 
 /// <summary>
-/// Keeps what the in-app editors make: the current profile's levels and station templates, and the drone editor's
-/// levels, each written as JSON (JsonUtility) to a file under Application.persistentDataPath.
+/// Keeps what the in-app editors make: the current profile's levels, station templates and station prices, each
+/// written as JSON (JsonUtility) to a file under Application.persistentDataPath, where the databases' Init read them back.
 /// </summary>
 public static class EditorDataStore
 {
@@ -19,10 +19,28 @@ public static class EditorDataStore
     /// <summary>&lt;persistentDataPath&gt;/&lt;profile&gt;_TemplatesDB.json</summary>
     public static string TemplatesPath(string profile) => Path.Combine(Application.persistentDataPath, profile + "_TemplatesDB.json");
 
-    /// <summary>&lt;persistentDataPath&gt;/DroneLevelsDB.json</summary>
-    public static string DroneLevelsPath => Path.Combine(Application.persistentDataPath, "DroneLevelsDB.json");
+    /// <summary>&lt;persistentDataPath&gt;/&lt;profile&gt;_StationsDB.json: the stations' prices.</summary>
+    public static string StationsPath(string profile) => Path.Combine(Application.persistentDataPath, profile + "_StationsDB.json");
+
+    /// <summary>The current profile's database with its levels, templates and station prices read, as the editors need them before a game has loaded.</summary>
+    public static StaticDatabase Database()
+    {
+        var db = FSM.instance.database;
+        if (db.maps == null || db.templates == null || db.stations == null)
+            db.Init();
+        return db;
+    }
+
+    /// <summary>Overwrites data with what is saved at path, when something is saved there.</summary>
+    public static void ReadInto(string path, object data)
+    {
+        if (File.Exists(path))
+            JsonUtility.FromJsonOverwrite(File.ReadAllText(path), data);
+    }
 
     public static Task SaveLevels(LevelsDB db) => Write(LevelsPath(CurrentProfile), db);
+
+    public static Task SaveStations(StationsDB db) => Write(StationsPath(CurrentProfile), db);
 
     public static Task SaveTemplates(TemplatesDB db)
     {
@@ -42,14 +60,14 @@ public static class EditorDataStore
         data.Resize(size);
     }
 
-    public static Task SaveDroneLevels(LevelsDB db) => Write(DroneLevelsPath, db);
-
-    private static async Task Write(string path, object data)
+    /// <summary>Writes at once, so that a game started right after a save reads what was saved.</summary>
+    private static Task Write(string path, object data)
     {
         if (data == null)
-            return;
+            return Task.CompletedTask;
         Directory.CreateDirectory(Path.GetDirectoryName(path));
-        await File.WriteAllTextAsync(path, JsonUtility.ToJson(data, true));
+        File.WriteAllText(path, JsonUtility.ToJson(data, true));
         Debug.Log("Saved " + path);
+        return Task.CompletedTask;
     }
 }

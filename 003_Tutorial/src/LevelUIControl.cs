@@ -36,7 +36,8 @@ public class LevelUIControl : MonoBehaviour,IPointerClickHandler
         FSM.instance.GetState<DroneEditorSelectLevelState>().OnPlayClick(levelData);
     }
 
-    public void OnPointerClick(PointerEventData eventData)
+    /// <summary>A click on the item; a click that carries no pointer data selects it too.</summary>
+    public void OnPointerClick(PointerEventData eventData = null)
     {
         OnClick?.Invoke(this);
     }

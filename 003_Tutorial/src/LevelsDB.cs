@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Serialization;
 
 [Serializable]
 public class LevelsDB
 {
-	/// <summary>Reads the shipped levels (Resources/LevelsDB.json) when none are held yet.</summary>
+	/// <summary>Reads the levels that the editors saved for the current profile, or else the shipped ones (Resources/LevelsDB.json), when none are held yet.</summary>
 	public void Init()
 	{
+		if (this.maps.Count == 0)
+		{
+			EditorDataStore.ReadInto(EditorDataStore.LevelsPath(EditorDataStore.CurrentProfile), this);
+		}
 		TextAsset data = Resources.Load<TextAsset>("LevelsDB");
 		if (this.maps.Count == 0 && data != null)
 		{
@@ -30,7 +35,7 @@ public class LevelsDB
 		{
 			return 0;
 		}
-		return this.maps[this.maps.Count - 1].id + 1;
+		return this.maps.Max((LevelData m) => m.id) + 1;
 	}
 
 	public LevelData AddLevel(int width, int height)

@@ -9,32 +9,17 @@ public class MapEditorState : GameState<MapEditorUI>
     private Point prevPlaceCoords;
     public LevelData level;
     private StationInfo[] temp;
-    private LevelsDB _levels;
 
-    /// <summary>
-    /// Chooses the level to edit and the level list it is saved in (the profile's levels when none is given);
-    /// call it before the state is entered. Without a level a new one is made.
-    /// </summary>
-    public void SetLevel(LevelData value, LevelsDB levels = null)
+    /// <summary>Chooses the level to edit; call it before the state is entered. Without one a new level is made.</summary>
+    public void SetLevel(LevelData value)
     {
         level = value;
-        _levels = levels;
     }
 
     protected override void OnEntered()
     {
         base.OnEntered();
-        var db = fsm.database;
-        if (db.maps == null)
-        {
-            db.maps = new LevelsDB();
-            db.maps.Init();
-        }
-        if (db.templates == null)
-        {
-            db.templates = new TemplatesDB();
-            db.templates.Init();
-        }
+        var db = EditorDataStore.Database();
         _templatesDb = db.templates;
         level ??= new LevelData { width = 2000, height = 2000 };
         level.stations ??= new StationInfo[0];
@@ -47,17 +32,16 @@ public class MapEditorState : GameState<MapEditorUI>
     {
         ui.window.Deinit();
         level = null;
-        _levels = null;
         base.Exit();
     }
 
     /// <summary>
-    /// Keeps the level in its level list (a new level gets the next id) and writes that list and the profile's
-    /// templates to their files (EditorDataStore.LevelsPath or DroneLevelsPath, and TemplatesPath).
+    /// Keeps the level in the profile's levels (a new level gets the next id) and writes the levels, the templates
+    /// and the stations' prices to the profile's files (EditorDataStore).
     /// </summary>
     async public void Save()
     {
-        var maps = _levels ?? fsm.database.maps;
+        var maps = fsm.database.maps;
         if (!maps.Maps.Contains(level))
         {
             level.id = maps.NextLevelId();
@@ -67,16 +51,35 @@ public class MapEditorState : GameState<MapEditorUI>
         }
         try
         {
-            if (maps == DroneData.levels)
-                await EditorDataStore.SaveDroneLevels(maps);
-            else
-                await EditorDataStore.SaveLevels(maps);
+            await EditorDataStore.SaveLevels(maps);
             await EditorDataStore.SaveTemplates(_templatesDb);
+            await EditorDataStore.SaveStations(fsm.database.stations);
         }
         catch (Exception e)
         {
             Debug.LogException(e);
         }
+    }
+
+    /// <summary>Opens the station editor on a template of the palette or of a placed station.</summary>
+    public void EditTemplate(TemplateData template)
+    {
+        fsm.GetState<StationEditorState>().SetData(template);
+        fsm.PushState<StationEditorState>();
+    }
+
+    /// <summary>The map editor stops listening while the station editor is open over it.</summary>
+    public override void Pause()
+    {
+        base.Pause();
+        ui.window.Deinit();
+    }
+
+    /// <summary>Back from the station editor, the palette and the stations show the templates as edited.</summary>
+    public override void Resume()
+    {
+        base.Resume();
+        ui.window.Init(_templatesDb, level);
     }
 
     public void ChangeName(string newName)
@@ -94,10 +97,18 @@ public class MapEditorState : GameState<MapEditorUI>
         level.height = height;
     }
 
-    /// <summary>Plays the edited level: it becomes the services' level and the game loads from the start.</summary>
+    /// <summary>Plays the edited level: the editors close and the game loads from the start on this level.</summary>
     public void OnPlayClick()
     {
+        Play(fsm, level);
+    }
+
+    /// <summary>Closes the editors down to the startup screen, makes the level the services' level and loads the game.</summary>
+    public static void Play(FSM fsm, LevelData level)
+    {
         fsm.services.level = level;
+        while (fsm.CurrentState != null && !(fsm.CurrentState is StartupState))
+            fsm.PopState();
         fsm.ChangeState<LoadingState>();
     }
 }

@@ -71,6 +71,8 @@ public partial class MapEditorWindow : MonoBehaviour
 		_controls   = new List<TemplateUIControl>();
 		state       = MapEditorState.Default;
 		editButton.onClick.AddListener(OnEditClick);
+		cameraControl.OnCellOver += OnCellOver;
+		cameraControl.OnMapClick += OnMapClick;
 		RenderList(level.stations.ToArray(), db);
 		UpdateSize(new Point(level.width, level.height));
 
@@ -91,9 +93,15 @@ public partial class MapEditorWindow : MonoBehaviour
 
 	public void Deinit()
 	{
+		editButton.onClick.RemoveListener(OnEditClick);
+		cameraControl.OnCellOver -= OnCellOver;
+		cameraControl.OnMapClick -= OnMapClick;
+		_selectedTemplate = null;
+		_currentStation = null;
 		foreach (var templateUiControl in _controls)
 		{
 			templateUiControl.Deinit();
+			Destroy(templateUiControl.gameObject);
 		}
 
 		foreach (var proxy in _levelItems)
@@ -102,7 +110,10 @@ public partial class MapEditorWindow : MonoBehaviour
 			proxy.OnDragged -= OnDragged;
 			proxy.OnDragStarted -= OnDragStarted;
 			proxy.OnDragEnded -= OnDragEnded;
+			Destroy(proxy.gameObject);
 		}
+		_controls.Clear();
+		_levelItems.Clear();
 	}
 
 	public TemplateUIControl CreateTemplate(TemplateData temp)
@@ -165,7 +176,7 @@ public partial class MapEditorWindow : MonoBehaviour
 		var ray = Camera.main.ScreenPointToRay(pos);
 		var hit = Physics2D.Raycast(ray.origin, ray.direction, 30f, 1 << LayerMask.NameToLayer("Map"));
 		if (hit.transform == null)
-			return cameraControl.GetCurrentPosition();
+			return _pointerCell;
 		return ((Vector2) hit.transform.InverseTransformPoint(hit.point) / 15f).AsPoint();
 	}
 
@@ -249,6 +260,7 @@ public partial class MapEditorWindow : MonoBehaviour
 			var pPos = detectMapPos(pos);
 			if (!IsFree(pPos, null))
 			{
+				Debug.Log($"A station already stands at {pPos}");
 				_currentTemplate = null;
 				return;
 			}
@@ -370,6 +382,11 @@ public partial class MapEditorWindow : MonoBehaviour
 		if (_levelData.width <= 0 || id < 0 || id >= _levelData.width * _levelData.height)
 			return;
 		var cell = new Point(id % _levelData.width, id / _levelData.width);
+		if (!IsFree(cell, _currentStation))
+		{
+			Debug.Log($"Station id {id} is taken");
+			return;
+		}
 		_currentStation.point = cell;
 		var proxy = _levelItems.FirstOrDefault(l => l.stationInfo == _currentStation);
 		if (proxy != null)
@@ -397,7 +414,8 @@ public partial class MapEditorWindow : MonoBehaviour
 	private void SelectTemplate(ISelectableTemplate control)
 	{
 		_selectedTemplate?.Select(false);
-		_selectedTemplate = control;
+		// A second click on the chosen template lets it go.
+		_selectedTemplate = control == _selectedTemplate ? null : control;
 		_selectedTemplate?.Select(true);
 	}
 
@@ -406,6 +424,9 @@ public partial class MapEditorWindow : MonoBehaviour
 		editButton.gameObject.SetActive(false);
 		removeButton.gameObject.SetActive(true);
 		state = MapEditorState.Editing;
+		var template = _selectedTemplate?.data ?? (_currentStation != null ? _templatesDb.FindTemplate(_currentStation.templateId) : null);
+		if (template != null)
+			_editorState.EditTemplate(template);
 	}
 
 	public void OnAddClick()

@@ -55,6 +55,35 @@ public partial class MapEditorWindow
 		return data;
 	}
 
+	/// <summary>The cell under the pointer, as the camera reports it: where a drag ends when the map's hit test finds nothing.</summary>
+	private Point _pointerCell;
+
+	private void OnCellOver(Point cell)
+	{
+		_pointerCell = cell;
+	}
+
+	/// <summary>
+	/// A tap on the map. With a template chosen in the palette it drops the template on the cell, as a drag from the
+	/// palette ending there; otherwise it selects the station standing on the cell, or moves the selected station there.
+	/// </summary>
+	private void OnMapClick(Point cell)
+	{
+		_pointerCell = cell;
+		var station = _levelItems.Find(p => p.stationInfo != null && p.data != null && cell.x >= p.stationInfo.point.x && cell.y >= p.stationInfo.point.y
+			&& cell.x < p.stationInfo.point.x + p.data.width && cell.y < p.stationInfo.point.y + p.data.height);
+		if (_selectedTemplate is TemplateUIControl control)
+		{
+			var drag = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+			OnDragStarted(control, drag);
+			OnDragEnded(control, drag);
+		}
+		else if (station != null)
+			OnTemplateClick(station);
+		else if (_currentStation != null)
+			Move(_currentStation, detectMapPos(cell));
+	}
+
 	private void AddStation(StationInfo info)
 	{
 		_levelData.stations = (_levelData.stations ?? new StationInfo[0]).Append(info).ToArray();

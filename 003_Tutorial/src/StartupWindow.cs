@@ -45,6 +45,12 @@ public class StartupWindow : MonoBehaviour, IAdsRewardedListener
         FSM.instance.PushState<StationEditorState>();
     }
 
+    /// <summary>Opens the level list: the profile's levels, to reorder, add, remove, edit, play and save.</summary>
+    public void OnLevelListClick()
+    {
+        FSM.instance.PushState<DroneEditorSelectLevelState>();
+    }
+
     public void SwitchLoading(bool isLoading)
     {
         loader.SetActive(isLoading);

@@ -19,6 +19,7 @@ public class StaticDatabase : MonoBehaviour
 		this.researches.Init();
 		this.upgrades.Init();
 		this.stations.Init();
+		EditorDataStore.ReadInto(EditorDataStore.StationsPath(this.name), this.stations);
 		this.localization.Init();
 		this.tutorial.Init();
 	}

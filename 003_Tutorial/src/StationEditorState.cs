@@ -15,12 +15,7 @@ public class StationEditorState : GameState<StationEditorUI>
     protected override void OnEntered()
     {
         base.OnEntered();
-        var db = fsm.database;
-        if (db.templates == null)
-        {
-            db.templates = new TemplatesDB();
-            db.templates.Init();
-        }
+        var db = EditorDataStore.Database();
         _templatesDb = db.templates;
         if (_data == null)
         {

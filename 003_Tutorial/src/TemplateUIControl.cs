@@ -91,7 +91,8 @@ public class TemplateUIControl : MonoBehaviour, IBeginDragHandler, IDragHandler,
 		selection.SetActive(select);
 	}
 
-	public void OnPointerClick(PointerEventData eventData)
+	/// <summary>A click on the item; a click that carries no pointer data selects it too.</summary>
+	public void OnPointerClick(PointerEventData eventData = null)
 	{
 		evOnClick?.Invoke(this);
 	}

@@ -5,9 +5,13 @@ using UnityEngine;
 [Serializable]
 public class TemplatesDB
 {
-	/// <summary>Reads the shipped station templates (Resources/TemplatesDB.json) when none are held yet.</summary>
+	/// <summary>Reads the station templates that the editors saved for the current profile, or else the shipped ones (Resources/TemplatesDB.json), when none are held yet.</summary>
 	public void Init()
 	{
+		if (this._templates.Count == 0)
+		{
+			EditorDataStore.ReadInto(EditorDataStore.TemplatesPath(EditorDataStore.CurrentProfile), this);
+		}
 		TextAsset data = Resources.Load<TextAsset>("TemplatesDB");
 		if (this._templates.Count == 0 && data != null)
 		{
