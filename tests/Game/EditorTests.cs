@@ -78,6 +78,8 @@ namespace Tests.Game
                 game.Run.Do("call StartupWindow.OnLevelListClick", "wait 0.5", "call DroneEditorSelectLevelWindow.OnRemoveLevelClick");
                 for (var i = 0; i < 20; i++) game.Run.Do("call DroneEditorSelectLevelWindow.OnAddLevelClick");
                 for (var i = 0; i < 21; i++) game.Run.Do("call DroneEditorSelectLevelWindow.OnMoveUpClick");
+                game.Run.Do("wait 3");
+                Assert.All(Object.FindObjectsOfType<LevelUIControl>(), row => Assert.IsType<Texture2D>(row.image.texture));
                 game.Run.Do("call LevelUIControl[19].OnPointerClick", "call DroneEditorSelectLevelWindow.OnRemoveLevelClick",
                     "call LevelUIControl[1].OnPointerClick", "call DroneEditorSelectLevelWindow.OnMoveUpClick",
                     "call DroneEditorSelectLevelWindow.OnRemoveLevelClick", "call DroneEditorSelectLevelWindow.OnSaveClick", "wait 0.5");
