@@ -15,6 +15,12 @@ public class BankState : MapDerivedState<BankUI>, IAnyCurrentSkinListener, IAnyP
 		_listener.AddAnyPremiumAccountListener(this);
 
 		ui.Show();
+		// Each billing button sells its product, at the store's price.
+		foreach (var (button, id) in new[] { (ui.window.button2, IAPGoods.skin2), (ui.window.button3, IAPGoods.skin3), (ui.window.premium, IAPGoods.premium) })
+		{
+			button.billingButton.PredefinedProductID = id;
+			button.billingButton.Init();
+		}
 		UpdateButtons();
 	}
 

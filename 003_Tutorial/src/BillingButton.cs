@@ -21,6 +21,7 @@ public class BillingButton : MonoBehaviour
     void Awake()
     {
         _button = GetComponent<Button>();
+        if (_button == null) _button = gameObject.AddComponent<Button>();
         if (_button)
             _button.onClick.AddListener(onClick2);
         _text = GetComponentInChildren<TMP_Text>();

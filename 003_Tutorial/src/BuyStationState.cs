@@ -14,7 +14,7 @@ public class BuyStationState : MapDerivedState<BuyStationUI>, IAnyMoneyListener
 
 		var data = fsm.database.stations.FindStation(stationId);
 		ui.Show();
-		ui.window.Init(true, null, data.cost, 0f);
+		ui.window.Init(true, Iaps.GetProduct(IAPGoods.station_0), data.cost, 0f);
 		if (economic.hasMoney)
 			ui.window.CheckState(economic.money.value);
 	}

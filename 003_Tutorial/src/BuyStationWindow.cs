@@ -34,6 +34,7 @@ public class BuyStationWindow : MonoBehaviour
 		softButtonText.text = dataCost.ToString();
 		buyStationSoftButton.gameObject.SetActive(isSoftStation);
 		hardButton.gameObject.SetActive(product != null);
+		if (product != null) hardButton.Init(product.definition.id);
 		discountGameObject.SetActive(discount > 0f);
 	}
 

@@ -105,6 +105,15 @@ public class EntityService {
         return station;
     }
 
+    /// <summary>The station becomes the player's: its obstacles stand and its cells take buildings.</summary>
+    public void OpenStation(GameEntity station) {
+        int id = station.station.id;
+        station.ReplaceStation(id, true);
+        foreach (var obstacle in _contexts.game.GetEntities(GameMatcher.Obstacle).Where(o => o.position.stationId == id)) {
+            obstacle.ReplaceObstacle(obstacle.obstacle.hp, obstacle.obstacle.hp > 0);
+        }
+    }
+
     /// <summary>The prototype of a building kind: its production and lifetime after upgrades.</summary>
     public GameEntity CreateBuildingProto(BuildingData building, bool isUnlocked, int upgradeLevel) {
         GameEntity proto = _contexts.game.CreateEntity();

@@ -30,6 +30,7 @@ public static class Iaps {
   }
 
   static void OnPurchased(Product product) {
+    if (resolvedPurchases.Contains(product.transactionID)) return;
     if (!processingPurchases.Contains(product.transactionID)) {
       processingPurchases.Add(product.transactionID);
       addToPending(product);
@@ -44,6 +45,7 @@ public static class Iaps {
   }
 
   static void OnPurchaseFailed(Product product, PurchaseFailureReason reason) {
+    Debug.Log($"Purchase failed: {product?.definition.id}, {reason}");
   }
 
   static void addToPending(Product product) {

@@ -43,6 +43,7 @@ public partial class MapLogic
         _db = instanceDb;
         _map = map;
         _save = instanceSave;
+        services.save = instanceSave;
         
         _researches = _contexts.game.GetGroup(GameMatcher.Research);
         _upgrades = _contexts.game.GetGroup(GameMatcher.Upgrade);

@@ -113,6 +113,8 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 	{
 		Debug.LogError("Reset TUTOR");
 		PlayerPrefs.SetInt("WasTutor", 0);
+		// Back before the first stage: the tutorial starts anew.
+		Contexts.sharedInstance.game.ReplaceTutorial(-1);
 	}
 
 	public void ResetProgress()
@@ -120,6 +122,11 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 		PlayerPrefs.SetInt("WasTutor", 0);
 		PlayerPrefs.SetInt("GlobalMapRestart", 0);
 		PlayerPrefs.SetInt("wasTutWin", 0);
+		// The map is left (it saves), the save is forgotten, and the game starts over from the startup screen.
+		while (FSM.instance.CurrentState != null)
+			FSM.instance.PopState();
+		PlayerSave.Delete();
+		FSM.instance.ChangeState<StartupState>();
 	}
 
 	public void Ascension()
@@ -145,9 +152,11 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 		done();
 	}
 	public void SupportClick() {
+		Application.OpenURL("mailto:" + Settings.SUPPORT_EMAIL);
 	}
 
 	public void DiscordClick() {
+		Application.OpenURL(Settings.DISCORD_INVITE_LINK);
 	}
 
 	public void RateClick()

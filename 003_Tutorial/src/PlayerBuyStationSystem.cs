@@ -42,11 +42,7 @@ public sealed class PlayerBuyStationSystem : PlayerInputSystem
             }
 
             economic.ReplaceMoney(economic.money.value - cost, economic.money.maxValue);
-            station.ReplaceStation(id, true);
-            foreach (var obstacle in game.GetEntities(GameMatcher.Obstacle).Where(o => o.position.stationId == id))
-            {
-                obstacle.ReplaceObstacle(obstacle.obstacle.hp, true);
-            }
+            _entityService.OpenStation(station);
             Debug.Log($"Bought station {id} for {cost}");
         }
     }

@@ -35,6 +35,7 @@ public class PurchasesManager:MonoBehaviour, IStoreListener{
     foreach (var id in IAPGoods.Stations) {
       builder.AddProduct(id, ProductType.NonConsumable);
     }
+    builder.AddProduct(IAPGoods.premium, ProductType.Subscription);
     UnityPurchasing.Initialize(PurchasesManager.instance, builder);
   }
 

@@ -5,6 +5,7 @@ public class Services
     public EntityService entity;
     public EconomicService economic;
     public LevelData level;
+    public PlayerSave save;
     
     public void Init(Contexts contexts, StaticDatabase db, LevelData level)
     {
