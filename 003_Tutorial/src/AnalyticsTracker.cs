@@ -24,6 +24,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	private void Start() {
 		init();
 		load();
+		nextSession();
 		Ads.AddListener(this);
 	}
 
@@ -129,6 +130,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 		}
 		
 		state.SessionLastPlayed = now;
+		store();
 	}
 
 	private void save() {

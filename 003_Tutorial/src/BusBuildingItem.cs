@@ -20,8 +20,8 @@ public class BusBuildingItem : BusItem, IPoolable<BusBuildingItemInfo>
     public void Show(BusBuildingItemInfo info)
     {
         _data = info.data;
-        Init(info.logic, info.hasResources, _data.name,
-            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.tier + 1),
+        Init(info.logic, info.hasResources, Localization.GetBuildingName(_data.name),
+            descriptionText.text = string.Format(Localization.Localize("bus/next"), _data.tier + 1),
             info.cost, info.currency, info.isBuilding ? _data : null, true, _data.tier + 1);
         descNumberText.text = _data.production.ToString();
         energyIcon.SetActive(false);

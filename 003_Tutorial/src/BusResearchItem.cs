@@ -12,8 +12,8 @@ public class BusResearchItem : BusItem, IPoolable<BusResearchItemInfo>
         _data = info.data;
         bool isAvailable = !info.isLocked;
         BuildingData building = info.isBuilding && info.buildings.Count > 0 ? info.buildings[0] : null;
-        Init(info.logic, isAvailable, building != null ? building.name : _data.Id,
-            descriptionText.text = string.Format(ScriptLocalization.bus.next, _data.queue + 1),
+        Init(info.logic, isAvailable, building != null ? Localization.GetBuildingName(building.name) : Localization.GetResearchName(_data),
+            descriptionText.text = string.Format(Localization.Localize("bus/next"), _data.queue + 1),
             info.cost,
             info.currency, building, true, _data.queue + 1);
         researchIcon.SetActive(info.icon == 2);

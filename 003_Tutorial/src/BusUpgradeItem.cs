@@ -19,7 +19,8 @@ public class BusUpgradeItem : BusItem, IPoolable<BusUpgradeItemInfo>
 		_info = info;
 		_data = info.data;
 		int level = Level;
-		Init(info.logic, info.isUnlocked, _data.Id, string.Format(ScriptLocalization.bus.next, level + 1),
+		Init(info.logic, info.isUnlocked, Localization.GetUpgradeName(info.buildingData?.type ?? default, _data),
+			string.Format(Localization.Localize("bus/next"), level + 1),
 			_data.GetModifiedCost(level), Currency.Money, info.buildingData, true, level + 1);
 		levelText.text = Localization.GetUpgradeLevel(level, _data.maxLevel);
 	}

@@ -17,6 +17,10 @@ public class FSM : MonoBehaviour
     // The first scene's objects that live as long as the game.
     [SerializeField] private SoundManager soundManager;
     [SerializeField] private ErrorMessageSimpleUI errorMessage;
+    [SerializeField] private UpdateGameSimpleUI updateGame;
+    [SerializeField] private BlockingLoading blockingLoading;
+    [SerializeField] private AnalyticsTracker analyticsTracker;
+    [SerializeField] private AppsFlyerObjectScript appsFlyer;
 
     private readonly Dictionary<Type, object> _registry = new Dictionary<Type, object>();
     private readonly List<FSMState> _stack = new List<FSMState>();

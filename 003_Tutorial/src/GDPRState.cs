@@ -35,8 +35,12 @@ public class GDPRState : MapDerivedState<GDPRUI>
         if (FSM.instance.CurrentState == this)
             FSM.instance.PopState();
     }
+    /// <summary>Opens the consent window over the map when the player has not accepted yet; whether it opened.</summary>
     public static bool Show()
     {
-        return false;
+        if (test())
+            return false;
+        FSM.instance.PushState<GDPRState>();
+        return true;
     }
 }

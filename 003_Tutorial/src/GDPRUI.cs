@@ -9,12 +9,16 @@ public class GDPRUI : IStateGUIWithWindow<GDPRWindow>
         window.Init();
     }
 
+    /// <summary>The window scales in when it first shows; a state's tick asks again every frame.</summary>
     public override void Show()
     {
+        if (!window.gameObject.activeInHierarchy)
+            window.Show();
         base.Show();
     }
     
     public override void Hide()
     {
+        base.Hide();
     }
 }

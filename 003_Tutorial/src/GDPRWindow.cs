@@ -7,6 +7,8 @@ using I2.Loc;
 
 public class GDPRWindow : MonoBehaviour, IPointerClickHandler
 {
+    private const string PolicyUrl = "https://studio.example/privacy";
+
     private GDPRState _state;
     public SimpleButton acceptButton;
     public Camera camera;
@@ -28,6 +30,7 @@ public class GDPRWindow : MonoBehaviour, IPointerClickHandler
                 var link = textLine1.textInfo.linkInfo[TMP_TextUtilities.FindIntersectingLink(textLine1, eventData.position, camera)].GetLinkID();
                 if(link == "policy")
                 {
+                    Application.OpenURL(PolicyUrl);
                 }
             }
         }
@@ -38,20 +41,21 @@ public class GDPRWindow : MonoBehaviour, IPointerClickHandler
                 var link = textLine2.textInfo.linkInfo[TMP_TextUtilities.FindIntersectingLink(textLine2, eventData.position, camera)].GetLinkID();
                 if(link == "policy")
                 {
+                    Application.OpenURL(PolicyUrl);
                 }
             }
         }
     }
     void Start(){
         
-        var descStr =  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_1")+"</def>\n",null);
-        descStr = descStr +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_2")+"</def><link=\"policy\">"+LocalizationManager.GetTranslation("gdpr_text_line_policy")+"</link>",null)+"\n";
-        descStr = descStr +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_3")+"</def>",null);
+        var descStr =  wrap("size","<def>"+Localization.Localize("gdpr_text_line_1")+"</def>\n",null);
+        descStr = descStr +  wrap("size","<def>"+Localization.Localize("gdpr_text_line_2")+"</def><link=\"policy\">"+Localization.Localize("gdpr_text_line_policy")+"</link>",null)+"\n";
+        descStr = descStr +  wrap("size","<def>"+Localization.Localize("gdpr_text_line_3")+"</def>",null);
         
         textLine1.SetText(descStr);
         
-        var descStr2 =  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_4")+"</def>",null)+" ";
-        descStr2 = descStr2 +  wrap("size","<def>"+LocalizationManager.GetTranslation("gdpr_text_line_policy")+"</def>",null);
+        var descStr2 =  wrap("size","<def>"+Localization.Localize("gdpr_text_line_4")+"</def>",null)+" ";
+        descStr2 = descStr2 +  wrap("size","<def>"+Localization.Localize("gdpr_text_line_policy")+"</def>",null);
         textLine2.SetText(descStr2);
     }
     

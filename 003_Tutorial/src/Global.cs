@@ -104,6 +104,12 @@ public class Global : MonoBehaviour
 
     private void Init()
     {
+        // A Global made without its scene offers the languages that the texts have.
+        if (supportedLanguages == null || supportedLanguages.Length == 0)
+            supportedLanguages = new[] { Language.en, Language.ru, Language.de, Language.pt, Language.pt4br, Language.es, Language.es4mx, Language.fr };
+        // The split test's group is drawn once (and kept) before anything asks for it.
+        SplitTest.preInit();
+        Notifications.init();
         firstStartDateTime = loadFirstStartDateTime();
         nextAdsShowTime = loadDate("nextAdsShowTime", DateTime.MinValue);
         var configResources = Resources.Load<PlayerPreferences>("PlayerPreferences/PlayerPreferences");
@@ -133,6 +139,7 @@ public class Global : MonoBehaviour
 
         if (preferences == null)
             preferences = configResources;
+        Debug.Log("Player preferences: " + JsonUtility.ToJson(preferences));
     }
 
     /// <summary>The first start's time, stored on the first start (or from install attribution).</summary>
@@ -167,13 +174,19 @@ public class Global : MonoBehaviour
     private void OnApplicationQuit()
     {
         applicationIsQuitting = true;
+        Notifications.schedule();
     }
 
+    /// <summary>The game goes to the background (its notifications are scheduled) or comes back (they are cancelled).</summary>
     private void OnApplicationPause(bool pauseStatus)
     {
         Debug.LogWarning("pauseStatus" + pauseStatus);
         
         OnApplicationPaused?.Invoke(pauseStatus);
+        if (pauseStatus)
+            Notifications.schedule();
+        else
+            Notifications.cancelAll();
     }
 
     private void InitFacebook()
@@ -285,7 +298,9 @@ public class Global : MonoBehaviour
         Debug.Log(url);
         var www = UnityWebRequest.Get(url);
         
+        BlockingLoading.instance.show();
         yield return www.SendWebRequest();
+        BlockingLoading.instance.hide();
         
         if (www.isNetworkError || www.isHttpError)
             Debug.Log(www.error);
@@ -303,6 +318,7 @@ public class Global : MonoBehaviour
             var config = parsePreferences(JSONString);
             if (config == null)
                 yield break;
+            checkVersion(JsonUtility.FromJson<RemoteConfig>(JSONString));
             if (string.IsNullOrEmpty(config.externalSkibsNames))
             {
                 if (string.IsNullOrEmpty(PlayerPrefs.GetString("ExternalSkibNames")))
@@ -324,7 +340,16 @@ public class Global : MonoBehaviour
             config.restart = true;
          
                 preferences = config;
+            Debug.Log("Player preferences from the remote config: " + JsonUtility.ToJson(preferences));
         }
+    }
+
+    /// <summary>The config of this platform; the update prompt when this version is older than its min_version.</summary>
+    private void checkVersion(RemoteConfig remote)
+    {
+        platformConfig = Application.platform == RuntimePlatform.IPhonePlayer ? remote.ios : remote.google;
+        if (!string.IsNullOrEmpty(platformConfig?.min_version) && parseVersion(Application.version) < parseVersion(platformConfig.min_version))
+            UpdateGameSimpleUI.Show();
     }
 
     /// <summary>

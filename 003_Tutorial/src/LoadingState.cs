@@ -37,6 +37,7 @@ public class LoadingState : GameState<LoadingUI>
         
         ui.mapLoading.Show();
         
+        Global.instance.loadRemoteConfig();
         InitAnalytics();
         InitBilling();
         InitAds();

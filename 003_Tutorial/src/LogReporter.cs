@@ -32,8 +32,10 @@ public static class LogReporter
         }
     }
 
+    /// <summary>On the next frame, once the errors of this frame are in, the reports go out in one.</summary>
     static IEnumerator sendRequestInternal(byte[] log, string err, Action<bool, string> onComplete)
     {
+        yield return null;
         lock ("send_error_report")
         {
             yield return new WaitUntil(() => FSM.instance != null);
@@ -43,14 +45,27 @@ public static class LogReporter
             }
         }
 
+        // The code names no address for the reports: they are logged.
+        if (log != null)
+            Debug.Log($"Log report ({log.Length} bytes):\n{System.Text.Encoding.UTF8.GetString(log)}");
+        if (!string.IsNullOrEmpty(errors))
+            Debug.Log($"Error report ({errorsCount} so far):\n{errors}");
+        errors = null;
+        lastSendTime = Time.time;
         coroSend = null;
+        onComplete?.Invoke(true, err);
 
         yield break;
     }
 
+    /// <summary>Saves the game (when a world is running) and sends the save with the error.</summary>
     public static void SEND_SAVE_AND_LOG(string err, Action<bool, string> onComplete)
     {
-        sendLog(null, null, err, onComplete);
+        var save = PlayerSave.Load();
+        var contexts = FSM.instance.contexts;
+        if (contexts.economic.hasMoney)
+            SaveGameService.Save(contexts, save);
+        sendLog(new List<string> { JsonUtility.ToJson(save, true) }, null, err, onComplete);
 
         sendError(err);
     }

@@ -60,25 +60,49 @@ public class SoundManager : MonoBehaviour
         DontDestroyOnLoad(this);
     }
 
+    /// <summary>Silences the music and the sounds that the player muted (PP_MUSIC_MUTE, PP_SOUND_MUTE); the rest plays at full volume.</summary>
     public void UpdateMute()
     {
         var v = PlayerPrefs.GetInt(Settings.PP_SOUND_MUTE);
         if (v == 1)
         {
-            _instance.musicSource.volume = 0f;
             _instance.soundSource.volume = 0f;
         }
         else
         {
-            _instance.musicSource.volume = 1f;
             _instance.soundSource.volume = 1f;
         }
+        v = PlayerPrefs.GetInt(Settings.PP_MUSIC_MUTE);
+        if (v == 1)
+        {
+            _instance.musicSource.volume = 0f;
+        }
+        else
+        {
+            _instance.musicSource.volume = 1f;
+        }
+    }
+
+    /// <summary>The player mutes or unmutes the music; the choice is kept.</summary>
+    public void MuteMusic(bool mute)
+    {
+        PlayerPrefs.SetInt(Settings.PP_MUSIC_MUTE, mute ? 1 : 0);
+        UpdateMute();
+    }
+
+    /// <summary>The player mutes or unmutes the sounds; the choice is kept.</summary>
+    public void MuteSound(bool mute)
+    {
+        PlayerPrefs.SetInt(Settings.PP_SOUND_MUTE, mute ? 1 : 0);
+        UpdateMute();
     }
 
     private List<Sound> _baseSounds;
 
+    /// <summary>Loads the game's sounds (the player's mute applies from here), then plays the music.</summary>
     public IEnumerator PreloadBase()
     {
+        UpdateMute();
         _baseSounds = new List<Sound>
         {
             notEnoughResources,
@@ -168,8 +192,11 @@ public class SoundManager : MonoBehaviour
         PlaySound(buttonClick);
     }
 
+    /// <summary>The music's volume; muted music stays silent.</summary>
     public void SetMusicVolume(float volume)
     {
+        if (PlayerPrefs.GetInt(Settings.PP_MUSIC_MUTE) == 1)
+            volume = 0f;
         musicSource.volume = volume;
     }
 }

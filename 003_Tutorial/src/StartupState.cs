@@ -1,16 +1,48 @@
+using System;
+using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public class StartupState : GameState<StartupUI>
 {
     public IStateLoader loader;
+    private readonly List<LanguageItem> _languages = new List<LanguageItem>();
 
     protected override void OnEntered()
     {
         base.OnEntered();
         ui.Show();
         ShowProfiles();
+        ShowLanguages();
         Ads.Init();
+    }
+
+    /// <summary>
+    /// One item per language, the chosen one marked; the languages that the texts have can be chosen. The choice is
+    /// the player's from then on (Localization keeps it).
+    /// </summary>
+    private void ShowLanguages()
+    {
+        Localization.Init();
+        if (_languages.Count > 0)
+            return;
+
+        foreach (Language lang in Enum.GetValues(typeof(Language)))
+        {
+            var item = Object.Instantiate(ui.window.languageItemPrefab, ui.window.transform);
+            item.Init(lang, Array.IndexOf(Global.instance.supportedLanguages, lang) >= 0, lang == Localization.CurrentLanguage);
+            item.OnClicked = OnLanguageClick;
+            _languages.Add(item);
+        }
+    }
+
+    private void OnLanguageClick(Language lang)
+    {
+        Localization.ChangeLanguage(lang);
+        foreach (var item in _languages)
+            item.UpdateSelection(item.GetLang() == lang);
+        Debug.Log("Language " + lang);
     }
 
     public override void Exit()

@@ -14,6 +14,7 @@ public class StartupWindow : MonoBehaviour, IAdsRewardedListener
     public TMP_Dropdown dropdown;
     public TMP_InputField input;
     public TMP_Text version;
+    public LanguageItem languageItemPrefab;
     private StartupState state;
     private List<string> options;
     private string videoId = "video";

@@ -49,7 +49,7 @@ namespace Tests.Game
             game.Run.Do("call SharedUI.OnOpenUpgradeClick", "call BusUpgradeItem[0].OnBuildClick", "wait 1", "show BusUpgradeItem");
             Assert.Equal(900.0, Money(game), 6);
             Assert.Equal(1.5, GameRun.D(game.Contexts.economic.energyStats.production), 6);
-            Assert.Contains("nameText=\"Production 2\" descriptionText=\"bus/next\" costText=\"200.00\"", game.Output);
+            Assert.Contains("nameText=\"Production 2\" descriptionText=\"Next: 2\" costText=\"200.00\"", game.Output);
 
             game.Run.Do("call BusUpgradeItem[0].OnBuildClick", "wait 1");
             Assert.Equal(700.0, Money(game), 6);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: the player application. persistentDataPath comes from the setting
-// UNITY_PERSISTENT_DATA_PATH (default: ./PersistentData under the current directory).
+// UNITY_PERSISTENT_DATA_PATH (default: ./PersistentData under the current directory); systemLanguage from
+// UNITY_SYSTEM_LANGUAGE (default: English).
 using System;
 using System.IO;
 
@@ -13,7 +14,10 @@ namespace UnityEngine
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-    public enum SystemLanguage { English = 10, Russian = 30, Unknown = 42 }
+    public enum SystemLanguage
+    {
+        English = 10, French = 14, German = 15, Italian = 21, Portuguese = 28, Russian = 30, Spanish = 34, Unknown = 42
+    }
 
     public enum ApplicationInstallMode { Unknown, Store, DeveloperBuild, Adhoc, Enterprise, Editor }
 
@@ -36,7 +40,9 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static bool isMobilePlatform => false;
         public static bool isFocused => true;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        /// <summary>The device's language: the setting UNITY_SYSTEM_LANGUAGE (a SystemLanguage name), else English.</summary>
+        public static SystemLanguage systemLanguage =>
+            Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_SYSTEM_LANGUAGE"), out SystemLanguage language) ? language : SystemLanguage.English;
         public static ApplicationInstallMode installMode => ApplicationInstallMode.DeveloperBuild;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;

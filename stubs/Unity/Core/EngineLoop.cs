@@ -107,7 +107,11 @@ namespace UnityEngine
         /// <summary>Forgets every object and every pending piece of work, as a fresh start of the player.</summary>
         public static void Reset()
         {
-            foreach (var go in objects.ToArray()) go.destroyed = true;
+            foreach (var go in objects.ToArray())
+            {
+                go.destroyed = true;
+                foreach (var component in go.components) component.destroyed = true;
+            }
             objects.Clear();
             destroyQueue.Clear();
             behaviours.Clear();

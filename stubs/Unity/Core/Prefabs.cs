@@ -2,9 +2,9 @@
 // they would have built gets its null public or [SerializeField] engine-object fields filled with new blank objects
 // (a GameObject carrying that component; a prefab asset where the field's name says prefab; for a data asset, the data
 // file named like its type in Resources, else a blank one), to a small depth; a script that keeps a static instance of
-// itself is the scene's one object of its type, and a named UI rect fills the screen; null
-// arrays, lists and serializable classes are made, as Unity's serializer leaves them. Instantiate clones a hierarchy,
-// remaps references inside it and copies its serialized data.
+// itself is the scene's one object of its type, and a named UI rect fills the screen; a null array of scene objects
+// gets two blank ones, hidden; other null arrays, lists and serializable classes are made, as Unity's serializer
+// leaves them. Instantiate clones a hierarchy, remaps references inside it and copies its serialized data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,8 +76,24 @@ namespace UnityEngine
                         : Blank(type, f.Name, owner as Component, depth);
                     if (created != null) f.SetValue(owner, created);
                 }
+                else if (value == null && type.IsArray && IsSceneObject(type.GetElementType())) f.SetValue(owner, BlankList(type.GetElementType(), f.Name, owner as Component, depth));
                 else if (value == null) f.SetValue(owner, JsonUtility.NewSerializable(type));
             }
+        }
+
+        private static bool IsSceneObject(Type type) => type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+
+        /// <summary>A list of objects that a scene sets (e.g. a row of marks): two blank ones, hidden until the game shows them.</summary>
+        private static Array BlankList(Type type, string name, Component owner, int depth)
+        {
+            var list = Array.CreateInstance(type, 2);
+            for (int i = 0; i < list.Length; i++)
+            {
+                var item = Blank(type, name + i, owner, depth);
+                (item as GameObject ?? (item as Component)?.gameObject)?.SetActive(false);
+                list.SetValue(item, i);
+            }
+            return list;
         }
 
         private static Object Blank(Type type, string name, Component owner, int depth)

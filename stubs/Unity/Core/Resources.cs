@@ -28,9 +28,12 @@ namespace UnityEngine
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
                 if (file == null) return null;
-                var so = ScriptableObject.CreateInstance(type);
+                // As in Unity, a loaded asset wakes once its data is in.
+                var so = (ScriptableObject)Activator.CreateInstance(type, true);
                 so.name = Path.GetFileName(path);
                 JsonUtility.FromJsonOverwrite(File.ReadAllText(file), so);
+                EngineLoop.CallMessage(so, "Awake", null);
+                EngineLoop.CallMessage(so, "OnEnable", null);
                 return so;
             }
             return Placeholders.Create(type, Path.GetFileName(path));
