@@ -34,6 +34,14 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
                 
         entity.Subscribe(this);
 
+        // The signs over the building: asleep, sparks (working), lightning (off) and exclamation (short of ore).
+        animatorZzz = Sign(Global.instance.buildingStatusZzzPrefab, "BuildingStatusZzz");
+        stateSparks = Sign(Global.instance.buildingStatusSparksPrefab, "BuildingStatusSparks");
+        stateLightning = Sign(Global.instance.buildingStatusLightningPrefab, "BuildingStatusLightning");
+        stateExclamation = Sign(Global.instance.buildingStatusExclPrefab, "BuildingStatusExcl");
+        if (entity.hasActive && !entity.active.value)
+            OnActive(entity, false);
+
         var asset = _data != null ? _data.getPrefab(VisualUpgradeLevel) : null;
         _visualUpgradeLevel = VisualUpgradeLevel;
             
@@ -67,6 +75,13 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
                 if (stateExclamation != null) stateExclamation.SetActive(true);
                 if (stateSparks != null) stateSparks.SetActive(false);
                 if (stateLightning != null) stateLightning.SetActive(false);
+            }
+            else if (state == BuildingState.Ok)
+            {
+                if (animatorZzz != null) animatorZzz.SetBool("active", false);
+                if (stateLightning != null) stateLightning.SetActive(false);
+                if (stateSparks != null) stateSparks.SetActive(false);
+                if (stateExclamation != null) stateExclamation.SetActive(false);
             }
             else if(state == BuildingState.Sparks)
             {
@@ -154,6 +169,11 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
 
     private void updateShip()
     {
+        if (Entity.hasActive && !Entity.active.value)
+        {
+            this.setState(BuildingState.Lightning);
+            return;
+        }
         if (Entity.ship.production > 0.0)
         {
             this.setState(BuildingState.Sparks);
@@ -189,6 +209,10 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
     
     public void OnActive(GameEntity entity, bool value)
     {
+        // A stopped building shows it is off; a working one shows what its kind tells.
+        setState(value ? BuildingState.Ok : BuildingState.Lightning);
+        if (value)
+            ModelChanged();
     }
 
     private UnityEngine.AddressableAssets.AssetReference _viewPrefabAsset;
@@ -231,6 +255,14 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
     public void OnShip(GameEntity entity, EngNotation production, int convertersCount)
     {
         updateShip();
+    }
+
+    /// <summary>A sign over the building, from the scene's prefab (a placeholder from Resources when unset); a sign object is hidden at first.</summary>
+    private T Sign<T>(T prefab, string name) where T : UnityEngine.Object
+    {
+        T sign = Instantiate(prefab != null ? prefab : Resources.Load<T>(name), transform);
+        (sign as GameObject)?.SetActive(false);
+        return sign;
     }
 
     /// <summary>The bar over the building (offices' production, batteries' charge), when its prefab has one.</summary>

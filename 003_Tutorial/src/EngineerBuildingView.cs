@@ -262,17 +262,17 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
         if (!_subscribedEntities.Contains(entity))
             _subscribedEntities.Add(entity);
 
-        var localPosition = view.localPosition;
+        var localPosition = transform.parent.InverseTransformPoint(view.position);
         
         astro.SendToRepair(GetAstronautPosition(astro), new Vector3(localPosition.x,
-                localPosition.y + 0.5f,
+                localPosition.y + Settings.CELL_HEIGHT_UNITS / 2f,
                 localPosition.z), entity);
     }
     
     
     private Vector3 GetAstronautPosition(AstronautEngineerView astro)
     {
-        var from = new Vector2(transform.localPosition.x + 0.5f, transform.localPosition.z + 0.5f);
+        var from = (Vector2)transform.localPosition;
 
         return from;
     }
@@ -288,7 +288,7 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
             return;
         }
         
-        astronaut.ReturnToBase(GetAstronautPosition(astronaut));
+        astronaut.ReturnToBase(astronaut.transform.localPosition);
 
         Unsubscribe(entity);
         _subscribedEntities.Remove(entity);

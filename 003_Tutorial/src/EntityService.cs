@@ -319,6 +319,7 @@ public class EntityService {
             var protos = _contexts.game.GetEntitiesWithBuildingProto(e.building.id);
             if (data != null && protos.Count > 0 && CanAutoRefill(stationId, data)) {
                 RefillBuilding(e, data, protos.First().buildingProto, _contexts.economic.money);
+                ship.ReplaceRefillEvent(e);
                 break;
             }
         }

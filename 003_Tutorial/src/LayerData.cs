@@ -11,6 +11,6 @@ public class LayerData
 
 public static class SkinLayers
 {
-    /// <summary>The layers a skin draws on its stations. SkinData carries no layer list yet, so it draws none.</summary>
-    public static LayerData[] GetLayers(this SkinData skin) => Array.Empty<LayerData>();
+    /// <summary>The layers a skin draws on its stations.</summary>
+    public static LayerData[] GetLayers(this SkinData skin) => skin.layers ?? Array.Empty<LayerData>();
 }

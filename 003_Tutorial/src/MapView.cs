@@ -232,6 +232,7 @@ public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, Buildi
   {
     if (obstacles.ContainsKey(pos))
     {
+      obstacles[pos].hp = hp;
       if (hp != 0)
         return;
       UnityEngine.Object.Destroy(obstacles[pos].gameObject);

@@ -37,6 +37,11 @@ public partial class MapView
     _templatesDb = db.templates;
     _buildingsDb = db.buildings;
     _coroutinesContent = this;
+    SceneValues(this);
+    foreach (SkinData skin in skins)
+      foreach (LayerData layer in skin.GetLayers())
+        if (layer.asset == null)
+          layer.asset = Resources.Load<SpriteRenderer>(layer.id).gameObject;
 
     _mapContent = GetComponent<MapContent>() ?? gameObject.AddComponent<MapContent>();
     if (_mapContent.content == null)
@@ -45,8 +50,15 @@ public partial class MapView
       _mapContent.env = NewChild("env");
     _content = _mapContent.content;
 
-    _cameraControl = GetComponent<StrategicCameraControl>() ?? gameObject.AddComponent<StrategicCameraControl>();
+    // The camera's rig: the control moves the camera over the map; the pinch gesture on it zooms.
+    GameObject rig = Camera.main.gameObject;
+    _cameraControl = rig.GetComponent<StrategicCameraControl>() ?? rig.AddComponent<StrategicCameraControl>();
+    SceneValues(_cameraControl);
     _cameraControl.Init(new Rect(0, 0, level.width, level.height));
+    CameraPitchTrigger pitch = rig.GetComponent<CameraPitchTrigger>() ?? rig.AddComponent<CameraPitchTrigger>();
+    pitch.OnPitch ??= new CameraPitchTrigger.PitchEvent();
+    pitch.OnPitch.RemoveListener(_cameraControl.OnPitch);
+    pitch.OnPitch.AddListener(_cameraControl.OnPitch);
 
     _markers = new CachedAggregatedList<BuildingMarker, BuildingMarkerInfo>(this);
 
@@ -92,6 +104,14 @@ public partial class MapView
       OnAnyOfficesStats(_contexts.economic.officesStatsEntity, _contexts.economic.officesStats.rate);
     if (_contexts.economic.hasEnergy)
       OnAnyEnergy(_contexts.economic.energyEntity, _contexts.economic.energy.value, _contexts.economic.energy.overflow);
+  }
+
+  /// <summary>Gives a component the values the scene sets on it: Resources/(its type).json, when there is one.</summary>
+  private static void SceneValues(Component component)
+  {
+    TextAsset values = Resources.Load<TextAsset>(component.GetType().Name);
+    if (values != null)
+      JsonUtility.FromJsonOverwrite(values.text, component);
   }
 
   private Transform NewChild(string childName)

@@ -4,7 +4,7 @@ using UnityEngine;
 public class ObstacleView : MonoBehaviour
 {
     public Point position { get; private set; }
-    public int hp { get; private set; }
+    public int hp { get; set; }
 
     public void Init(Point pos, int hp, Sprite sprite)
     {

@@ -12,4 +12,6 @@ public class SkinData {
     public AssetReferenceAtlasedSprite[] outerCorners;
     public AssetReferenceAtlasedSprite[] horizontalLines;
     public AssetReferenceAtlasedSprite[] verticalLines;
+    /// <summary>The layers the skin draws on each station: "env", "plate", "ground" and decorations.</summary>
+    public LayerData[] layers;
 }

@@ -74,7 +74,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         if (collider == null)
             collider = GetComponent<BoxCollider2D>() ?? gameObject.AddComponent<BoxCollider2D>();
         _minScroll = minScroll;
-        _maxScroll = Mathf.Max(maxScroll, _minScroll, camera.orthographicSize);
+        _maxScroll = Mathf.Max(maxScroll > 0f ? maxScroll : camera.orthographicSize, _minScroll);
         if (defaultScroll > 0f)
             camera.orthographicSize = Mathf.Clamp(defaultScroll, _minScroll, _maxScroll);
         _horizontalExtent = Settings.CELL_WIDTH_UNITS / 2f;
@@ -166,7 +166,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         {
             case MapDragMode.Scroll:
                 Ray ray = camera.ScreenPointToRay(e.position);
-                downPos = ray.origin.y * ray.direction / ray.direction.y + ray.origin;
+                downPos = e.position;
                 _downPos?.Dispose();
                 _downPos = DataConverter.WorldToGrid(downPos);
                 break;
@@ -231,10 +231,9 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
                 if (!_downPos.HasValue)
                     break;
 
-                Vector3 downPos = ray.origin.y * ray.direction / ray.direction.y + ray.origin;
+                Vector3 downPos = ray.origin;
 
-                var p = new Vector3((float) _downPos.Value.x + 0.5f, 0, (float) _downPos.Value.y + 0.5f) * 2 *
-                        _verticalExtent;
+                var p = _downPos.Value.ToUnityPositionDesign();
 
                 Move(transform.position - (downPos + transform.position - p));
 
@@ -325,6 +324,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     {
         camera.orthographicSize = rad;
         UpdateBounds();
+        UpdatePosition(transform.position);
         Debug.Log("_updateScrol");
         if (_currentPos.HasValue)
             OnCellOut?.Invoke(_currentPos.Value);
@@ -349,7 +349,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         _horizontalExtent = Settings.CELL_WIDTH_UNITS / 2f;
         _verticalExtent = _horizontalExtent * 0.57735f;
 
-        _scrollBounds = new Bounds(_scrollBounds.center - new Vector3(0, 0, hextent / 4f), new Vector3(2 * (templateViewScreen.x - 1 + templateViewScreen.width) * _horizontalExtent - (vextent * 0.57735f), 1, 2 * (templateViewScreen.y - 1 + templateViewScreen.height) * _verticalExtent - hextent));
+        _scrollBounds = new Bounds(MapCenter, new Vector3(Mathf.Max(0f, MapSize.x - vextent * 0.57735f), Mathf.Max(0f, MapSize.y - hextent), 0f));
     }
         
     void Move(Vector3 delta) 
@@ -368,7 +368,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         var pos = p.ToGrid2d();
         var c = new Vector3(_scrollBounds.center.x, transform.position.y, _scrollBounds.center.z);
         var size = new Vector3(templateViewScreen.width + 0.5f, 0, templateViewScreen.height + 0.5f) * _verticalExtent;
-        var localPos = size - (new Vector3((float)pos.x + 0.5f, 0, (float)pos.y + 0.5f) * 2f * _verticalExtent);
+        var localPos = c - _scrollBounds.ClosestPoint(pos.ToUnityPositionDesign());
 
         if (time == 0f)
             UpdatePosition(c - localPos);
@@ -380,7 +380,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     {
         var c = new Vector3(_scrollBounds.center.x, transform.position.y, _scrollBounds.center.z);
         var size = new Vector3(templateViewScreen.width + 0.5f, 0, templateViewScreen.height + 0.5f) * _verticalExtent;
-        var localPos = size - (new Vector3((float)pos.x + 0.5f, 0, (float)pos.y + 0.5f) * 2f * _verticalExtent);
+        var localPos = c - _scrollBounds.ClosestPoint(pos.ToUnityPositionDesign());
 
         if (time == 0f)
             UpdatePosition(c - localPos);
@@ -403,7 +403,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         templateViewScreen = new Rect(1, 2, width, height);
         collider.size = new Vector4((templateViewScreen.x + templateViewScreen.width + 1) * 1f * _horizontalExtent, (templateViewScreen.y + 1 + templateViewScreen.height) * _verticalExtent, 1);
 
-        _scrollBounds = new Bounds(new Vector3(templateViewScreen.x - 1 + templateViewScreen.width / 2f, 0, templateViewScreen.y - 1 + templateViewScreen.height / 2f) * 2 * _verticalExtent, new Vector3((templateViewScreen.x - 1 + templateViewScreen.width) * _horizontalExtent, 1, 2 * (templateViewScreen.y - 1 + templateViewScreen.height) * _verticalExtent));
+        _scrollBounds = new Bounds(MapCenter, MapSize);
 
         UpdateBounds();
 
@@ -430,7 +430,26 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
 
     void Update()
     {
+        // The pointer over the map: the cell it is over, as it comes, moves and leaves.
+        if (_mouseOver == _wasOver && Input.mousePosition == _lastPointer)
+            return;
+        _wasOver = _mouseOver;
+        _lastPointer = Input.mousePosition;
+        if (_mouseOver && !_currentPos.HasValue)
+        {
+            _currentPos = DataConverter.WorldToGrid(Input.mousePosition);
+            OnCellOver?.Invoke(_currentPos.Value);
+            return;
+        }
+        UpdateCurrentPos();
     }
+
+    bool _wasOver;
+    Vector3 _lastPointer;
+
+    /// <summary>The map's middle and size in the world: its cells as Settings.PointToPos draws them.</summary>
+    Vector3 MapCenter => new Vector3((templateViewScreen.width - 1) * Settings.CELL_WIDTH_UNITS, (templateViewScreen.height - 1) * Settings.CELL_HEIGHT_UNITS) / 2f;
+    Vector3 MapSize => new Vector3(templateViewScreen.width * Settings.CELL_WIDTH_UNITS, templateViewScreen.height * Settings.CELL_HEIGHT_UNITS);
 
     void UpdateCurrentPos()
     {
@@ -485,7 +504,7 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     {
         var vector = new Vector2(transform.position.x, transform.position.z);
         
-        return new Vector2(vector.x / (_horizontalExtent * 2) - vector.y / (_verticalExtent * 2), (vector.x / (_horizontalExtent * 2) + vector.y / (_verticalExtent * 2)) + 1).AsPoint();
+        return DataConverter.PosToPoint(transform.position);
     }
 
     public Point GetCurrentPosition()

@@ -1,7 +1,10 @@
 // Stand-in for Unity Addressables (UnityEngine.AddressableAssets), a plain stand-in: a load completes on the next frame
-// with a blank placeholder of the asked type, one per key and type, so the same reference gives the same asset.
+// with a blank placeholder of the asked type, one per key and type, so the same reference gives the same asset. A
+// prefab whose key names a component type (e.g. "ShipBuildingView") is a blank object carrying that component, with
+// the serialized values of Resources/<key>.json when there is one.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.ResourceManagement.AsyncOperations;
 
 namespace UnityEngine.AddressableAssets
@@ -39,12 +42,22 @@ namespace UnityEngine.AddressableAssets
             handle.op.released = true;
         }
 
+        private static Type ComponentType(string name) => AppDomain.CurrentDomain.GetAssemblies()
+            .Select(a => a.GetType(name, false)).FirstOrDefault(t => t != null && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+
         private static Object Load(object key, Type type)
         {
             if (key == null || !typeof(Object).IsAssignableFrom(type)) return null;
             if (!assets.TryGetValue((key, type), out var asset) || asset == null)
             {
-                asset = Placeholders.Create(type, key.ToString());
+                var component = (type == typeof(Object) || type == typeof(GameObject)) && key is string name ? ComponentType(name) : null;
+                asset = Placeholders.Create(component ?? type, key.ToString());
+                if (component != null)
+                {
+                    var values = Resources.Load<TextAsset>(key.ToString());
+                    if (values != null) JsonUtility.FromJsonOverwrite(values.text, asset);
+                    if (type == typeof(GameObject)) asset = ((Component)asset).gameObject;
+                }
                 if (asset != null) assets[(key, type)] = asset;
             }
             return asset;
