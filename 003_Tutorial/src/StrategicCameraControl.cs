@@ -230,6 +230,8 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
             case MapDragMode.Scroll:
                 if (!_downPos.HasValue)
                     break;
+                if (swipeDisabled)
+                    break;
 
                 Vector3 downPos = ray.origin;
 
@@ -444,6 +446,8 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
         UpdateCurrentPos();
     }
 
+    /// <summary>Drags do not move the camera (see StrategicCameraSwipe).</summary>
+    internal bool swipeDisabled;
     bool _wasOver;
     Vector3 _lastPointer;
 

@@ -1,13 +1,14 @@
-/// <summary>Stops the map camera from following drags (swipes) while a list covers the map, and lets it again.</summary>
+/// <summary>Stops the map camera from following drags (swipes) while a list covers the map, and lets it again; taps and
+/// hovers on cells still reach it, so the placement modes opened from a list take them.</summary>
 public static class StrategicCameraSwipe
 {
     public static void DisableSwipe(this StrategicCameraControl camera)
     {
-        camera.enabled = false;
+        camera.swipeDisabled = true;
     }
 
     public static void EnableSwipe(this StrategicCameraControl camera)
     {
-        camera.enabled = true;
+        camera.swipeDisabled = false;
     }
 }
