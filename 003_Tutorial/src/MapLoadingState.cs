@@ -42,12 +42,14 @@ public class MapLoadingState: GameState<MapLoadingUI>
 		}
 	}
 
-	/// <summary>The map has loaded under the loading screen: the screen goes away.</summary>
+	/// <summary>The map has loaded under the loading screen: the screen goes away, and a player who has not given
+	/// consent yet is asked for it over the map.</summary>
 	private void OnStarted()
 	{
 		Analytics.Custom("map_loaded");
 
 		Exit();
+		GDPRState.Show();
 	}
 
 	/// <summary>Shows the loading screen and enters the map under it; the map tells the screen when it has loaded.</summary>

@@ -22,10 +22,10 @@ namespace Tests.Game
 
         public string Output => Run.Output;
 
-        /// <summary>Plays from the startup screen until the map has loaded.</summary>
+        /// <summary>Plays from the startup screen until the map has loaded, and accepts the consent asked on a first start.</summary>
         public GameRun Play()
         {
-            Run.Do("call StartupWindow.OnPlayClick", "wait 6");
+            Run.Do("call StartupWindow.OnPlayClick", "wait 6", "call GDPRWindow.OnAcceptButtonClick");
             return this;
         }
 

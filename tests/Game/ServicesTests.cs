@@ -148,10 +148,11 @@ namespace Tests.Game
         public void The_consent_window_shows_until_the_player_accepts_and_the_acceptance_is_kept()
         {
             var data = HostRun.NewDataPath();
-            using (var game = new GameRun(data).Play())
+            using (var game = new GameRun(data))
             {
-                Assert.True(GDPRState.Show());
-                game.Run.Do("wait 1", "show GDPRWindow", "call GDPRWindow.OnAcceptButtonClick", "wait 1");
+                game.Run.Do("call StartupWindow.OnPlayClick", "wait 6");
+                Assert.IsType<GDPRState>(FSM.instance.CurrentState);
+                game.Run.Do("show GDPRWindow", "call GDPRWindow.OnAcceptButtonClick", "wait 1");
                 Assert.Contains("<link=\"policy\">privacy policy</link>", game.Output);
                 Assert.IsType<MapState>(FSM.instance.CurrentState);
                 game.Run.Do("quit");
