@@ -223,7 +223,7 @@ public class MapState :
   public override void Tick()
   {
     Logic.Tick();
-    ui.content.GetComponent<StrategicCameraControl>()?.UpdateScale();
+    ui.content.GetComponent<MapView>()?.CameraControl?.UpdateScale();
     if (_lastTickTime == 0.0)
     {
       _lastTickTime = UnityEngine.Time.time;

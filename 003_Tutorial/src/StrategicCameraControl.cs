@@ -183,6 +183,8 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     public void OnBeginDrag(PointerEventData eventData)
     {
         Debug.Log("OnBeginDrag:" + eventData.delta);
+        // The camera moves smoothly while it is dragged.
+        Global.instance.activateHighFps();
         BeginOrEndDrag(eventData);
     }
     public void OnEndDrag(PointerEventData eventData)
