@@ -59,6 +59,19 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void Double_income_pays_the_income_given_once_more()
+        {
+            using var game = WithOffice();
+            double before = Money(game);
+
+            Logic.PlayerDoubleIncome(new EngNotation(300), new EngNotation(20));
+            game.Run.Do("wait 0.1");
+
+            Assert.InRange(Money(game) - before, 300.0, 301.0);
+            Assert.Equal(20.0, GameRun.D(game.Contexts.economic.science.value), 6);
+        }
+
+        [Fact]
         public void The_offices_upgrade_ad_multiplies_the_offices_money()
         {
             using var game = WithOffice();
