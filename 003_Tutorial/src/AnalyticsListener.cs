@@ -14,8 +14,6 @@ public class AnalyticsListener :
 		this._listener.AddAnyEngineerSentEventListener(this);
 		this._listener.AddAscensionListener(this);
 		this._listener.AddAnyStationListener(this);
-		// The ascension event goes to the listeners of the ascension's own entity.
-		contexts.game.ascensionEntity.AddAscensionListener(this);
 	}
 
 	public void Deinit() {
