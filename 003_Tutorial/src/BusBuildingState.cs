@@ -34,6 +34,7 @@ public class BusBuildingState : BusDerivedState<BusBuildingUI>
     public override void SetTutorialResearch(AssetReference imageRef, string captionKey, string windowKey,
         string research, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     private void OnScrollUpdated(Vector2 arg0)
@@ -50,32 +51,39 @@ public class BusBuildingState : BusDerivedState<BusBuildingUI>
     public override void SetTutorialBuild(AssetReference imageRef, string captionKey, string windowKey,
         string building, bool show)
     {
+        GUI.SetTutorialArrow(show, arg0: windowKey, key: building);
     }
     
     public override void SetTutorialSellEnergy(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey,
         string buttonKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey,
         bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey,
         string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 }

@@ -63,28 +63,34 @@ public class BusResearchState : BusDerivedState<BusResearchUI>
     
     public override void SetTutorialSellEnergy(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey,
         string buttonKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey,
         bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 
     public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey,
         string windowKey, bool show)
     {
+        GUI.SetTutorialArrow(false);
     }
 }

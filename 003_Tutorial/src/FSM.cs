@@ -103,6 +103,7 @@ public class FSM : MonoBehaviour
         _stack.RemoveAt(_stack.Count - 1);
         top.Exit();
         CurrentState?.Resume();
+        TutorialState.tutor?.ShowCurrentStep();
     }
 
     /// <summary>Takes a state off the stack wherever it stands, without exiting it: the state exits itself.</summary>

@@ -39,6 +39,7 @@ public partial class GameState<UITYPE> : GameState where UITYPE : StateUI
         }
         
         OnEntered();
+        _tutorial?.tutor?.ShowCurrentStep();
     }
 
     protected virtual void OnEntered() {

@@ -305,25 +305,40 @@ public class MapState :
   public void SetTutorialSendEngineer(AssetReference imageRef, string captionKey,
     string windowKey, bool show)
   {
-
+    // An engineer is sent by a tap on an obstacle, as a tool is used.
+    SetTutorialDestroyObstacle(imageRef, captionKey, windowKey, show);
   }
 
+  /// <summary>The arrow on the map points at an obstacle that stands.</summary>
   public void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey,
     string windowKey, bool show)
   {
-
+    var obstacle = _contexts.game.GetGroup(GameMatcher.Obstacle).GetEntities().FirstOrDefault(e => e.obstacle.isActive);
+    SetTutorialFieldArrow(obstacle, show);
   }
 
+  /// <summary>The arrow on the map points at a ship whose lifetime has run out.</summary>
   public void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey,
     bool show)
   {
-
+    var ship = _contexts.game.GetGroup(GameMatcher.Ship).GetEntities().FirstOrDefault(e => e.hasActive && !e.active.value);
+    SetTutorialFieldArrow(ship, show);
   }
 
+  /// <summary>The arrow on the map points at a cell of a station not bought yet.</summary>
   public void SetTutorialBuyStation(AssetReference imageRef, string captionKey, string windowKey,
     bool show)
   {
+    var cell = _contexts.game.GetGroup(GameMatcher.Cell).GetEntities().FirstOrDefault(e => !Logic.IsStationBought(e.position.stationId));
+    SetTutorialFieldArrow(cell, show);
+  }
 
+  /// <summary>Shows the arrow on the map over the entity's cell; with no entity, or to hide the hint, it goes.</summary>
+  private void SetTutorialFieldArrow(GameEntity target, bool show)
+  {
+    if (target != null)
+      ui.fieldTutorialArrow.transform.position = Settings.PointToPos(target.position.value);
+    ui.fieldTutorialArrow.SetActive(show && target != null);
   }
 
   public void SetTutorialSellEnergy(AssetReference imageRef, string captionKey, string windowKey,

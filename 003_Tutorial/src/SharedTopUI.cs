@@ -28,6 +28,7 @@ public class SharedTopUI : MonoBehaviour
 
     public void SetTutorialSellEnergy(bool show)
     {
+        tutorialArrow.position = sellButton.transform.position;
         tutorialArrow.gameObject.SetActive(show);
     }
 

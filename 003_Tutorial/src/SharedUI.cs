@@ -56,21 +56,25 @@ public class SharedUI : MonoBehaviour
 
     public void SetTutorialResearch(bool show)
     {
+        tutorialArrow.position = researchButton.transform.position;
         tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialUpgrade(bool show)
     {
+        tutorialArrow.position = upgradeButton.transform.position;
         tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialBuild(bool show)
     {
+        tutorialArrow.position = buildButton.transform.position;
         tutorialArrow.gameObject.SetActive(show);
     }
 
     public void SetTutorialErase(bool show)
     {
+        tutorialArrow.position = eraseButton.transform.position;
         tutorialArrow.gameObject.SetActive(show);
     }
 }

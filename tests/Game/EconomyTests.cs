@@ -16,6 +16,7 @@ namespace Tests.Game
         public void A_building_chosen_in_the_build_list_is_placed_paid_for_and_produces()
         {
             using var game = new GameRun().Play();
+            FSM.instance.GetState<MapLogic>().CheatCompleteTutorials(); // the tutorial's sell step would fill the store
 
             game.Build(SolarPanel, (0, 0), (1, 1));
             game.Run.Do("wait 10");

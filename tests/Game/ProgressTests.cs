@@ -26,6 +26,7 @@ namespace Tests.Game
         public void Selling_energy_turns_all_the_stored_energy_into_as_much_money_and_tells_its_listeners()
         {
             using var game = new GameRun().Play();
+            FSM.instance.GetState<MapLogic>().CheatCompleteTutorials(); // the tutorial's sell step would fill the store
             var sales = new Sales();
             game.Contexts.game.CreateEntity().AddAnySellEnergyEventListener(sales);
 

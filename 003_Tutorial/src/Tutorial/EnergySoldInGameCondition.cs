@@ -6,7 +6,7 @@ namespace Tutorial
 	public class EnergySoldInGameCondition : Condition, IAnySellEnergyEventListener
 	{
 		/// <summary>
-		/// Set once and never cleared, so Check stays true after one sale.
+		/// Set by a sale while the condition is listened to, so Check stays true after one sale; Start clears it.
 		/// </summary>
 		private bool _sold;
 		private GameEntity _listener;
@@ -20,6 +20,7 @@ namespace Tutorial
 		public override void Start(Contexts contexts, IConditionTutor tutor)
 		{
 			_tutor = tutor;
+			_sold = false;
 			_listener = contexts.game.CreateEntity();
 			_listener.AddAnySellEnergyEventListener(this);
 		}

@@ -17,6 +17,7 @@ namespace Tutorial
 		public override void Start(Contexts contexts, IConditionTutor tutor)
 		{
 			_tutor = tutor;
+			_sent = false;
 			_listener = contexts.game.CreateEntity();
 			_listener.AddAnyEngineerSentEventListener(this);
 		}
@@ -28,8 +29,8 @@ namespace Tutorial
 
 		public void OnAnyEngineerSentEvent(GameEntity entity, GameEntity obstacle, bool forward)
 		{
-			// Any dispatch counts, whatever the obstacle or direction, and the flag is never
-			// cleared.
+			// Any dispatch counts, whatever the obstacle or direction; the flag holds until Start
+			// clears it.
 			_sent = true;
 			_tutor.NotifyChanged();
 		}

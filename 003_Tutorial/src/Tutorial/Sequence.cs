@@ -20,6 +20,7 @@ namespace Tutorial
         /// </summary>
         public Action<Sequence> onCheck;
         private StepsController _stepsController;
+        private string _said;
 
         /// <summary>
         /// The cursor over the stage's steps that the tutor moves.
@@ -50,7 +51,13 @@ namespace Tutorial
                 break;
             }
 
-            // The game state on screen shows the current step's hint with the latest caption.
+            // The tutor says the latest caption once (the log stands for its speech bubble); the game
+            // state on screen shows the current step's hint with it.
+            string caption = stepData?.captionKey;
+            if (!string.IsNullOrEmpty(caption) && caption != _said)
+                Debug.Log("Tutor: " + Localization.Localize(caption));
+            _said = caption;
+
             if (Step.TutorialScreen
                 != null)
             {
@@ -103,7 +110,7 @@ namespace Tutorial
             if (current != null)
             {
                 current.End(contexts);
-                current.Show(Step.TutorialScreen, null, false);
+                Tutor.Hide(current);
             }
 
             if (data == null)

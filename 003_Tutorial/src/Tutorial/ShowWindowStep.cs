@@ -9,9 +9,11 @@ namespace Tutorial {
         /// <summary>
         /// Completes the sequence as soon as the window is shown, so the tutor has no active
         /// sequence while it is open. The next stage is checked only when the window closes.
+        /// Until then the tutor holds OnTutorialWindowClose.
         /// </summary>
         public override void Start(Contexts contexts, IStepTutor tutor) {
             Init(tutor);
+            tutor.OnTutorialWindowClose = OnWindowClose;
             PushWindow(windowKey, OnWindowClose);
             ShowWindow(windowKey);
             tutor.CompleteCurrentSequence();
@@ -23,6 +25,9 @@ namespace Tutorial {
         /// </summary>
         void OnWindowClose() {
             PopWindow();
+            if (_tutor == null)
+                return;
+            _tutor.OnTutorialWindowClose = null;
             _tutor.CheckNextStageTriggers();
         }
 

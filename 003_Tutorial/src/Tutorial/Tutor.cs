@@ -16,6 +16,11 @@ namespace Tutorial {
         private string          logColor                = "white";
         private readonly List<Condition> _listening     = new List<Condition>();
         private bool            _checking               = false;
+        private int             _stage                  = -1;
+        private bool            _changed                = false;
+        private bool            _restart                = false;
+        private Step            _next                   = null;
+        private GameStatesTicker _ticker                = null;
 
         /// <summary>
         /// The tutorial's stages, from the static database of the current profile.
@@ -32,17 +37,23 @@ namespace Tutorial {
             Init(contexts);
             if (Data == null || Data.array == null || Data.array.Length == 0)
                 return;
+            if (_ticker == null && FSM.instance != null) {
+                _ticker = FSM.instance.GetComponent<GameStatesTicker>();
+                _ticker.OnUpdate += Update;
+            }
             if (!_contexts.game.hasTutorial)
                 _contexts.game.SetTutorial(-1);
-            var stage = _contexts.game.tutorial.stage;
+            var stage = _stage = _contexts.game.tutorial.stage;
+            Listen(stage);
             if (stage >= Data.array.Length) {
                 return;
             }
-            Listen(stage);
             var resume = false;
             _checking = true;
             try {
-                resume = stage >= 0 && !CheckTriggers(Data.array[stage].completeTriggersAnd);
+                // A saved stage that was cancelled is not run again.
+                resume = stage >= 0 && !CheckTriggers(Data.array[stage].completeTriggersAnd)
+                    && !CheckTriggers(Data.array[stage].cancelTriggersAnd);
             }
             finally {
                 _checking = false;
@@ -51,17 +62,66 @@ namespace Tutorial {
                 PrepareNextSequence(Data.array[stage], stage);
                 return;
             }
-            NotifyChanged();
+            CheckStages();
+        }
+
+        /// <summary>
+        /// A condition's game state changed: the tutor checks its stages again on its next update,
+        /// after the world's events of this frame are dispatched (a check ends and starts conditions and
+        /// steps, whose listeners must not go while an event is being sent). A change reported while the
+        /// tutor checks is dropped.
+        /// </summary>
+        public void NotifyChanged() {
+            if (!_checking)
+                _changed = true;
+        }
+
+        /// <summary>
+        /// Runs what the world's events asked for this frame: a new stage set from outside, the step
+        /// that is done, a check of the stages.
+        /// </summary>
+        void Update() {
+            if (_contexts == null)
+                return;
+            if (_restart) {
+                _restart = false;
+                _next = null;
+                OnTutorialWindowClose = null;
+                if (sequence != null)
+                    CancelCurrentSequence();
+                Start(_contexts);
+            }
+            var next = _next;
+            _next = null;
+            if (next != null && sequence != null && sequence.stepsController.step == next)
+                MoveToNextStep();
+            if (_changed) {
+                _changed = false;
+                CheckStages();
+            }
+        }
+
+        /// <summary>
+        /// The Tutorial component changed (TutorialState hears it). When the stage was set from outside
+        /// the tutor (the menu's reset to -1, the cheat that completes the tutorial), on its next update
+        /// the running stage is cancelled and the tutorial goes on from the new stage.
+        /// </summary>
+        public void OnTutorial(GameEntity entity, int stage) {
+            if (stage != _stage)
+                _restart = true;
         }
 
         /// <summary>
         /// Re-checks after a condition's game state changed: a running stage may be cancelled or
         /// completed; with none running, the next stage may start (the first one while the stage
-        /// is -1). A check started while another runs is dropped.
+        /// is -1). A check started while another runs is dropped, and nothing moves on while a
+        /// window of the tutorial is open.
         /// </summary>
-        public void NotifyChanged() {
-            if (_checking || _contexts == null || Data == null || Data.array == null || !_contexts.game.hasTutorial)
+        void CheckStages() {
+            if (_checking || OnTutorialWindowClose != null || _contexts == null || Data == null || Data.array == null || !_contexts.game.hasTutorial
+                || _contexts.game.tutorial.stage >= Data.array.Length)
                 return;
+            _changed = false;
             _checking = true;
             try {
                 if (sequence != null)
@@ -133,9 +193,20 @@ namespace Tutorial {
             var current = sequence.stepsController.step;
             if (current != null) {
                 current.End(_contexts);
-                current.Show(Step.TutorialScreen, null, false);
+                Hide(current);
             }
             CompleteCurrentSequence();
+        }
+
+        /// <summary>
+        /// Takes a step's hint off the screen now shown and off the map, whose hints stay up while a
+        /// window or list is open over it.
+        /// </summary>
+        public static void Hide(Step step) {
+            var map = FSM.instance != null ? FSM.instance.GetState<MapState>() : null;
+            step.Show(Step.TutorialScreen, null, false);
+            if (map != null && map != Step.TutorialScreen)
+                step.Show(map, null, false);
         }
 
         public void Init(Contexts contexts) {
@@ -146,20 +217,32 @@ namespace Tutorial {
             if (sequence != null)
                 CancelCurrentSequence();
             Listen(int.MinValue);
+            OnTutorialWindowClose = null;
+            if (_ticker != null)
+                _ticker.OnUpdate -= Update;
+            _ticker = null;
             _contexts = null;
+        }
+
+        /// <summary>
+        /// The running step is done: the tutor moves on to the next step on its next update.
+        /// </summary>
+        public void NextStep() {
+            if (sequence != null)
+                _next = sequence.stepsController.step;
         }
 
         /// <summary>
         /// Ends the current step before loading the next one, so two steps never run at once. When
         /// no step is left, the sequence counts as completed.
         /// </summary>
-        public void NextStep() {
+        void MoveToNextStep() {
             if (sequence == null)
                 return;
             var running             = sequence;
             var current             = sequence.stepsController.step;
             current.End(_contexts);
-            current.Show(Step.TutorialScreen, null, false);
+            Hide(current);
             sequence.stepsController.Load();
             var next                = sequence.stepsController.step;
             if (next != null)
@@ -169,7 +252,7 @@ namespace Tutorial {
             if (next != null)
                 running.Start(_contexts, this);
             else
-                NotifyChanged();
+                CheckStages();
         }
 
         /// <summary>
@@ -208,8 +291,20 @@ namespace Tutorial {
             }
             // The next stage starts only if its start triggers hold now. Otherwise no sequence
             // runs until a later check succeeds.
+            // After the last stage the tutorial is finished.
             if (nextStageData != null && CheckTriggers(nextStageData.startTriggersAnd))
                 PrepareNextSequence(nextStageData, _contexts.game.tutorial.stage+1);
+            else if (nextStageData == null)
+                Finish();
+        }
+
+        /// <summary>
+        /// The last stage has ended: the stage moves past it, so the tutorial does not start again.
+        /// </summary>
+        void Finish() {
+            _stage = Data.array.Length;
+            _contexts.game.ReplaceTutorial(_stage);
+            Listen(_stage);
         }
 
         TutorialStageData GetNextStage() {
@@ -231,6 +326,7 @@ namespace Tutorial {
         /// one step.
         /// </summary>
         void PrepareNextSequence(TutorialStageData data, int stage) {
+            _stage                                  = stage;
             _contexts.game.ReplaceTutorial(stage);
             sequence                                = new Sequence();
             sequence.data                           = data;
@@ -278,6 +374,8 @@ namespace Tutorial {
                     PrepareNextSequence(next, _contexts.game.tutorial.stage+1);
                     return;
                 }
+                if (next == null)
+                    Finish();
                 return;
             }
             var canComplete                         = CheckTriggers(stage.completeTriggersAnd);
@@ -291,7 +389,7 @@ namespace Tutorial {
         /// back into CheckSequence.
         /// </summary>
         void CancelCurrentSequence() {
-            var stage       = Data.array[_contexts.game.tutorial.stage];
+            var stage       = sequence.data;
             sequence.onCheck= null;
             sequence.state  = SequenceState.Canceled;
             sequence.End(_contexts);

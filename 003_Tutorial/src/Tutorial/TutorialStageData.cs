@@ -42,7 +42,8 @@ namespace Tutorial {
             // tutor would then index out of range.
             contexts.game.ReplaceTutorial(Array.IndexOf(FSM.instance.database.tutorial.data.array, this));
             // Picks the localised step texts. Any language not listed falls back to English.
-            switch (Localization.DetectLanguage()) {
+            // The language is the game's, the one the player chose.
+            switch (Localization.CurrentLanguage) {
                 case Language.en:                       {
                                                             steps.LoadTexts("steps_en");
                                                             break;
