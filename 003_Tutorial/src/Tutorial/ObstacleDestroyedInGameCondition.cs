@@ -52,6 +52,8 @@ namespace Tutorial
         {
             if (!entity.hasObstacle) return;
             if (isActive) return;
+            // An inactive obstacle with hit points left stands on a station not bought yet: it was not destroyed.
+            if (hp > 0) return;
 
             _destroyed = true;
             _tutor?.NotifyChanged();

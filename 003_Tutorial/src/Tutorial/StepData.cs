@@ -141,11 +141,12 @@ namespace Tutorial
         }
 
         /// <summary>
-        /// An obstacle that turns inactive has been removed.
+        /// An obstacle that turns inactive with no hit points left has been removed (one on a station not
+        /// bought yet is inactive too, with its hit points).
         /// </summary>
         public void OnAnyObstacle(GameEntity entity, int hp, bool isActive)
         {
-            if (_gameListener != null && !isActive)
+            if (_gameListener != null && !isActive && hp <= 0)
                 Done();
         }
 

@@ -40,7 +40,7 @@ namespace Tutorial {
         public void Prepare(Contexts contexts, IConditionTutor tutor) {
             // IndexOf compares by reference and returns -1 if this stage is not in the array. The
             // tutor would then index out of range.
-            contexts.game.ReplaceTutorial(Array.IndexOf(FSM.instance.database.tutorial.data.array, this));
+            contexts.game.ReplaceTutorial(FSM.instance.database.tutorial.GetStageId(this));
             // Picks the localised step texts. Any language not listed falls back to English.
             // The language is the game's, the one the player chose.
             switch (Localization.CurrentLanguage) {
