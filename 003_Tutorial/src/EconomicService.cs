@@ -119,6 +119,12 @@ public class EconomicService {
         economic.ReplaceScience(economic.science.value + science);
     }
 
+    /// <summary>The money (or science) that the buildings make in the given seconds.</summary>
+    public EngNotation Income(bool science, float seconds) {
+        var economic = _contexts.economic;
+        return (science ? economic.scienceStats.production : economic.moneyStats.production) * seconds;
+    }
+
     /// <summary>
     /// A subsidy of money: a share (SUBSIDY_PERCENT_OF_MAX) of the most money the player had, or the money the buildings
     /// make in SUBSIDY_INCOME_SECONDS, whichever is more; of science: the science they make in that time. At least
@@ -127,8 +133,8 @@ public class EconomicService {
     public EngNotation Subsidy(bool science) {
         var economic = _contexts.economic;
         var reward = science
-            ? economic.scienceStats.production * Settings.SUBSIDY_INCOME_SECONDS
-            : EngNotation.Max(economic.money.maxValue * Settings.SUBSIDY_PERCENT_OF_MAX, economic.moneyStats.production * Settings.SUBSIDY_INCOME_SECONDS);
+            ? Income(true, Settings.SUBSIDY_INCOME_SECONDS)
+            : EngNotation.Max(economic.money.maxValue * Settings.SUBSIDY_PERCENT_OF_MAX, Income(false, Settings.SUBSIDY_INCOME_SECONDS));
         return EngNotation.Max(reward, Settings.SUBSIDY_MIN);
     }
 

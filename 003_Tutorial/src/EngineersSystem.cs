@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using UnityEngine;
 
 public sealed class EngineersSystem : ReactiveSystem<GameEntity>
 {
@@ -32,10 +31,7 @@ public sealed class EngineersSystem : ReactiveSystem<GameEntity>
     {
         foreach (var e in entities)
         {
-            int hp = e.obstacle.hp - 1;
-            e.ReplaceObstacle(hp, hp > 0);
-            Debug.Log($"Obstacle at {e.position.value}: {hp} hit points left");
-            if (hp > 0)
+            if (_entityService.DamageObstacle(e, false) > 0)
             {
                 e.ReplaceTimer(TimerType.WorkingEngineer, EntityService.ConvertTimerToExpiration(_contexts.game, Settings.ObstacleRemoveTimeTicks() / Settings.OBSTACLE_HP));
                 continue;

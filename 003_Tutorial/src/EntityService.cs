@@ -105,6 +105,17 @@ public class EntityService {
         return station;
     }
 
+    /// <summary>
+    /// A hit on the obstacle, or its end when destroy is set: with no hit points left it is gone and its cell free.
+    /// Returns the hit points left.
+    /// </summary>
+    public int DamageObstacle(GameEntity obstacle, bool destroy) {
+        int hp = destroy ? 0 : obstacle.obstacle.hp - 1;
+        obstacle.ReplaceObstacle(hp, hp > 0);
+        Debug.Log($"Obstacle at {obstacle.position.value}: {hp} hit points left");
+        return hp;
+    }
+
     /// <summary>The station becomes the player's: its obstacles stand and its cells take buildings.</summary>
     public void OpenStation(GameEntity station) {
         int id = station.station.id;

@@ -761,11 +761,11 @@ public partial class MapLogic
     }
 
     public EngNotation getMoneyOfferReward(float seconds) {
-        return _contexts.economic.moneyStats.production * seconds;
+        return _services.economic.Income(false, seconds);
     }
 
     public EngNotation getScienceOfferReward(float seconds) {
-        return _contexts.economic.scienceStats.production * seconds;
+        return _services.economic.Income(true, seconds);
     }
 
     private enum BuildingEraseMode {

@@ -60,12 +60,9 @@ public sealed class PlayerRemoveObstacleSystem : PlayerInputSystem
         }
     }
     
-    /// <summary>A hit on the obstacle, or its end when destroy is set: with no hit points left it is gone and its cell free.</summary>
     private void DamageObstacle(GameEntity obstacleEntity, bool destroy)
     {
-        int hp = destroy ? 0 : obstacleEntity.obstacle.hp - 1;
-        obstacleEntity.ReplaceObstacle(hp, hp > 0);
-        Debug.Log($"Obstacle at {obstacleEntity.position.value}: {hp} hit points left");
+        _entityService.DamageObstacle(obstacleEntity, destroy);
     }
 
     /// <summary>The news of the engineers sent and come back has reached its listeners.</summary>

@@ -56,7 +56,7 @@ public sealed class PurchaseSystem : PlayerInputSystem
             _economicService.AddInputBuildingsBoost(1f + Settings.BULDINGS_BOOST_INAPP_PERCENT / 100f, Settings.BULDINGS_BOOST_INAPP_DURATION_SECONDS, false);
         else if (id == IAPGoods.remove_all_junk || id == IAPGoods.remove_all_junk_old)
         {
-            foreach (var obstacle in game.GetEntities(GameMatcher.Obstacle)) obstacle.ReplaceObstacle(0, false);
+            foreach (var obstacle in game.GetEntities(GameMatcher.Obstacle)) _entityService.DamageObstacle(obstacle, true);
             var inventory = economic.playerInventory;
             economic.ReplacePlayerInventory(inventory.forestTools, inventory.boughtSkins, true);
         }
@@ -68,9 +68,9 @@ public sealed class PurchaseSystem : PlayerInputSystem
         else if (IAPGoods.Stations.Contains(id))
             stations.Take(1).ToList().ForEach(_entityService.OpenStation);
         else if (moneyOffers.Contains(id))
-            _economicService.AddIncome(economic.moneyStats.production * offerSeconds[System.Array.IndexOf(moneyOffers, id)], EngNotation.zero);
+            _economicService.AddIncome(_economicService.Income(false, offerSeconds[System.Array.IndexOf(moneyOffers, id)]), EngNotation.zero);
         else if (scienceOffers.Contains(id))
-            _economicService.AddIncome(EngNotation.zero, economic.scienceStats.production * offerSeconds[System.Array.IndexOf(scienceOffers, id)]);
+            _economicService.AddIncome(EngNotation.zero, _economicService.Income(true, offerSeconds[System.Array.IndexOf(scienceOffers, id)]));
         else if (tools == 0)
             return false;
 
