@@ -23,6 +23,8 @@ public class BusResearchState : BusDerivedState<BusResearchUI>
 
     public override void Exit()
     {
+        // The rows stop listening now: an ascension takes the world down before the list's scene is gone.
+        GUI.window.Deinit();
         base.Exit();
         GUI.SetTutorialArrow(false);
         GUI.strategicCamera.EnableSwipe();

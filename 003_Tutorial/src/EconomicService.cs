@@ -67,7 +67,8 @@ public class EconomicService {
 
     /// <summary>
     /// Counts the production of every working building again, with the ascension bonus, the buildings boost, the
-    /// offices multiplier and the premium account, and the energy store of the database and the batteries.
+    /// offices multiplier and the premium account, and the energy store of the database and the batteries; the
+    /// offices' rate is the money that the working offices make.
     /// </summary>
     public void SyncStats() {
         var moneyStats = new MoneyStatsComponent();
@@ -80,6 +81,7 @@ public class EconomicService {
         float boost = economic.hasBuildingsBoost ? economic.buildingsBoost.multiplier : 1f;
         float offices = economic.hasOfficesProductionMultiplier ? economic.officesProductionMultiplier.multiplier : 1f;
         float premium = economic.hasPremiumAccount && economic.premiumAccount.level > 0 ? Settings.GetPremiumModByLevel(economic.premiumAccount.level - 1) : 1f;
+        var officesRate = EngNotation.zero;
 
         foreach (GameEntity building in game.GetEntities(GameMatcher.AllOf(GameMatcher.Building, GameMatcher.Active))) {
             if (!building.active.value) {
@@ -101,9 +103,13 @@ public class EconomicService {
             }
 
             AddProduction(building.building.type, production, moneyStats, energyStats, scienceStats);
+            if (building.building.type == BuildingType.Office) {
+                officesRate += production;
+            }
         }
 
         UpdateEconomicStats(economic, moneyStats, energyStats, scienceStats);
+        economic.ReplaceOfficesStats(officesRate);
 
         // Each working engineer building has an engineer; those at work on an obstacle are not free.
         int engineers = game.GetEntitiesWithBuilding(BuildingType.Engineers).Count(b => b.active.value);

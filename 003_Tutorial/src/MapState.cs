@@ -151,6 +151,7 @@ public class MapState :
     {
       _pausedTime = DateTime.Now;
       SaveGameService.Save(_contexts, _save);
+      return;
     }
     else if (_pausedTime != DateTime.MinValue)
     {

@@ -63,7 +63,7 @@ public class RightPanelUI : MonoBehaviour, IEconomicAnyTimerListener
 
     public void OnUpgradesClick()
     {
-        FSM.instance.PushState<BusUpgradeState>();
+        FSM.instance.PushState<Bank2State>();
     }
 
     /// <summary>Opens the subsidy popup for the money offer, or for the science offer.</summary>

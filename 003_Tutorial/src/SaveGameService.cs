@@ -41,8 +41,9 @@ public static class SaveGameService
     public static void SaveMap(Contexts contexts, MapSave buffer)
     {
         buffer.id = contexts.game.map.id;
+        var before = buffer.stations;
         buffer.stations = new List<StationSave>();
-        SaveStations(contexts, buffer.stations);
+        SaveStations(contexts, buffer.stations, before);
         buffer.buildings = new List<BuildingPackSave>();
         SaveBuildings(contexts, buffer.buildings);
         buffer.engineers = new List<EngineersSave>();
@@ -124,8 +125,11 @@ public static class SaveGameService
         }
     }
 
-    /// <summary>Each station, whether it is paid, and the damage done to its obstacles.</summary>
-    private static void SaveStations(Contexts contexts, List<StationSave> buffer)
+    /// <summary>
+    /// Each station, whether it is paid, and the damage done to its obstacles; those taken down before, which the
+    /// world no longer holds, stay taken down.
+    /// </summary>
+    private static void SaveStations(Contexts contexts, List<StationSave> buffer, List<StationSave> before)
     {
         var obstacles = contexts.game.GetEntities(GameMatcher.Obstacle);
 
@@ -139,6 +143,8 @@ public static class SaveGameService
                 modifiedObstacles = obstacles
                     .Where(o => o.position.stationId == station.id && o.obstacle.hp < Settings.OBSTACLE_HP)
                     .Select(o => new ObstacleSave { pos = o.position.value, damage = Settings.OBSTACLE_HP - o.obstacle.hp })
+                    .Concat((before?.FirstOrDefault(s => s.id == station.id)?.modifiedObstacles ?? new List<ObstacleSave>())
+                        .Where(o => o.damage >= Settings.OBSTACLE_HP && obstacles.All(e => e.position.value != o.pos)))
                     .ToList()
             });
         }

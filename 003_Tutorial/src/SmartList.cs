@@ -118,8 +118,11 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
         }
     }
 
+    /// <summary>The rows stop listening to the world.</summary>
     public virtual void Deinit()
     {
+        foreach (var item in _items)
+            item.Deinit();
     }
 
     /// <summary>Makes a new row from listItemPrefab under content and adds it to the list.</summary>

@@ -37,7 +37,7 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void A_tapped_obstacle_takes_an_engineer_who_hits_it_down_frees_its_cell_and_comes_back()
+        public void A_tapped_obstacle_takes_an_engineer_who_hits_it_down_for_good_frees_its_cell_and_comes_back()
         {
             var data = Saved(0, 0, ("Engineers", 5, 4));
             using (var game = new GameRun(data).Play())
@@ -59,9 +59,13 @@ namespace Tests.Game
                 game.Run.Do("quit");
             }
 
-            using var next = new GameRun(data).Play();
-            Assert.DoesNotContain(next.Contexts.game.GetEntitiesWithPosition(new Point(6, 4)), e => e.hasObstacle);
-            Assert.Equal(4, Obstacle(next, 7, 5).hp);
+            for (int start = 0; start < 2; start++)
+            {
+                using var next = new GameRun(data).Play();
+                Assert.DoesNotContain(next.Contexts.game.GetEntitiesWithPosition(new Point(6, 4)), e => e.hasObstacle);
+                Assert.Equal(4, Obstacle(next, 7, 5).hp);
+                next.Run.Do("quit");
+            }
         }
 
         [Fact]

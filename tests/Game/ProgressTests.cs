@@ -140,6 +140,7 @@ namespace Tests.Game
                 Assert.IsType<MapState>(FSM.instance.CurrentState);
 
                 game.Run.Do("call SharedUI.OnOpenResearchClick", "call BusResearchWindow.OnAscensionClick", "wait 3");
+                Assert.DoesNotContain("Exception", game.Output);
                 game.Build(SolarPanel, (0, 0));
                 Assert.Equal(2, game.Contexts.game.ascension.value);
                 Assert.Equal(2.25, GameRun.D(game.Contexts.economic.energyStats.production), 6);

@@ -72,26 +72,36 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void The_offices_upgrade_ad_multiplies_the_offices_money()
+        public void The_offices_upgrade_ad_from_the_right_panel_multiplies_the_offices_money_and_their_bar_shows_it()
         {
             using var game = WithOffice();
 
-            FSM.instance.PushState<Bank2State>();
-            game.Run.Do("wait 0.1", "call Bank2Window.OnOfficesUpgradeClick", "wait 0.2");
+            game.Run.Do("call RightPanelUI.OnUpgradesClick", "wait 0.1", "call Bank2Window.OnOfficesUpgradeClick", "wait 0.2",
+                "call Bank2Window.OnCloseClick");
 
             Assert.Equal(1.05f, game.Contexts.economic.officesProductionMultiplier.multiplier, 4);
             Assert.Equal(2.1, GameRun.D(game.Contexts.economic.moneyStats.production), 6);
+            var bar = UnityEngine.Object.FindObjectsOfType<BuildingViewProxy>().Single(v => v.asOffice() != null).bar;
+            Assert.Equal(1f, bar.foreground.transform.localScale.x);
+            Assert.IsType<MapState>(FSM.instance.CurrentState);
         }
 
         [Fact]
-        public void Skipped_time_pays_at_most_two_minutes_of_income_and_brings_lifetimes_to_their_end()
+        public void A_pause_of_a_minute_or_more_skips_the_time_away_paying_at_most_two_minutes_of_income_and_a_short_one_skips_nothing()
         {
             using var game = WithOffice();
             game.Build("5", (0, 0));
+            int start = game.Output.Length;
+            game.Run.Do("pause", "wait 0.1", "resume", "wait 0.2");
+            Assert.DoesNotContain("Skipped", game.Output.Substring(start));
             double before = Money(game);
 
-            FSM.instance.GetState<MapState>().ResumeGame(TimeSpan.FromSeconds(300));
-            game.Run.Do("wait 0.2");
+            game.Run.Do("pause");
+            // Five minutes away: the time the map noted at the pause goes back by that much.
+            var pausedTime = typeof(MapState).GetField("_pausedTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var noted = (DateTime)pausedTime.GetValue(FSM.instance.GetState<MapState>());
+            if (noted != default) pausedTime.SetValue(FSM.instance.GetState<MapState>(), noted.AddSeconds(-300));
+            game.Run.Do("resume", "wait 0.2");
 
             Assert.Contains("Skipped 300 s: money +840.00", game.Output);
             Assert.InRange(Money(game) - before, 840.0, 842.0);
