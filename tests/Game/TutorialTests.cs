@@ -97,11 +97,38 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void The_last_stage_finishes_the_tutorial_for_good_until_the_menu_resets_it()
+        public void A_resumed_refill_stage_waits_for_a_refill_and_points_at_the_ship_when_it_stops()
+        {
+            var data = Saved(7, 1000, 0, 0);
+            var file = Path.Combine(data, "PlayerSave.json");
+            var save = JObject.Parse(File.ReadAllText(file));
+            save["map"]["buildings"] = new JArray(new JObject
+            {
+                ["buildingId"] = "Ship",
+                ["l"] = new JArray(new JObject { ["t"] = 20 * 60, ["p"] = new JObject { ["x"] = 0, ["y"] = 0 } }),
+            });
+            File.WriteAllText(file, save.ToString());
+            using var game = new GameRun(data).Play();
+            var arrow = Object.FindObjectOfType<MapUI>().fieldTutorialArrow;
+
+            game.Run.Do("wait 1");
+            Assert.Equal((7, false), (Stage(game), arrow.activeSelf));
+            game.Run.Do("wait 20");
+            Assert.Equal((7, true), (Stage(game), arrow.activeSelf));
+            Assert.Equal(Settings.PointToPos(new Point(0, 0)), arrow.transform.position);
+
+            game.Run.Do("call StrategicCameraControl.TapCell 0 0", "wait 1");
+            Assert.Equal(8, Stage(game));
+        }
+
+        [Fact]
+        public void The_last_stage_points_at_the_station_for_sale_after_a_restart_and_finishes_the_tutorial_for_good_until_the_menu_resets_it()
         {
             var data = Saved(8, 1500, 0, 6);
             using (var game = new GameRun(data).Play())
             {
+                game.Run.Do("wait 1");
+                Assert.True(Object.FindObjectOfType<MapUI>().fieldTutorialArrow.activeSelf);
                 game.Run.Do("call StrategicCameraControl.TapCell 12 0", "call BuyStationWindow.OnSoftBuyClick", "wait 1");
                 Assert.Equal(9, Stage(game));
                 Assert.Contains("TutorialComplete:tutorial", game.Output);

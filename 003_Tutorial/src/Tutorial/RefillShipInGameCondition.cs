@@ -26,13 +26,6 @@ namespace Tutorial
                 return true;
             }
 
-            List<GameEntity> list = contexts.game.GetEntities(GameMatcher.AllOf(GameMatcher.Ship, GameMatcher.Active)).ToList();
-
-            List<GameEntity> rndEntity = list.Where(e => !e.active.value).ToList();
-
-            if (rndEntity.Count == 0)
-                return true;
-
             return false;
         }
 
@@ -61,6 +54,8 @@ namespace Tutorial
         {
             if (!value)
                 return;
+            if (!IsRefill(entity))
+                return;
 
             List<GameEntity> list = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Ship, GameMatcher.Active)).ToList();
 
@@ -70,6 +65,12 @@ namespace Tutorial
                 _refilled = true;
             if (_refilled)
                 _tutor?.NotifyChanged();
+        }
+
+        /// <summary>A ship that turns active was refilled when a refill event names it; one that starts active, as at load, was not.</summary>
+        public static bool IsRefill(GameEntity entity)
+        {
+            return Contexts.sharedInstance.game.GetEntities(GameMatcher.RefillEvent).Any(r => r.refillEvent.target == entity);
         }
     }
 }

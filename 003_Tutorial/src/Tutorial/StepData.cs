@@ -1,6 +1,8 @@
 using Tutorial;
+using Entitas;
 using UnityEngine;
 using System;
+using System.Linq;
 
 namespace Tutorial
 {
@@ -91,10 +93,12 @@ namespace Tutorial
     public class BuyStationStep : Step, IAnyStationListener
     {
         private GameEntity _gameListener;
+        private int[] _paidBefore;
 
         public override void Start(Contexts contexts, IStepTutor tutor)
         {
             Init(tutor);
+            _paidBefore = contexts.game.GetEntities(GameMatcher.Station).Where(s => s.station.isPaid).Select(s => s.station.id).ToArray();
             _gameListener = contexts.game.CreateEntity();
             _gameListener.AddAnyStationListener(this);
         }
@@ -105,9 +109,10 @@ namespace Tutorial
             _gameListener = null;
         }
 
+        /// <summary>The player bought a station; those paid before the step began (the home station's event at load) do not count.</summary>
         public void OnAnyStation(GameEntity entity, int id, bool isPaid)
         {
-            if (_gameListener != null && isPaid)
+            if (_gameListener != null && isPaid && !_paidBefore.Contains(id))
                 Done();
         }
 
@@ -183,13 +188,15 @@ namespace Tutorial
         }
 
         /// <summary>
-        /// A ship that turns active again has been refilled.
+        /// A ship that stops is pointed at; the step is done when a ship is refilled.
         /// </summary>
         public void OnAnyActive(GameEntity entity, bool value)
         {
+            if (!value && _gameListener != null && entity.hasShip)
+                Show(TutorialScreen, null, true);
             if (!value)
                 return;
-            if (_gameListener == null || !entity.hasShip)
+            if (_gameListener == null || !entity.hasShip || !RefillShipInGameCondition.IsRefill(entity))
                 return;
 
             _currentValue = 1;
