@@ -92,6 +92,8 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
         
         while (i < len)
         {
+            if (run != _renderRun)
+                yield break;
             LevelData level = _controls[i].levelData;
             yield return null;
             if (run != _renderRun)

@@ -112,9 +112,13 @@ public class FSM : MonoBehaviour
         _stack.Remove(state);
     }
 
-    /// <summary>Quitting exits every state, from the top: the map saves the game as it goes.</summary>
+    /// <summary>
+    /// Quitting schedules the notifications while the world still stands, as a pause does, then exits every state,
+    /// from the top: the map saves the game as it goes.
+    /// </summary>
     private void OnApplicationQuit()
     {
+        Notifications.schedule();
         while (CurrentState != null) PopState();
     }
 

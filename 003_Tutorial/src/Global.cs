@@ -174,7 +174,6 @@ public class Global : MonoBehaviour
     private void OnApplicationQuit()
     {
         applicationIsQuitting = true;
-        Notifications.schedule();
     }
 
     /// <summary>The game goes to the background (its notifications are scheduled) or comes back (they are cancelled).</summary>

@@ -35,8 +35,9 @@ public class SceneLoaderSingleton : MonoBehaviour
     {
         var scene = SceneManager.GetSceneByName(sceneName);
         if (!scene.IsValid() || !scene.isLoaded) return;
-        foreach (var ui in FindObjectsOfType<StateUI>(true))
-            if (ui.gameObject.scene == scene) Destroy(ui.gameObject);
+        // The scene's objects (its UI, and what its UI keeps beside it, such as an editor's camera) go with it.
+        foreach (var t in FindObjectsOfType<Transform>(true))
+            if (t.gameObject.scene == scene && t.parent != null && t.parent.gameObject.scene != scene) Destroy(t.gameObject);
         SceneManager.UnloadSceneAsync(scene);
     }
 }

@@ -54,13 +54,16 @@ namespace Tests.Game
                 Taps(game, (0, 0), (0, 0), (10, 0));
                 game.Run.Do("call TemplateUIControl[1].OnPointerClick", "call StrategicCameraControl.TapCell 11 1",
                     "call MapEditorWindow.OnStationIdUpdated 0", "call MapEditorWindow.OnStationIdUpdated 20", "call MapEditorWindow.OnStationMUpdated 5",
-                    "call MapEditorWindow.OnStationOUpdated 2", "call MapEditorWindow.OnNameChanged Mine", "call MapEditorWindow.OnPlayClick", "wait 6");
+                    "call MapEditorWindow.OnStationOUpdated 2", "call MapEditorWindow.OnNameChanged Mine", "call MapEditorWindow.OnPlayClick", "wait 6",
+                    "call GDPRWindow.OnAcceptButtonClick", "call StrategicCameraControl.TapCell 21 1");
 
                 Assert.Contains("A station already stands at (0, 0)", game.Output);
                 Assert.Contains("Station id 0 is taken", game.Output);
                 Assert.Contains("Map 2 'Mine' created: 2 stations", game.Output);
                 Assert.Equal(new[] { "0 True", "20 False" }, game.Contexts.game.GetEntities(GameMatcher.Station)
                     .Select(s => $"{s.station.id} {s.station.isPaid}").OrderBy(s => s).ToArray());
+                Assert.Single(Object.FindObjectsOfType<StrategicCameraControl>());
+                Assert.IsType<BuyStationState>(FSM.instance.CurrentState);
                 game.Run.Do("quit");
             }
 
@@ -84,6 +87,9 @@ namespace Tests.Game
                     "call LevelUIControl[1].OnPointerClick", "call DroneEditorSelectLevelWindow.OnMoveUpClick",
                     "call DroneEditorSelectLevelWindow.OnRemoveLevelClick", "call DroneEditorSelectLevelWindow.OnSaveClick", "wait 0.5");
                 Assert.IsType<StartupState>(FSM.instance.CurrentState);
+                game.Run.Do("call StartupWindow.OnLevelListClick", "wait 0.5", "call DroneEditorSelectLevelWindow.OnAddLevelClick",
+                    "call DroneEditorSelectLevelWindow.OnBackClick", "wait 0.5");
+                Assert.DoesNotContain("Exception", game.Output);
             }
 
             using var next = new GameRun(data).Play();

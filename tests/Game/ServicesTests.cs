@@ -107,18 +107,16 @@ namespace Tests.Game
                 game.Run.Do("call SoundManager.MuteMusic true", "quit");
 
             using var next = new GameRun(data);
-            var track = Resources.Load<AudioClip>("track");
-            SoundManager.Instance.music = new[] { track };
             next.Play().Build("6", (0, 0));
 
-            var music = AudioSource.Played.Where(p => p.clip == track).ToList();
+            var music = AudioSource.Played.Where(p => SoundManager.Instance.music.Contains(p.clip)).ToList();
             Assert.NotEmpty(music);
             Assert.All(music, p => Assert.Equal(0f, p.volume));
             Assert.Contains(AudioSource.Played, p => p.clip == SoundManager.Instance.buildingPlaced.Clip && p.volume == 1f);
         }
 
         [Fact]
-        public void In_the_background_the_next_research_and_the_call_back_are_scheduled_and_coming_back_cancels_them()
+        public void In_the_background_or_on_quitting_the_next_research_and_the_call_back_are_scheduled_and_coming_back_cancels_them()
         {
             using var game = new GameRun(GameRun.SavedGame(0, 10, 0, ("Lab", 0, 0))).Play();
 
@@ -129,6 +127,9 @@ namespace Tests.Game
             Assert.Equal(new[] { "A research is ready", "Your station keeps working: come back" }, scheduled.Select(n => n.Message));
             Assert.Equal(new[] { "icon_research", "icon_back" }, scheduled.Select(n => n.LargeIcon));
             Assert.Empty(NotificationManager.Scheduled);
+
+            game.Run.Do("quit");
+            Assert.Equal(new[] { "A research is ready", "Your station keeps working: come back" }, NotificationManager.Scheduled.Select(n => n.Message));
         }
 
         [Fact]

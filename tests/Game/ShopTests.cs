@@ -64,6 +64,17 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void A_purchase_typed_without_its_optional_payload_goes_to_the_store_and_a_value_of_the_wrong_kind_is_refused()
+        {
+            using var game = new GameRun().Play();
+
+            game.Run.Do("call PurchasesManager.ProcessPurchase x", "call PurchasesManager.initiatePurchase a_tools_48", "wait 0.2");
+
+            Assert.Contains("Can't do 'call PurchasesManager.ProcessPurchase x'", game.Output);
+            Assert.Contains("Purchase failed: a_tools_48", game.Output);
+        }
+
+        [Fact]
         public void A_paid_skin_and_premium_are_granted_once_saved_and_the_premium_doubles_the_offices_money()
         {
             var data = GameRun.SavedGame(0, 0, ("Office", 2, 2));

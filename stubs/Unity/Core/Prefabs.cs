@@ -3,8 +3,9 @@
 // (a GameObject carrying that component; a prefab asset where the field's name says prefab; for a data asset, the data
 // file named like its type in Resources, else a blank one), to a small depth; a script that keeps a static instance of
 // itself is the scene's one object of its type, and a named UI rect fills the screen; a null array of scene objects
-// gets two blank ones, hidden; other null arrays, lists and serializable classes are made, as Unity's serializer
-// leaves them. Instantiate clones a hierarchy, remaps references inside it and copies its serialized data.
+// gets two blank ones, hidden, and a null array of art (clips, sprites) two blank placeholders; other null arrays,
+// lists and serializable classes are made, as Unity's serializer leaves them. Instantiate clones a hierarchy, remaps
+// references inside it and copies its serialized data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,6 +78,7 @@ namespace UnityEngine
                     if (created != null) f.SetValue(owner, created);
                 }
                 else if (value == null && type.IsArray && IsSceneObject(type.GetElementType())) f.SetValue(owner, BlankList(type.GetElementType(), f.Name, owner as Component, depth));
+                else if (value == null && type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType())) f.SetValue(owner, BlankArt(type.GetElementType(), f.Name));
                 else if (value == null) f.SetValue(owner, JsonUtility.NewSerializable(type));
             }
         }
@@ -93,6 +95,14 @@ namespace UnityEngine
                 (item as GameObject ?? (item as Component)?.gameObject)?.SetActive(false);
                 list.SetValue(item, i);
             }
+            return list;
+        }
+
+        /// <summary>A list of art that a scene sets (e.g. the music's clips): two blank placeholders.</summary>
+        private static Array BlankArt(Type type, string name)
+        {
+            var list = Array.CreateInstance(type, 2);
+            for (int i = 0; i < list.Length; i++) list.SetValue(Create(type, name + i), i);
             return list;
         }
 
