@@ -31,7 +31,7 @@ public class CurveTest : MonoBehaviour
         if (!Application.isPlaying) {
             // In edit mode the controls are rebuilt every frame from the local origin, and the
             // transform position is added below.
-            Init(Vector2.zero, end.transform.position);
+            Init(Vector2.zero, end.transform.position - transform.position);
         }
 
         var poses = _checkpoints.ConvertAll(e => transform.position + e);

@@ -214,7 +214,7 @@ public partial class MapEditorWindow : MonoBehaviour
 	{
 		if (!obj.isValid)
 		{
-			var levelItem = _levelItems.Find(i => i.id == 0);
+			var levelItem = _levelItems.Find(i => i == obj && i.stationInfo == null);
 			if (levelItem != null)
 			{
 				DestroyImmediate(levelItem.gameObject);
@@ -241,6 +241,9 @@ public partial class MapEditorWindow : MonoBehaviour
 		state = MapEditorState.Default;
 		if (info != null)
 			info.point = pos;
+		// A station's id is the index of its cell: the selected station's price is now that of its new cell.
+		if (info != null && info == _currentStation)
+			_currentStationData = FindStationData(StationId(info));
 		var proxy = _levelItems.Find(i => i.stationInfo == info && info != null);
 		if (proxy != null)
 			proxy.Move(pos);

@@ -45,7 +45,7 @@ public class Profiles
 
         var go = UnityEngine.Object.Instantiate(dbs[0].transform.parent.gameObject);
         go.name = name;
-        var db = go.GetComponentInChildren<StaticDatabase>();
+        var db = go.GetComponentInChildren<StaticDatabase>(true);
         db.name = name;
         go.SetActive(false);
 

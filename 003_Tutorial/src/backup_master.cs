@@ -75,9 +75,9 @@ public struct Point
         {
             return target;
         }
-        // The direction is a / magnitude in integer math, so each component truncates: from (0,0)
-        // toward (10,0) with step 3 this gives (1,0)*3 = (3,0).
-        return current + a / magnitude * maxDistanceDelta;
+        // Each component of the step is rounded, so a diagonal step moves too: from (0,0) toward
+        // (10,0) with step 3 this gives (3,0), and toward (3,3) with step 1 it gives (1,1).
+        return current + new Point(Mathf.RoundToInt(a.x * maxDistanceDelta / (float)magnitude), Mathf.RoundToInt(a.y * maxDistanceDelta / (float)magnitude));
     }
     /// <summary>
     /// Length rounded down to an int: (3,4) gives 5 and (1,1) gives 1.

@@ -1,6 +1,7 @@
 using System.Linq;
 using Entitas;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests.Game
@@ -70,6 +71,26 @@ namespace Tests.Game
             using var next = new GameRun(data).Play();
             Assert.Contains("Map 2 'Mine' created: 2 stations", next.Output);
             Assert.Equal(500.0, GameRun.D(FSM.instance.database.stations.FindStation(20).cost));
+        }
+
+        [Fact]
+        public void The_map_editor_sends_a_station_dropped_on_another_back_and_prices_a_moved_station_at_its_new_cell()
+        {
+            using var game = new GameRun();
+            game.Run.Do("call StartupWindow.OnMapEditorClick", "wait 0.5", "call TemplateUIControl[1].OnPointerClick");
+            Taps(game, (0, 0), (10, 0));
+            game.Run.Do("call TemplateUIControl[1].OnPointerClick", "call StrategicCameraControl.TapCell 0 0");
+
+            // The input module drags only the station under the pointer, here onto the other one.
+            var dragged = Object.FindObjectsOfType<TemplateProxy>().Single(p => p.stationInfo.point == new Point(10, 0));
+            var drag = new PointerEventData(EventSystem.current);
+            dragged.OnBeginDrag(drag);
+            dragged.OnDrag(drag);
+            dragged.OnEndDrag(drag);
+            Assert.Equal(new[] { "(0, 0)", "(10, 0)" }, Object.FindObjectsOfType<TemplateProxy>().Select(p => p.stationInfo.point.ToString()).OrderBy(p => p));
+
+            game.Run.Do("call StrategicCameraControl.TapCell 30 0", "call MapEditorWindow.OnStationMUpdated 7");
+            Assert.Equal(7.0, FSM.instance.database.stations.FindStation(30).cost.m);
         }
 
         [Fact]

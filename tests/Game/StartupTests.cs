@@ -21,6 +21,9 @@ namespace Tests.Game
 
             game.Run.Do("call StartupWindow.OnRemoveProfileClick");
             Assert.Contains("The last profile stays", game.Output);
+
+            game.Run.Do("call StartupWindow.OnAddProfileClick", "call StartupWindow.OnAddProfileClick");
+            Assert.Contains("Profile Database_1 of Second, Database_0, Database_1", game.Output);
         }
 
         [Fact]
