@@ -42,9 +42,11 @@ public class AstronautRefillerView : FlyingObjectView
                 t2 = 0;
             }
 
+            float left = t2;
             t2 = type == LinearEaseTypes.Linear ? t2 : DOVirtual.EasedValue(0, 1, t2, Ease.InSine);
 
             object2D.position = Vector3.Lerp(from, to, t2);
+            t2 = left;
             yield return null;
         }
         if (_destroyTime + 0.1f > Time.time)

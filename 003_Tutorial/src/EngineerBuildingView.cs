@@ -360,6 +360,8 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
             a.TargetEntity = null;
         }
         _freeAstronauts.Clear();
+        // Those at rest, at the building or hidden at an obstacle, are free for the next repair.
+        _freeAstronauts.AddRange(_astronauts.Where(a => !a.gameObject.activeSelf));
     }
 
     private void UpdateAstronautsCount(int count)

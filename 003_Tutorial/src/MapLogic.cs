@@ -509,26 +509,26 @@ public partial class MapLogic
         Point curPos = new Point(pos.x - r, pos.y - r);
         // find horizontal border
         GameEntity result = null;
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < 2 * r + 1; i++) {
             result = this.GetCellForBuildingAtPos(data, curPos, eraseMode, shouldAttach);
             if (result != null) {
                 return result;
             }
-            result = this.GetCellForBuildingAtPos(data, curPos.Translate(2 * r, 2 * r), eraseMode, shouldAttach);
+            result = this.GetCellForBuildingAtPos(data, curPos.Translate(0, 2 * r), eraseMode, shouldAttach);
             if (result != null) {
                 return result;
             }
             curPos = curPos.Translate(1,0);
         }
-        curPos = curPos.Translate(-2,1);
+        curPos = curPos.Translate(-2 * r - 1, 1);
 
         // find vertical border
-        for (int i = 0; i < 1; i++) {
+        for (int i = 0; i < 2 * r - 1; i++) {
             result = this.GetCellForBuildingAtPos(data, curPos, eraseMode, shouldAttach);
             if (result != null) {
                 return result;
             }
-            result = this.GetCellForBuildingAtPos(data, curPos.Translate(2 * r, 2 * r), eraseMode, shouldAttach);
+            result = this.GetCellForBuildingAtPos(data, curPos.Translate(2 * r, 0), eraseMode, shouldAttach);
             if (result != null) {
                 return result;
             }
@@ -659,26 +659,26 @@ public partial class MapLogic
         // start from top left corner
         Point curPos = new Point(camPos.x - r, camPos.y - r);
         // find horizontal border
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < 2 * r + 1; i++) {
             var cell = this.GetObstacle(curPos);
             if (cell != null) {
                 return cell;
             }
-            cell = this.GetObstacle(curPos.Translate(2 * r, 2 * r));
+            cell = this.GetObstacle(curPos.Translate(0, 2 * r));
             if (cell != null) {
                 return cell;
             }
             curPos = curPos.Translate(1,0);
         }
-        curPos = curPos.Translate(-2,1);
+        curPos = curPos.Translate(-2 * r - 1, 1);
 
         // find vertical border
-        for (int i = 0; i < 1; i++) {
+        for (int i = 0; i < 2 * r - 1; i++) {
             var cell = this.GetObstacle(curPos);
             if (cell != null) {
                 return cell;
             }
-            cell = this.GetObstacle(curPos.Translate(2 * r, 2 * r));
+            cell = this.GetObstacle(curPos.Translate(2 * r, 0));
             if (cell != null) {
                 return cell;
             }
@@ -707,26 +707,26 @@ public partial class MapLogic
         // start from top left corner
         Point curPos = new Point(pos.x - r, pos.y - r);
         // find horizontal border
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < 2 * r + 1; i++) {
             var ship = this.GetShipToRefillAtPos(curPos);
             if (ship != null) {
                 return ship;
             }
-            ship = this.GetShipToRefillAtPos(curPos.Translate(2 * r, 2 * r));
+            ship = this.GetShipToRefillAtPos(curPos.Translate(0, 2 * r));
             if (ship != null) {
                 return ship;
             }
             curPos = curPos.Translate(1,0);
         }
-        curPos = curPos.Translate(-2,1);
+        curPos = curPos.Translate(-2 * r - 1, 1);
 
         // find vertical border
-        for (int i = 0; i < 1; i++) {
+        for (int i = 0; i < 2 * r - 1; i++) {
             var ship = this.GetShipToRefillAtPos(curPos);
             if (ship != null) {
                 return ship;
             }
-            ship = this.GetShipToRefillAtPos(curPos.Translate(2 * r, 2 * r));
+            ship = this.GetShipToRefillAtPos(curPos.Translate(2 * r, 0));
             if (ship != null) {
                 return ship;
             }

@@ -12,5 +12,9 @@ public class MapSave {
 
   public void Clear() {
     stations.Clear();
+    buildings.Clear();
+    engineers.Clear();
+    researches.Clear();
+    upgrades.Clear();
   }
 }

@@ -159,6 +159,7 @@ public class MapState :
       
       if (spentTime.TotalSeconds >= 60.0)
       {
+        _pausedTime = new DateTime();
         ResumeGame(spentTime);
         return;
       }
