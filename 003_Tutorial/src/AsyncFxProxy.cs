@@ -10,7 +10,10 @@ public class AsyncFxProxy : MonoBehaviour, ViewProxy<AnimationCallback> {
 		if (this._currentRoutine != null) {
 			this.StopCoroutine(this._currentRoutine);
 			this._currentRoutine = null;
+		}
+		if (this._fx != null) {
 			this._fx.OnAnimEnded -= this.OnFxEnded;
+			Object.Destroy(this._fx.gameObject);
 		}
 
 		this._currentRoutine = this.StartCoroutine(AsyncUtils.InstantiatePrefab(prefabRef, this));

@@ -49,6 +49,7 @@ public class AsyncUtils {
 
     public static void ReleaseStateAssets(Type state) {
         spritesCache.ReleaseStateAssets(state);
+        spritesStringCache.ReleaseStateAssets(state);
         prefabsCache.ReleaseStateAssets(state);
     }
 

@@ -30,8 +30,8 @@ public class BuildingData
     public AssetReference getIcon(int level) => getByLevel(level, levelIcons, icon);
     /// <summary>
     /// Level indices are 1-based with 0 treated like 1. With three icons, levels 0 and 1 use index
-    /// 0, level 2 uses index 1, and level 3 or higher uses the default.
+    /// 0, level 2 uses index 1, level 3 uses index 2, and level 4 or higher uses the default.
     /// </summary>
-    static AssetReference getByLevel(int level, AssetReference[] assets, AssetReference def) => level < assets.Length ? assets[Math.Max(level - 1, 0)] : def;
+    static AssetReference getByLevel(int level, AssetReference[] assets, AssetReference def) => Math.Max(level - 1, 0) < assets.Length ? assets[Math.Max(level - 1, 0)] : def;
     public AssetReference getPrefab(int level) => getByLevel(level, levelPrefabs, prefab);
 }

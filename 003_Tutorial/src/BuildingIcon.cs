@@ -17,9 +17,9 @@ public class BuildingIcon : MonoBehaviour
     public void Init(BuildingData data, int level)
     {
         reset();
-        if (data.icon != null)
+        if (data.getIcon(level) != null)
         {
-            _setSpriteCoroutine = StartCoroutine(SetBackCoroutine(data.icon));
+            _setSpriteCoroutine = StartCoroutine(SetBackCoroutine(data.getIcon(level)));
         }
         else
         {
@@ -51,6 +51,7 @@ public class BuildingIcon : MonoBehaviour
     public void InitWithImage(AssetReference asset)
     {
         Deinit();
+        icon.gameObject.SetActive(true);
         StartCoroutine(SetBackCoroutine(asset));
     }
 

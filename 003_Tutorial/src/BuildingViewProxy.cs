@@ -145,7 +145,7 @@ public class BuildingViewProxy : MonoBehaviour, ViewProxy<BuildingView>, IActive
             if (stateSparks != null) stateSparks.SetActive(false);
             if (stateLightning != null) stateLightning.SetActive(false);
             if (stateExclamation != null) stateExclamation.SetActive(false);
-            Destroy(_view);
+            Destroy(_view.gameObject);
             _view = null;
             return;
         }

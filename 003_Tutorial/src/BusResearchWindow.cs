@@ -89,7 +89,7 @@ public class BusResearchWindow : SmartList<BusResearchItemProxy>
         info.hasResources = _logic.HasEnoughResources(data.cost, data.currency);
         info.currency = data.currency;
         info.icon = info.isBuilding ? 0 : 2;
-        info.display = (_state.areItemsFiltered == false || (isUnlocked && !_state.filteredUnlockItems.Contains(new Tuple<ResearchData, BuildingData>(data, buildings.Count > 0 ? buildings[0] : null))));
+        info.display = (_state.areItemsFiltered == false || (isUnlocked && _state.filteredUnlockItems.Contains(new Tuple<ResearchData, BuildingData>(data, buildings.Count > 0 ? buildings[0] : null))));
         if (isUnlocked && (_state.areItemsFiltered == false || _state.filteredUnlockItems.Contains(new Tuple<ResearchData, BuildingData>(data, buildings.Count>0 ? buildings[0] : null))))
             CreateItem().Init(researchItemPrefab, info);
         else

@@ -60,7 +60,7 @@ public partial class CameraPitchTrigger : MonoBehaviour, IDragHandler,IBeginDrag
             maxy = Mathf.Max(maxy, eventData.position.y);
         }
 
-        center = (new Vector2(maxx, maxy) - new Vector2(minx, miny))/2.0f;
+        center = (new Vector2(maxx, maxy) + new Vector2(minx, miny))/2.0f;
         dist = (new Vector2(maxx, maxy) - new Vector2(minx, miny)).magnitude;
     }
 

@@ -18,9 +18,11 @@ public class SellButton : MonoBehaviour
 
     PoolFunc<Image> coinsPool;
     Vector3 initialCoinPosition;
+    Vector3 initialMoneyIconPosition;
 
     private void Awake()
     {
+        initialMoneyIconPosition = topUI.moneyIcon.transform.localPosition;
         coinsPool = new PoolFunc<Image>(() =>
         {
             var especificCoinPrefab = Instantiate(coinPrefab, topUI.moneyIcon);
@@ -101,7 +103,7 @@ public class SellButton : MonoBehaviour
         var player = topUI.moneyIcon.transform.Find("PlayerImage");
         player.gameObject.SetActive(true);
 
-        var pos1 = topUI.moneyIcon.transform.localPosition;
+        var pos1 = initialMoneyIconPosition;
         var pos2 = Vector3.zero;
         for (var t = Time.deltaTime; t <= 0.15f; t += Time.deltaTime)
         {

@@ -65,5 +65,13 @@ public class SimpleButton : MonoBehaviour
             ContentEnabled.gameObject.SetActive(_enabled1);
             ContentDisabled.gameObject.SetActive(!_enabled1);
         }
+        else
+        {
+            button.enabled = false;
+
+            Image.sprite = DisabledStateImage;
+            ContentEnabled.gameObject.SetActive(false);
+            ContentDisabled.gameObject.SetActive(true);
+        }
     }
 }

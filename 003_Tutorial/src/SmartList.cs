@@ -166,7 +166,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
 
             if (content.childCount > 0 && (content.childCount * _itemWidth) > width * 2)
             {
-                var firstVisibleX = scroll.content.localPosition.x;
+                var firstVisibleX = -scroll.content.localPosition.x;
                 var lastVisibleX = firstVisibleX + width;
 
                 var firstItemInScroll = (int)(firstVisibleX / _itemWidth);
@@ -207,7 +207,7 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
         int isVisible = 1;
         if (_isHorizontal)
         {
-            var firstVisibleX = scroll.content.localPosition.x;
+            var firstVisibleX = -scroll.content.localPosition.x;
             var lastVisibleX = firstVisibleX + viewport.rect.width;
 
             pos = item.transform.localPosition;

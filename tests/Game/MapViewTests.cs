@@ -74,6 +74,34 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void A_pinch_reports_the_point_midway_between_the_fingers()
+        {
+            using var game = new GameRun().Play();
+            var centers = new List<Vector2>();
+            UnityEngine.Object.FindObjectOfType<CameraPitchTrigger>().OnPitch.AddListener(e => centers.Add(e.center));
+
+            game.Run.Do("pinch 540 960 100 1000");
+
+            // Each finger moves in turn; once both have, the centre is the pinch's.
+            Assert.Equal(new Vector2(540, 960), centers[centers.Count - 1]);
+        }
+
+        [Fact]
+        public void A_building_whose_kind_looks_different_at_an_upgrade_level_shows_only_that_look_once_upgraded()
+        {
+            using var game = new GameRun(GameRun.SavedGame(1000, 0, ("SolarPanel", 0, 0))).Play();
+            FSM.instance.database.buildings.FindById("SolarPanel").levelPrefabs = new[] { new UnityEngine.AddressableAssets.AssetReference("BuildingView") };
+            var proxy = UnityEngine.Object.FindObjectOfType<BuildingViewProxy>();
+
+            game.Run.Do("call SharedUI.OnOpenUpgradeClick");
+            for (int i = 0; i < 3; i++) game.Run.Do("call BusUpgradeItem[0].OnBuildClick");
+            game.Run.Do("call BusWindow.OnCloseClick", "wait 0.2");
+
+            Assert.Equal(typeof(BuildingView), proxy.view.GetType());
+            Assert.Single(proxy.GetComponentsInChildren<Transform>(), t => t.name.EndsWith("View(Clone)"));
+        }
+
+        [Fact]
         public void A_cell_is_drawn_at_its_world_position_and_the_pointer_over_it_reports_that_cell()
         {
             using var game = new GameRun(GameRun.SavedGame(0, 0, ("SolarPanel", 2, 1))).Play();
