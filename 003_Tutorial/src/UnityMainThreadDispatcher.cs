@@ -59,9 +59,17 @@ public class UnityMainThreadDispatcher : MonoBehaviour
         {
             // The task completes after the action returns on the main thread, not when it is
             // queued.
+            // An action that throws fails the task with its exception instead.
             _executionQueue.Enqueue(() => {
-                action();
-                tcs.TrySetResult(true);
+                try
+                {
+                    action();
+                    tcs.TrySetResult(true);
+                }
+                catch (Exception e)
+                {
+                    tcs.TrySetException(e);
+                }
             });
         }
 

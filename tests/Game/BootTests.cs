@@ -41,6 +41,18 @@ namespace Tests.Game
         }
 
         [Fact]
+        public void An_action_for_the_main_thread_that_throws_fails_the_task_that_waits_for_it()
+        {
+            using var game = new GameRun();
+            var dispatcher = new UnityEngine.GameObject("Dispatcher").AddComponent<UnityMainThreadDispatcher>();
+
+            var task = dispatcher.EnqueueAsync(() => throw new System.InvalidOperationException("no"));
+            game.Run.Do("wait 0.1");
+
+            Assert.IsType<System.InvalidOperationException>(task.Exception?.InnerException);
+        }
+
+        [Fact]
         public void A_database_without_levels_is_reported_and_no_world_is_made()
         {
             var levels = Path.Combine(System.AppContext.BaseDirectory, "Resources", "LevelsDB.json");

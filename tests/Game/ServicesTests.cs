@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -59,6 +61,23 @@ namespace Tests.Game
             Assert.Contains("[Facebook] event station_bought 12 {id=12, paid=True}", game.Output);
             Assert.Contains("\"session\":1", PlayerPrefs.GetString(Settings.PLAYER_PREFS_ANALYTICS));
             Assert.True(PlayerPrefs.HasKey(Settings.PLAYER_PREFS_FIRST_START_DATETIME));
+        }
+
+        [Fact]
+        public void A_player_back_days_after_the_first_session_is_reported_in_no_day_one_segment()
+        {
+            var data = HostRun.NewDataPath();
+            Directory.CreateDirectory(data);
+            long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), hour = 3600000;
+            var state = $"{{\"session\":4,\"timeLastActivity\":{now - 2 * hour},\"timeFirstSessionEnded\":{now - 5 * 24 * hour}}}";
+            File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"),
+                Newtonsoft.Json.JsonConvert.SerializeObject(new Dictionary<string, string> { [Settings.PLAYER_PREFS_ANALYTICS] = "s:" + state }));
+            Analytics.Init(new List<IAnalyticsImplementation> { new UnityAnalyticsImplementation() });
+
+            using var game = new GameRun(data);
+
+            Assert.Contains("\"session\":5", PlayerPrefs.GetString(Settings.PLAYER_PREFS_ANALYTICS));
+            Assert.DoesNotContain("day 1", game.Output);
         }
 
         [Fact]
