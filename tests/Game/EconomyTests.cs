@@ -121,24 +121,6 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void The_tutorial_s_build_step_points_at_the_nearest_free_cell_around_the_camera()
-        {
-            var data = GameRun.SavedGame(1000, 0, ("SolarPanel", 3, 5), ("SolarPanel", 2, 5),
-                ("SolarPanel", 2, 4), ("SolarPanel", 3, 4), ("SolarPanel", 4, 4));
-            var file = Path.Combine(data, "PlayerSave.json");
-            var save = JObject.Parse(File.ReadAllText(file));
-            save["tutorial"] = new JObject { ["stage"] = 3 };
-            File.WriteAllText(file, save.ToString());
-            using var game = new GameRun(data).Play();
-
-            // The camera pans to the first station, over the cell (3, 5); of the cells around it only (4, 5) is free.
-            game.Run.Do("drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5",
-                "call SharedUI.OnOpenBuildingClick", $"call BusBuildingItem[{Lab}].OnBuildClick", "wait 1");
-
-            Assert.Equal(Settings.PointToPos(new Point(4, 5)), UnityEngine.Object.FindObjectOfType<MapDrawBuildingsUI>().tutorialArrow.transform.position);
-        }
-
-        [Fact]
         public void A_pause_of_a_minute_or_more_is_skipped_once_when_the_game_is_told_twice_that_it_resumed()
         {
             using var game = new GameRun(GameRun.SavedGame(0, 0, ("Office", 2, 2))).Play();

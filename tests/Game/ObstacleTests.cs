@@ -99,23 +99,6 @@ namespace Tests.Game
         }
 
         [Fact]
-        public void The_tutorial_s_obstacle_step_points_at_the_obstacle_nearest_the_camera()
-        {
-            var data = Saved(0, 2);
-            var file = Path.Combine(data, "PlayerSave.json");
-            var save = JObject.Parse(File.ReadAllText(file));
-            save["tutorial"] = new JObject { ["stage"] = 4 };
-            File.WriteAllText(file, save.ToString());
-            using var game = new GameRun(data).Play();
-
-            // The camera pans to the first station, over the cell (3, 5): the obstacle at (6, 4) is three cells away.
-            game.Run.Do("drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5",
-                "call SharedUI.OnOpenBuildingClick", "call BusBuildingItem[6].OnBuildClick", "wait 1");
-
-            Assert.Equal(Settings.PointToPos(new Point(6, 4)), UnityEngine.Object.FindObjectOfType<MapDrawBuildingsUI>().tutorialArrow.transform.position);
-        }
-
-        [Fact]
         public void Without_an_engineer_a_tool_takes_one_hit_and_with_neither_nothing_is_removed()
         {
             using var game = new GameRun(Saved(0, 1)).Play();

@@ -1,5 +1,6 @@
 using System.IO;
 using Newtonsoft.Json.Linq;
+using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -10,10 +11,11 @@ namespace Tests.Game
     {
         private static int Stage(GameRun game) => game.Contexts.game.tutorial.stage;
 
-        /// <summary>A save at the tutorial stage given, with the money, science and forest tools given, and an upgrade or research bought.</summary>
-        private static string Saved(int stage, double money, double science, int tools, string upgrade = null, string research = null)
+        /// <summary>A save at the tutorial stage given, with the money, science and forest tools given, an upgrade or research bought, and the buildings given.</summary>
+        private static string Saved(int stage, double money, double science, int tools, string upgrade = null, string research = null,
+            params (string id, int x, int y)[] buildings)
         {
-            var data = GameRun.SavedGame(money, science, 0);
+            var data = GameRun.SavedGame(money, science, 0, buildings);
             var file = Path.Combine(data, "PlayerSave.json");
             var save = JObject.Parse(File.ReadAllText(file));
             save["tutorial"] = new JObject { ["stage"] = stage };
@@ -22,6 +24,30 @@ namespace Tests.Game
             save["map"]["researches"] = research == null ? new JArray() : new JArray(new JObject { ["id"] = research });
             File.WriteAllText(file, save.ToString());
             return data;
+        }
+
+        /// <summary>
+        /// The camera pans to the first station, over the cell (3, 5), and the build list's row given is chosen: the step's arrow
+        /// points at the nearest cell around the camera that the step looks for.
+        /// </summary>
+        private static Vector3 ArrowAroundCamera(GameRun game, string row)
+        {
+            game.Run.Do("drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5", "drag 40 300 1040 1900 right 0.5",
+                "call SharedUI.OnOpenBuildingClick", $"call BusBuildingItem[{row}].OnBuildClick", "wait 1");
+            return Object.FindObjectOfType<MapDrawBuildingsUI>().tutorialArrow.transform.position;
+        }
+
+        [Fact]
+        public void The_build_step_points_at_the_nearest_free_cell_and_the_obstacle_step_at_the_nearest_obstacle_around_the_camera()
+        {
+            // Of the cells around (3, 5), only (4, 5) is free.
+            using (var game = new GameRun(Saved(3, 1000, 0, 0, null, null, ("SolarPanel", 3, 5), ("SolarPanel", 2, 5),
+                ("SolarPanel", 2, 4), ("SolarPanel", 3, 4), ("SolarPanel", 4, 4))).Play())
+                Assert.Equal(Settings.PointToPos(new Point(4, 5)), ArrowAroundCamera(game, "2"));
+
+            // The obstacle at (6, 4) is three cells away.
+            using (var game = new GameRun(Saved(4, 0, 0, 2)).Play())
+                Assert.Equal(Settings.PointToPos(new Point(6, 4)), ArrowAroundCamera(game, "6"));
         }
 
         [Fact]
