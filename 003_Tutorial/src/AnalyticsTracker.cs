@@ -48,11 +48,9 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 #if MAX_SDK_PRESENT
 				MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(90,"user_become_paying");
 #endif
-			} else if (diff != 1) {
-				// The day-1 segments below count the sessions of the day after the first session only.
-			} else if (a > 3 && a <= 6) {
+			} else if (diff == 1 && a > 3 && a <= 6) {
 				Analytics.Custom("day 1 institutional players");
-			} else if (a > 6) {
+			} else if (diff == 1 && a > 6) {
 				Analytics.Custom("day 1 regular players");
 			}
 		});
