@@ -17,9 +17,10 @@ public class BuildingIcon : MonoBehaviour
     public void Init(BuildingData data, int level)
     {
         reset();
-        if (data.getIcon(level) != null)
+        var levelIcon = data.getIcon(level);
+        if (levelIcon != null)
         {
-            _setSpriteCoroutine = StartCoroutine(SetBackCoroutine(data.getIcon(level)));
+            _setSpriteCoroutine = StartCoroutine(SetBackCoroutine(levelIcon));
         }
         else
         {
