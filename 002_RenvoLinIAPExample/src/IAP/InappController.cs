@@ -80,13 +80,7 @@ namespace RenvoLin.IAP.Example.IAP
 				return;
 			}
 
-			IAppleExtensions extensions = null;
-			var extension = _iapStoreListener.ExtensionProvider.GetExtension<IAppleExtensions>();
-			if (extension != null)
-			{
-				extensions = extension;
-			}
-
+			var extensions = _iapStoreListener.ExtensionProvider.GetExtension<IAppleExtensions>();
 			if (extensions == null)
 			{
 				OnTransactionsRestored(false);
