@@ -117,7 +117,7 @@ public static class Ads
     private static void OnRewardedAdLoadFailedEvent(string adUnitId_, int errorCode)
     {
 
-        var error = $"[{adUnitId_}] AdsManager loadFail: {errorCode}"; Log(error);
+        var message = $"[{adUnitId_}] AdsManager loadFail: {errorCode}"; Log(message);
 
 
         AdsView.Instance?.SetRewardedActive();
@@ -143,7 +143,7 @@ public static class Ads
     private static void OnRewardedAdFailedToDisplayEvent(string adUnitId_, int errorCode)
     {
 
-        var error = $"[{adUnitId_}] AdsManager displayFail: {errorCode}"; Log(error);
+        var message = $"[{adUnitId_}] AdsManager displayFail: {errorCode}"; Log(message);
         AudioListener.volume = 1.0f;
 
         foreach (var li in _rewardedListeners.ToArray())
@@ -178,8 +178,8 @@ public static class Ads
 
     private static void OnRewardedAdDisplayedEvent(string adUnitId_)
     {
-        var error = $"[{adUnitId_}] AdsManager displayed";
-        Log(error);
+        var message = $"[{adUnitId_}] AdsManager displayed";
+        Log(message);
 
 
 
@@ -193,14 +193,14 @@ public static class Ads
     private static void OnRewardedAdClickedEvent(string adUnitId_)
     {
 
-        var error = $"[{adUnitId_}] AdsManager clicked"; Log(error);
+        var message = $"[{adUnitId_}] AdsManager clicked"; Log(message);
 
     }
 
     private static void OnRewardedAdHiddenEvent(string adUnitId_)
     {
-        var error = $"[{adUnitId_}] AdsManager hide";
-        Log(error);
+        var message = $"[{adUnitId_}] AdsManager hide";
+        Log(message);
         AudioListener.volume = 1.0f;
 
 
@@ -216,8 +216,8 @@ public static class Ads
     private static void OnRewardedAdReceivedRewardEvent(string adUnitId_, MaxSdkBase.Reward reward)
     {
         // The rewarded ad displayed and the user should receive the reward.
-        var error = $"[{adUnitId_}] AdsManager_complete ### reward:{reward.Label}";
-        Log(error);
+        var message = $"[{adUnitId_}] AdsManager_complete ### reward:{reward.Label}";
+        Log(message);
         Analytics.AdComplete(true, UnityEngine.Analytics.AdvertisingNetwork.None, currentRewardedPlacement);
 
 
@@ -240,9 +240,9 @@ public static class Ads
         AdsView.Instance?.SetInterstitialInactive();
 
 
-        var error = $"[{adUnitId_}] AdsManager load";
+        var message = $"[{adUnitId_}] AdsManager load";
 
-        Log(error);
+        Log(message);
 
 
         interstitialRetryAttempt = 0;
@@ -250,7 +250,7 @@ public static class Ads
 
     private static void OnInterstitialClickedEvent(string adUnitId_)
     {
-        var error = $"[{adUnitId_}] AdsManager click"; Log(error);
+        var message = $"[{adUnitId_}] AdsManager click"; Log(message);
     }
 
     private static void OnInterstitialLoadFailedEvent(string adUnitId_, int errorCode)

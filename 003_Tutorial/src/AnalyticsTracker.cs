@@ -31,35 +31,35 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 	public void init() {
 		onSave += store;
 		
-		AnalyticsState.SessionStartedChanged += (delegate(int a, int b) {
+		AnalyticsState.SessionStartedChanged += (delegate(int fromCount, int toCount) {
 			long time = getTime();
 			
-			if (2 == b) {
+			if (2 == toCount) {
 				state.FirstSessionEnded = time;
 			}
 
 			long diff = (time - state.FirstSessionEnded) / DAY;
 
-			if (a > 110) {
+			if (fromCount > 110) {
 #if MAX_SDK_PRESENT
 				MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(70, "first_ad_shown");
 #endif
-			} else if (11 == a || (diff == 1 && 1 == a)) {
+			} else if (11 == fromCount || (diff == 1 && 1 == fromCount)) {
 #if MAX_SDK_PRESENT
 				MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(90,"user_become_paying");
 #endif
-			} else if (diff == 1 && a > 3 && a <= 6) {
+			} else if (diff == 1 && fromCount > 3 && fromCount <= 6) {
 				Analytics.Custom("day 1 institutional players");
-			} else if (diff == 1 && a > 6) {
+			} else if (diff == 1 && fromCount > 6) {
 				Analytics.Custom("day 1 regular players");
 			}
 		});
 		
-		AnalyticsState.SessionPlayedChanged += (delegate(int a, int b) {
+		AnalyticsState.SessionPlayedChanged += (delegate(int fromCount, int toCount) {
 			long diff = (getTime() - state.FirstSessionEnded) / DAY;
 
 			if (diff == 1) {
-				long session_total_played = a;
+				long session_total_played = fromCount;
 				if (session_total_played <= 3) {
 					Analytics.Custom("day 1 new players");
 				} else if (session_total_played > 3 && session_total_played <= 6) {
@@ -76,7 +76,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(33, "day_1_low_tier");
 				}
 			} else if (diff == 2) {
-				long session_total_played = a;
+				long session_total_played = fromCount;
 				if (session_total_played > 23) {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(61, "day_2_high_tier");
 				} else if (session_total_played > 10) {
@@ -85,7 +85,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(63, "day_2_low_tier");
 				}
 			} else if (diff == 7) {
-				long session_total_played = a;
+				long session_total_played = fromCount;
 				if (session_total_played > 23) {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(91, "day_7_high_tier");
 				} else if (session_total_played > 6) {
@@ -94,7 +94,7 @@ public partial class AnalyticsTracker : MonoBehaviour, IAdsRewardedListener {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(93, "day_7_low_tier");
 				}
 			} else if (diff == 15) {
-				long session_total_played = a;
+				long session_total_played = fromCount;
 				if (session_total_played > 23) {
 					MaxSdkUnity.EventTrackingManager.EnhancedUserSegmentExpert(121, "day_15_high_tier");
 				} else if (session_total_played > 5) {

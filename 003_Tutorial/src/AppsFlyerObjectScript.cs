@@ -28,8 +28,8 @@ public partial class AppsFlyerObjectScript : MonoBehaviour, IAppsFlyerConversion
 			Dictionary<string, object> conversionDataDictionary =
 				AppsFlyer.CallbackStringToDictionary(conversionData);
 
-			if (conversionDataDictionary.TryGetValue("install_time", out object deepLink)) {
-				PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) deepLink);
+			if (conversionDataDictionary.TryGetValue("install_time", out object installTime)) {
+				PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) installTime);
 			}
 		}
 	}
@@ -42,9 +42,9 @@ public partial class AppsFlyerObjectScript : MonoBehaviour, IAppsFlyerConversion
 		AppsFlyer.AFLog("onAppOpenAttribution", attributionData);
 		Dictionary<string, object> attributionDataDictionary = AppsFlyer.CallbackStringToDictionary(attributionData);
 
-		if (attributionDataDictionary.TryGetValue("install_time", out object deepLink)) {
+		if (attributionDataDictionary.TryGetValue("install_time", out object installTime)) {
 			update(attributionDataDictionary);
-			PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) deepLink);
+			PlayerPrefs.SetString(Settings.PLAYER_PREFS_FIRST_START_DATETIME, (string) installTime);
 		}
 	}
 

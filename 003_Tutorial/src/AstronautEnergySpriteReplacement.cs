@@ -17,8 +17,8 @@ public class AstronautEnergySpriteReplacement : MonoBehaviour
 	{
 		if (current == null) return null;
 		string[] split = current.name.Split('_');
-		string b64 = split.Length < 2 ? string.Empty : split[1];
-		string newSpriteName = string.Format("{0}_{1}", level, b64);
+		string suffix = split.Length < 2 ? string.Empty : split[1];
+		string newSpriteName = string.Format("{0}_{1}", level, suffix);
 
 		if (spritesCache.ContainsKey(newSpriteName))
 			return spritesCache[newSpriteName];
@@ -29,7 +29,7 @@ public class AstronautEnergySpriteReplacement : MonoBehaviour
 		replacedPath = replacedPath.Split('_')[1];
 		replacedPath = level + "_" + replacedPath;
 
-		return spritesCache[newSpriteName] = Resources.Load<Sprite>(replacedPath) as Sprite;
+		return spritesCache[newSpriteName] = Resources.Load<Sprite>(replacedPath);
 	}
 
 	void LateUpdate ()

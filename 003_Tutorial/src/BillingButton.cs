@@ -23,26 +23,26 @@ public class BillingButton : MonoBehaviour
         _button = GetComponent<Button>();
         if (_button == null) _button = gameObject.AddComponent<Button>();
         if (_button)
-            _button.onClick.AddListener(onClick2);
+            _button.onClick.AddListener(onButtonClick);
         _text = GetComponentInChildren<TMP_Text>();
     }
     public TMP_Text GetText()
     {
         return _text;
     }
-    void onClick2()
+    void onButtonClick()
     {
-        var m_productId = String.IsNullOrEmpty(customProductId) ? PredefinedProductID : customProductId;
-        Debug.Log("Click on BillingButton with productID: " + m_productId);
+        var effectiveProductId = String.IsNullOrEmpty(customProductId) ? PredefinedProductID : customProductId;
+        Debug.Log("Click on BillingButton with productID: " + effectiveProductId);
 
-        if (!string.IsNullOrEmpty(m_productId))
+        if (!string.IsNullOrEmpty(effectiveProductId))
         {
             try
             {
-                var product = Iaps.GetProduct(m_productId);
+                var product = Iaps.GetProduct(effectiveProductId);
                 if (product != null)
                 {
-                    Analytics.StoreItemClick(storeId, m_productId, product.metadata.localizedPrice, product.metadata.isoCurrencyCode);
+                    Analytics.StoreItemClick(storeId, effectiveProductId, product.metadata.localizedPrice, product.metadata.isoCurrencyCode);
                     if (!string.IsNullOrEmpty(customProductId))
                     {
                         Iaps.initiatePurchase(product);
@@ -53,12 +53,12 @@ public class BillingButton : MonoBehaviour
                 }
                 else
                 {
-                    Debug.LogError(String.Format("CodelessIAPButton.OnClick: FAIL. Cannot purchase, product not found: {0}", m_productId));
+                    Debug.LogError(String.Format("CodelessIAPButton.OnClick: FAIL. Cannot purchase, product not found: {0}", effectiveProductId));
                 }
             }
             catch (Exception)
             {
-                Debug.LogError("CodelessIAPButton.OnClick: FAIL. Exception in parsing of purchase data. productId: " + m_productId);
+                Debug.LogError("CodelessIAPButton.OnClick: FAIL. Exception in parsing of purchase data. productId: " + effectiveProductId);
                 throw;
             }
         }

@@ -89,16 +89,16 @@ public class BuildingView : MonoBehaviour
         if (this._destroyFx != null)
         {
             this._destroyFx.transform.SetParent(null, true);
-            AnimationCallback callback2 = this._destroyFx;
+            AnimationCallback fx = this._destroyFx;
             this._destroyFx = null;
-            callback2.OnAnimEnded = delegate ()
+            fx.OnAnimEnded = delegate ()
             {
                 if (callback != null)
                 {
                     callback();
                 }
             };
-            callback2.Init(new object[]
+            fx.Init(new object[]
             {
                 null,
                 transform.position,

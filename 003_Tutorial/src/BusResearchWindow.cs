@@ -63,11 +63,11 @@ public class BusResearchWindow : SmartList<BusResearchItemProxy>
                 }
             }
 
-        foreach (KeyValuePair<ResearchData, List<BuildingData>> i2v in items)
+        foreach (KeyValuePair<ResearchData, List<BuildingData>> entry in items)
         {
-            foreach (var building in i2v.Value)
+            foreach (var building in entry.Value)
             {
-                CreateResearchItem(logic, i2v.Key, new List<BuildingData>(new[] {building}), !logic.HasResearch(i2v.Key.Id));
+                CreateResearchItem(logic, entry.Key, new List<BuildingData>(new[] {building}), !logic.HasResearch(entry.Key.Id));
             }
         }
         base.Init();
