@@ -143,14 +143,14 @@ public class DroneEditorSelectLevelWindow : MonoBehaviour
 
     private LevelUIControl CreateLevelControl(LevelData level)
     {
-        var prefab = GameObject.Instantiate(levelPrefab, content);
-        prefab.Init(level);
-        prefab.gameObject.name = "Level_"+(1000+level.id);
+        var levelControl = GameObject.Instantiate(levelPrefab, content);
+        levelControl.Init(level);
+        levelControl.gameObject.name = "Level_"+(1000+level.id);
         if (!_db.Maps.Contains(level))
             _db.AddLevel(level);
-        _controls.Add(prefab);
-        prefab.OnClick += OnLevelClick;
-        return prefab;
+        _controls.Add(levelControl);
+        levelControl.OnClick += OnLevelClick;
+        return levelControl;
     }
     
 

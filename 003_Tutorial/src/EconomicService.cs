@@ -161,12 +161,12 @@ public class EconomicService {
         }
     }
 
-    public static void UpdateEconomicStats(EconomicContext _economic, MoneyStatsComponent moneyStats,
+    public static void UpdateEconomicStats(EconomicContext economicContext, MoneyStatsComponent moneyStats,
             EnergyStatsComponent energyStats,
             ScienceStatsComponent researchStats) {
-        _economic.ReplaceMoneyStats(moneyStats.maxOfficesProduction, moneyStats.production);
-        _economic.ReplaceEnergyStats(energyStats.maxProduction, energyStats.production, energyStats.maxStore);
-        _economic.ReplaceScienceStats(researchStats.production);
+        economicContext.ReplaceMoneyStats(moneyStats.maxOfficesProduction, moneyStats.production);
+        economicContext.ReplaceEnergyStats(energyStats.maxProduction, energyStats.production, energyStats.maxStore);
+        economicContext.ReplaceScienceStats(researchStats.production);
     }
 
     /// <summary>Each ascension makes production ASCENSION_MODIFIER times as large.</summary>

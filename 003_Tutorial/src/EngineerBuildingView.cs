@@ -87,10 +87,10 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
         var repeats = Mathf.Min(1, (int)Mathf.Sqrt(_data.size.x * _data.size.y));
         for (var r = repeats; r >= 0; --r)
         {
-            var fe = _freeAstronauts.FirstOrDefault();
-            if (fe != null)
+            var freeAstronaut = _freeAstronauts.FirstOrDefault();
+            if (freeAstronaut != null)
             {
-                var lm = fe.GetComponent<LinearMoving>();
+                var lm = freeAstronaut.GetComponent<LinearMoving>();
                 if (lm != null)
                     lm.useFixedSpeed = true;
                 SendAstronaut(entity, target);
@@ -169,9 +169,9 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
                 leaving++;
         }
 
-        foreach (var a2 in _freeAstronauts)
+        foreach (var idle in _freeAstronauts)
         {
-            if (a2.TargetEntity != null)
+            if (idle.TargetEntity != null)
                 landing++;
         }
         
@@ -179,15 +179,15 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
         
         for (var i = 0; i < count; i++)
         {
-            if (_freeAstronauts.FirstOrDefault() is { } fe)
+            if (_freeAstronauts.FirstOrDefault() is { } freeAstronaut)
             {
-                var lm = fe.GetComponent<LinearMoving>();
+                var lm = freeAstronaut.GetComponent<LinearMoving>();
                 if (lm != null)
                     lm.enabled = true;
                 var obs = _obstaclesQueue.Find((e) =>
                 {
-                    var icable = DistanceTo(e);
-                    return icable <= Reach;
+                    var distance = DistanceTo(e);
+                    return distance <= Reach;
                 });
                 
                 if (obs != null)
@@ -209,26 +209,26 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
                 }
             }
 
-            var findLast = _obstaclesQueue.FindLast(e =>
+            var nextRepair = _obstaclesQueue.FindLast(e =>
             {
-                var icable = DistanceTo(e);
+                var distance = DistanceTo(e);
 
-                return icable <= Reach;
+                return distance <= Reach;
             });
             
-            if (findLast == null)
+            if (nextRepair == null)
             {
-                 findLast = _obstaclesQueue.FindLast(e =>
+                 nextRepair = _obstaclesQueue.FindLast(e =>
                     {
                         bool value = false;
-                        var icable = DistanceTo(e);
+                        var distance = DistanceTo(e);
                         
-                        if (icable > Reach)
+                        if (distance > Reach)
                         {
                             value = true;
                         }
                         
-                        if (value == true)
+                        if (value)
                         {
                             if (!e.obstacle.hasObstacle || !e.obstacle.obstacle.isActive)
                             {
@@ -241,13 +241,13 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
             }
 
 
-            if (findLast == null) 
+            if (nextRepair == null) 
                 continue;
 
-            _obstaclesQueue = _obstaclesQueue.FindAll(e => e != findLast);
+            _obstaclesQueue = _obstaclesQueue.FindAll(e => e != nextRepair);
             
-            if(findLast.transform)
-                SendAstronaut(findLast.obstacle, findLast.transform);
+            if(nextRepair.transform)
+                SendAstronaut(nextRepair.obstacle, nextRepair.transform);
         }
     }
 
@@ -294,31 +294,31 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
         _subscribedEntities.Remove(entity);
     }
     
-    private void OnAstronautLanded(FOView ship)
+    private void OnAstronautLanded(FOView landed)
     {
-        Unsubscribe(ship.GetComponent<AstronautEngineerView>().TargetEntity);
-        _subscribedEntities.Remove(ship.GetComponent<AstronautEngineerView>().TargetEntity);
+        Unsubscribe(landed.GetComponent<AstronautEngineerView>().TargetEntity);
+        _subscribedEntities.Remove(landed.GetComponent<AstronautEngineerView>().TargetEntity);
     }
     
-    private void AstronautReturned(FOView obj)
+    private void AstronautReturned(FOView returned)
     {
         var from = new Vector3(transform.localPosition.x + 0.5f, transform.localPosition.z + 0.5f);
 
-        var astronaut = obj as AstronautEngineerView;
+        var astronaut = returned as AstronautEngineerView;
 
-        var length = (obj.object2D.position - from).magnitude;
+        var length = (returned.object2D.position - from).magnitude;
 
         if (length > 1)
         {
             _astronauts.Remove(astronaut);
             
-            Destroy(obj.gameObject);
+            Destroy(returned.gameObject);
         }
         else
         {
-            obj.gameObject.SetActive(false);
+            returned.gameObject.SetActive(false);
 
-            obj.GetComponent<AstronautEngineerView>().TargetEntity = null;
+            returned.GetComponent<AstronautEngineerView>().TargetEntity = null;
 
             _freeAstronauts.Add(astronaut);
 

@@ -22,24 +22,24 @@ public class EngineersBuildingViewProxy : BuildingViewProxy
         {
             return;
         }
-        List<GameEntity> list = new List<GameEntity>();
+        List<GameEntity> toRemove = new List<GameEntity>();
         
         foreach (var pair in _sentEngineers)
         {
             if (pair.Value == null || !pair.Key.hasObstacle || pair.Key.obstacle.hp <= 0)
             {
-                list.Add(pair.Key);
+                toRemove.Add(pair.Key);
                 continue;
             }
 
-            var r = view.RequestRepair(pair.Key, pair.Value.transform);
+            var accepted = view.RequestRepair(pair.Key, pair.Value.transform);
             
-            if (!r)
+            if (!accepted)
             {
-                list.Add(pair.Key);
+                toRemove.Add(pair.Key);
             }
         }
-        foreach (var key in list)
+        foreach (var key in toRemove)
         {
             _sentEngineers.Remove(key);
         }

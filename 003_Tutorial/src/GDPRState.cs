@@ -9,7 +9,7 @@ public class GDPRState : MapDerivedState<GDPRUI>
     protected override void OnEntered()
     {
         base.OnEntered();
-        if (test() == false)
+        if (!IsAccepted())
             ui.Show();
         else
             FSM.instance.PopState();
@@ -23,7 +23,7 @@ public class GDPRState : MapDerivedState<GDPRUI>
     }
 
     /// <summary>True when the player has already accepted.</summary>
-    private static bool test()
+    private static bool IsAccepted()
     {
         return PlayerPrefs.GetInt(AcceptedKey, 0) == 1;
     }
@@ -38,7 +38,7 @@ public class GDPRState : MapDerivedState<GDPRUI>
     /// <summary>Opens the consent window over the map when the player has not accepted yet; whether it opened.</summary>
     public static bool Show()
     {
-        if (test())
+        if (IsAccepted())
             return false;
         FSM.instance.PushState<GDPRState>();
         return true;

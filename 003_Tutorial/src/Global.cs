@@ -274,10 +274,10 @@ public class Global : MonoBehaviour
 
     private int parseVersion(string ver)
     {
-        var ints = ver.Split('.');
+        var parts = ver.Split('.');
         var versionCode = 0;
-        for (var i = 0; i < ints.Length; i++)
-            versionCode += Int32.Parse(ints[i]) * (int) Math.Pow(10, 2 - i);
+        for (var i = 0; i < parts.Length; i++)
+            versionCode += Int32.Parse(parts[i]) * (int) Math.Pow(10, 2 - i);
         
         return versionCode;
     }
