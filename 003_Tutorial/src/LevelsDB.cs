@@ -69,11 +69,11 @@ public class LevelsDB
 
 	public void MoveLevel(LevelData level, int dir)
 	{
-		int num = this.maps.IndexOf(level);
-		if (num + dir >= 0 && num + dir < this.maps.Count)
+		int index = this.maps.IndexOf(level);
+		if (index + dir >= 0 && index + dir < this.maps.Count)
 		{
 			this.maps.Remove(level);
-			this.maps.Insert(num + dir, level);
+			this.maps.Insert(index + dir, level);
 		}
 	}
 

@@ -36,7 +36,7 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
         
         UI.strategicCamera.OnCellOver += UpdateCurrentPos;
 
-        StrategicCameraControl.instance.OnCellOut += SetDefaultArrow;
+        StrategicCameraControl.instance.OnCellOut += RestoreDefaultHelp;
     }
 
     private void UpdateCurrentPos(Point point)
@@ -47,7 +47,7 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
             UI.BuildingsWindow.showErrorHelp(_addHelpText);
     }
 
-    private void SetDefaultArrow(Point point)
+    private void RestoreDefaultHelp(Point point)
     {
         UI.BuildingsWindow.showDefaultHelp();
     }
@@ -55,7 +55,7 @@ public class MapDrawBuildingsState : MapDrawState<MapDrawBuildingsUI>, IAnyMoney
     public override void Exit() 
     {
         UI.strategicCamera.OnCellOver -= UpdateCurrentPos;
-        StrategicCameraControl.instance.OnCellOut -= SetDefaultArrow;
+        StrategicCameraControl.instance.OnCellOut -= RestoreDefaultHelp;
         UI.BuildingsWindow.Hide();
         UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
         

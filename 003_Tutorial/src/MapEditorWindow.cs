@@ -146,12 +146,12 @@ public partial class MapEditorWindow : MonoBehaviour
 		}
 	}
 
-	private void OnDragStarted(TemplateUIControl obj, PointerEventData eventData)
+	private void OnDragStarted(TemplateUIControl dragged, PointerEventData eventData)
 	{
 		var oldTemplate = templatesObjectsContent.GetComponentsInChildren<Transform>().FirstOrDefault(trans =>
 		{
 			return trans.gameObject.GetComponent<TemplateProxy>() != null
-			       && trans.gameObject.GetComponent<TemplateProxy>().data == obj.templateData
+			       && trans.gameObject.GetComponent<TemplateProxy>().data == dragged.templateData
 			       && trans.gameObject.GetComponent<TemplateProxy>().stationInfo == null;
 		});
 
@@ -160,7 +160,7 @@ public partial class MapEditorWindow : MonoBehaviour
 
 		var pos      = HitMap(eventData.position);
 		var newProxy = Instantiate(templateObjectPrefab, templatesObjectsContent);
-		newProxy.Init(obj.templateData);
+		newProxy.Init(dragged.templateData);
 		newProxy.Move(pos);
 		_currentTemplate        = newProxy;
 		newProxy.onClick        += OnTemplateClick;
@@ -180,21 +180,21 @@ public partial class MapEditorWindow : MonoBehaviour
 		return ((Vector2) hit.transform.InverseTransformPoint(hit.point) / 15f).AsPoint();
 	}
 
-	private void OnDragged(TemplateUIControl arg1, PointerEventData eventData)
+	private void OnDragged(TemplateUIControl draggedControl, PointerEventData eventData)
 	{
 		if (_currentTemplate != null)
 			_currentTemplate.Move(HitMap(eventData.position));
 	}
 
-	private void OnDragEnded(TemplateUIControl obj, PointerEventData eventData)
+	private void OnDragEnded(TemplateUIControl dragged, PointerEventData eventData)
 	{
 		var pos = HitMap(eventData.position);
-		Place(obj.templateData, detectMapPos(pos));
+		Place(dragged.templateData, detectMapPos(pos));
 	}
 
-	private void OnDragStarted(TemplateProxy obj, PointerEventData eventData)
+	private void OnDragStarted(TemplateProxy dragged, PointerEventData eventData)
 	{
-		_currentTemplate = obj;
+		_currentTemplate = dragged;
 	}
 
 	private void OnDragged(TemplateProxy proxy, PointerEventData eventData)
@@ -210,27 +210,27 @@ public partial class MapEditorWindow : MonoBehaviour
 		proxy.isValid = IsFree(detectMapPos(pos), proxy.stationInfo);
 	}
 
-	private void OnDragEnded(TemplateProxy obj, PointerEventData eventData)
+	private void OnDragEnded(TemplateProxy dragged, PointerEventData eventData)
 	{
-		if (!obj.isValid)
+		if (!dragged.isValid)
 		{
-			var levelItem = _levelItems.Find(i => i == obj && i.stationInfo == null);
+			var levelItem = _levelItems.Find(i => i == dragged && i.stationInfo == null);
 			if (levelItem != null)
 			{
 				DestroyImmediate(levelItem.gameObject);
 				_levelItems.Remove(levelItem);
 			}
 			// A station dragged where it cannot stand goes back to its cell.
-			if (obj.stationInfo != null)
-				obj.Move(obj.stationInfo.point);
-			obj.isValid = true;
+			if (dragged.stationInfo != null)
+				dragged.Move(dragged.stationInfo.point);
+			dragged.isValid = true;
 		}
 		else
 		{
 			var pos = HitMap(eventData.position);
-			obj.Select(false);
+			dragged.Select(false);
 			var pPos = detectMapPos(pos);
-			Move(obj.stationInfo, pPos);
+			Move(dragged.stationInfo, pPos);
 		}
 
 		_currentTemplate = null;
@@ -359,10 +359,8 @@ public partial class MapEditorWindow : MonoBehaviour
 		idInput.text = station != null ? StationId(station).ToString() : "";
 		if (station != null)
 		{
-			var stationCostPrice =
-				_currentStationData;
-			stationCostM.text = stationCostPrice != null ? stationCostPrice.cost.m.ToString() : "0";
-			stationCostO.text = stationCostPrice != null ? stationCostPrice.cost.o.ToString() : "0";
+			stationCostM.text = _currentStationData != null ? _currentStationData.cost.m.ToString() : "0";
+			stationCostO.text = _currentStationData != null ? _currentStationData.cost.o.ToString() : "0";
 		}
 
 		if (StationInfo.IsNullOrEmpty(stationInfo))
@@ -482,9 +480,9 @@ public partial class MapEditorWindow : MonoBehaviour
 		UpdateWidth(int.Parse(newWidth));
 	}
 
-	public void OnHeightChanged(string newWidth)
+	public void OnHeightChanged(string newHeight)
 	{
-		UpdateSize(new Point(_levelData.width, int.Parse(newWidth)));
+		UpdateSize(new Point(_levelData.width, int.Parse(newHeight)));
 	}
 
 	public void OnPlayClick()

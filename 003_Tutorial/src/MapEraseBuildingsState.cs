@@ -5,13 +5,13 @@ using UnityEngine.AddressableAssets;
 
 public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
 {
-    private MapEraseBuildingsUI state => ui;
+    private MapEraseBuildingsUI UI => ui;
 
     protected override void OnEntered()
     {
         base.OnEntered();
         ui.Show();
-        state.window.Show();
+        UI.window.Show();
         UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
     }
 
@@ -32,7 +32,7 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
         var result = Logic.IsValidPositionForDemolish(point) ? Logic.GetBuildingAt(point) : null;
         if (result != null)
         {
-            currentBuildingMarkers.Add(new BuildingMarkerInfo { pos = point, spriteRef = state.window.eraserSprite });
+            currentBuildingMarkers.Add(new BuildingMarkerInfo { pos = point, spriteRef = UI.window.eraserSprite });
             Log.Message(this, $"Added marker at {point}");
         }
 
@@ -50,7 +50,7 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
     protected override void UpdateCurrentBuildingMarkers(List<BuildingMarkerInfo> points)
     {
         currentBuildingMarkers = points;
-        state.window.UpdateMarkersDisplay(currentBuildingMarkers);
+        UI.window.UpdateMarkersDisplay(currentBuildingMarkers);
     }
 
     public override void OnApproveBuildClick()
@@ -77,7 +77,7 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
     private void Hide()
     {
         UpdateCurrentBuildingMarkers(new List<BuildingMarkerInfo>());
-        state.window.Hide();
+        UI.window.Hide();
     }
 
     private static void PlaySound(Sound sound)
@@ -90,41 +90,41 @@ public class MapEraseBuildingsState : MapDrawState<MapEraseBuildingsUI>
     {
         if (show)
         {
-            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
-            state.window.SetTutorialHighlight(building);
+            UI.window.SetTutorialImage(imageRef, captionKey, windowKey);
+            UI.window.SetTutorialHighlight(building);
         }
         else
         {
-            state.window.SetTutorialHighlight(null);
+            UI.window.SetTutorialHighlight(null);
         }
     }
 
     public override void SetTutorialWindow(AssetReference imageRef, string captionKey, string windowKey, string buttonKey, bool show)
     {
         if (show)
-            state.window.SetTutorialImage(imageRef, captionKey, windowKey, buttonKey);
+            UI.window.SetTutorialImage(imageRef, captionKey, windowKey, buttonKey);
     }
 
     public override void SetTutorialSendEngineer(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.window.SetSendEngineerLabel();
+            UI.window.SetSendEngineerLabel();
     }
     public override void SetTutorialDestroyObstacle(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
+            UI.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 
     public override void SetTutorialRefillShip(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
+            UI.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 
     public override void SetTutorialBuyStation(AssetReference imageRef, string captionKey, string windowKey, bool show)
     {
         if (show)
-            state.window.SetTutorialImage(imageRef, captionKey, windowKey);
+            UI.window.SetTutorialImage(imageRef, captionKey, windowKey);
     }
 }

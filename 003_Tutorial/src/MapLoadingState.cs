@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class MapLoadingState: GameState<MapLoadingUI>
 {
-	private MapLoadingWindow State => ui.window;
+	private MapLoadingWindow Window => ui.window;
 
 	protected override void OnEntered()
 	{
@@ -14,7 +14,7 @@ public class MapLoadingState: GameState<MapLoadingUI>
 
 		try
 		{
-			State.StartCoroutine(checkInternetConnection(isConnected =>
+			Window.StartCoroutine(checkInternetConnection(isConnected =>
 			{
 				if (isConnected)
 					shopMap();
@@ -54,18 +54,18 @@ public class MapLoadingState: GameState<MapLoadingUI>
 
 	/// <summary>Shows the loading screen and enters the map under it; the map tells the screen when it has loaded.</summary>
 	private void shopMap(){
-		State.OnStarted = OnStarted;
-		State.Init(AssetsPath.lv_03_shop);
-		fsm.GetState<MapState>().loader = State;
+		Window.OnStarted = OnStarted;
+		Window.Init(AssetsPath.lv_03_shop);
+		fsm.GetState<MapState>().loader = Window;
 		fsm.PushState<MapState>();
 	}
 	
 	public override void Exit()
 	{
-		State.Hide();
+		Window.Hide();
 		fsm.Remove(this);
 		base.Exit();
-		State.OnStarted = null;
-		UnityEngine.Object.Destroy(State.gameObject);
+		Window.OnStarted = null;
+		UnityEngine.Object.Destroy(Window.gameObject);
 	}
 }

@@ -227,9 +227,9 @@ public partial class MapLogic
 
     public void addSaveGame() {
         if (_listener == null) {
-            GameEntity l = _contexts.game.CreateEntity();
-            Assert.IsNotNull(l);
-            _listener = l;
+            GameEntity listener = _contexts.game.CreateEntity();
+            Assert.IsNotNull(listener);
+            _listener = listener;
         }
         if (!_listener.hasAnySaveGameListener) _listener.AddAnySaveGameListener(this);
     }
@@ -275,8 +275,8 @@ public partial class MapLogic
     }
 
     public bool HasResearch(string researchId) {
-   	    var rp = _researches.AsEnumerable().FirstOrDefault((e) => e.research.id == researchId);
-        return rp != null;
+   	    var research = _researches.AsEnumerable().FirstOrDefault((e) => e.research.id == researchId);
+        return research != null;
     }
 
     public int GetResearchLevel() {
@@ -294,8 +294,8 @@ public partial class MapLogic
     }
 
     public int GetUpgradeLevel(UpgradeData data) {
-        var uc = this.FindUpgrade(data);
-        return uc?.level ?? 0;
+        var upgrade = this.FindUpgrade(data);
+        return upgrade?.level ?? 0;
     }
 
     public bool IsValidPositionForDemolish(Point pos) {
@@ -365,18 +365,16 @@ public partial class MapLogic
     }
 
     public EconomicEntity GetMoneyMultiplierEntity() {
-        EconomicEntity entity = _contexts.economic.officesProductionMultiplierEntity;
-        return entity;
+        return _contexts.economic.officesProductionMultiplierEntity;
     }
 
     public float GetMoneyMultiplier() {
-        EconomicEntity productionSystem = this.GetMoneyMultiplierEntity();
-        return productionSystem != null ? productionSystem.officesProductionMultiplier.multiplier : 1f;
+        EconomicEntity multiplierEntity = this.GetMoneyMultiplierEntity();
+        return multiplierEntity != null ? multiplierEntity.officesProductionMultiplier.multiplier : 1f;
     }
 
     public EconomicEntity GetBuildingsBoostEntity() {
-        EconomicEntity entity = _contexts.economic.buildingsBoostEntity;
-        return entity;
+        return _contexts.economic.buildingsBoostEntity;
     }
 
     public GameEntity GetBuildingAt(Point pos) {
@@ -410,16 +408,16 @@ public partial class MapLogic
     #region Listeners
 
     public EconomicEntity CreateEconomicListener() {
-        EconomicEntity l = null;
-        l = _contexts.economic.CreateEntity();
-        return l;
+        EconomicEntity listener = null;
+        listener = _contexts.economic.CreateEntity();
+        return listener;
     }
 
     public GameEntity CreateGameListener() {
-        GameEntity l = null;
-        l = _contexts.game.CreateEntity();
-        l.AddAnySaveGameListener(this);
-        return l;
+        GameEntity listener = null;
+        listener = _contexts.game.CreateEntity();
+        listener.AddAnySaveGameListener(this);
+        return listener;
     }
 
     #endregion
@@ -442,8 +440,7 @@ public partial class MapLogic
     }
 
     public MoneyStatsComponent GetPlayerMoneyStats() {
-        MoneyStatsComponent stats = _contexts.economic.moneyStats;
-        return stats;
+        return _contexts.economic.moneyStats;
     }
 
     public int GetFreeEngineers() {
@@ -465,8 +462,7 @@ public partial class MapLogic
     }
 
     public SkinType GetCurrentSkin() {
-        SkinType result = _contexts.economic.currentSkin.value;
-        return result;
+        return _contexts.economic.currentSkin.value;
     }
 
     public int PremiumLevel() {
@@ -746,8 +742,7 @@ public partial class MapLogic
     }
 
     public EngNotation GetShipEffectiveProduction(GameEntity ship, List<GameEntity> buffer) {
-        var result = _services.entity.GetShipEffectiveProduction(ship, buffer);
-        return result;
+        return _services.entity.GetShipEffectiveProduction(ship, buffer);
     }
 
     public bool IsRefillerOpened()

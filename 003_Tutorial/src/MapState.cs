@@ -120,12 +120,12 @@ public class MapState :
   public void ResumeGame(TimeSpan spentTime)
   {
     double seconds = spentTime.TotalSeconds;
-    EngNotation engNotation1 = _contexts.economic.moneyStats.production * 120.0;
-    EngNotation engNotation2 = _contexts.economic.moneyStats.production * seconds;
-    EngNotation money = engNotation1 < engNotation2 ? engNotation1 : engNotation2;
-    EngNotation engNotation3 = _contexts.economic.scienceStats.production * 120.0;
-    EngNotation engNotation4 = _contexts.economic.scienceStats.production * seconds;
-    EngNotation science = engNotation3 < engNotation4 ? engNotation3 : engNotation4;
+    EngNotation moneyCap = _contexts.economic.moneyStats.production * 120.0;
+    EngNotation moneyEarned = _contexts.economic.moneyStats.production * seconds;
+    EngNotation money = moneyCap < moneyEarned ? moneyCap : moneyEarned;
+    EngNotation scienceCap = _contexts.economic.scienceStats.production * 120.0;
+    EngNotation scienceEarned = _contexts.economic.scienceStats.production * seconds;
+    EngNotation science = scienceCap < scienceEarned ? scienceCap : scienceEarned;
     if (ui.content != null)
       ui.content.GetComponent<MapView>().postResume();
     showResumeGameState(spentTime, money, science);

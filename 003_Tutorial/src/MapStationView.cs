@@ -40,7 +40,7 @@ public class MapStationView : MonoBehaviour
       }
       else
       {
-        Transform transform = (layer.asset.Instantiate(_ground.layers, Space.Self) as GameObject).transform;
+        Transform transform = layer.asset.Instantiate(_ground.layers, Space.Self).transform;
         switch (layerId)
         {
           case "plate":

@@ -123,13 +123,13 @@ public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, Buildi
         GameEntity entityWithId = _contexts.game.GetEntitiesWithStation(id).FirstOrDefault();
         if (entityWithId != null)
         {
-          MapStationView forStation = stations[id];
-          forStation.UpdateView(SkinOf(value));
+          MapStationView stationView = stations[id];
+          stationView.UpdateView(SkinOf(value));
         }
       }
     }
-    foreach (SkinType key in (SkinType[]) Enum.GetValues(typeof (SkinType)))
-      foreach (MapStationView station in stations.Values) UpdateCurrentMapByType(station, key);
+    foreach (SkinType skinType in (SkinType[]) Enum.GetValues(typeof (SkinType)))
+      foreach (MapStationView station in stations.Values) UpdateCurrentMapByType(station, skinType);
   }
 
   public void OnAnyBuilding(GameEntity entity, string id, BuildingType type)
@@ -217,7 +217,7 @@ public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, Buildi
   {
     EngineersBuildingViewProxy engineers = _engineers;
     if (engineers == null)
-      engineers = _buildings.FirstOrDefault(of => of.asEngineer()) as EngineersBuildingViewProxy;
+      engineers = _buildings.FirstOrDefault(proxy => proxy.asEngineer()) as EngineersBuildingViewProxy;
     if (engineers == null || FindObstacle(obstacle) == null)
       return;
     if (forward) engineers.TryToSendEngineer(obstacle, FindObstacle(obstacle).transform); else engineers.TryToRecallEngineer(obstacle);
@@ -358,8 +358,8 @@ public partial class MapView : MonoBehaviour, ICachedList<BuildingMarker, Buildi
     if (buildingViewProxy == null)
       return;
     // The bar shows the offices' rate against the most they can produce.
-    EngNotation y = _contexts.economic.hasMoneyStats ? _contexts.economic.moneyStats.maxOfficesProduction : rate;
-    buildingViewProxy.asOffice().UpdateValue(Fraction(rate, y));
+    EngNotation maxProduction = _contexts.economic.hasMoneyStats ? _contexts.economic.moneyStats.maxOfficesProduction : rate;
+    buildingViewProxy.asOffice().UpdateValue(Fraction(rate, maxProduction));
   }
 
   public void OnAnyEnergy(EconomicEntity entity, EngNotation value, bool overflow)
