@@ -8,7 +8,7 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 {
 	private EconomicEntity _listener;
 
-	private MenuWindow State => ui.window;
+	private MenuWindow Window => ui.window;
 
 	#region MapDerivedState
 
@@ -16,8 +16,8 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 	{
 		base.OnEntered();
 
-		State.Awake();
-		State.Init(true);
+		Window.Awake();
+		Window.Init(true);
 
 		Analytics.StoreOpened(Analytics.StoreId.Menu);
 
@@ -35,7 +35,7 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 		_listener?.Destroy();
 		_listener = null;
 
-		State.DeInit();
+		Window.DeInit();
 		base.Exit();
 	}
 
@@ -47,7 +47,7 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 			out var productName
 		);
 
-		State.UpdateSkinButtons(
+		Window.UpdateSkinButtons(
 			GetSkinState(SkinType.Skin1),
 			GetSkinState(SkinType.Skin2),
 			skin3,
@@ -161,16 +161,16 @@ public class MenuState : MapDerivedState<MenuUI>, IAnyCurrentSkinListener, IAnyP
 
 	public void RateClick()
 	{
-		string url1;
+		string url;
 		#if UNITY_ANDROID
-		url1 = "https://play.google.com/store/apps/details?id=com.example.app";
+		url = "https://play.google.com/store/apps/details?id=com.example.app";
 		#elif UNITY_IOS
-		url1 = "https://apps.apple.com/us/app/example-app/id0000000000";
+		url = "https://apps.apple.com/us/app/example-app/id0000000000";
 		#else
-		url1 = "https://play.google.com/store/apps/details?id=com.example.app";
+		url = "https://play.google.com/store/apps/details?id=com.example.app";
 		#endif
 
-		Application.OpenURL(url1);
+		Application.OpenURL(url);
 
 		Analytics.Custom("Rate a game window", "", "Yes button");
 	}

@@ -21,8 +21,8 @@ public class ObstacleBar : MonoBehaviour
             var dotPos = back.transform.localPosition;
             dotPos.y = -0.09f - 0.06f * (3 - val);
 
-            var bacAlpha = val * 1.0f / dots.Length;
-            var dotAlpha = 1.0f - bacAlpha;
+            var backAlpha = val * 1.0f / dots.Length;
+            var dotAlpha = 1.0f - backAlpha;
 
             prevValue = val;
         }

@@ -64,9 +64,9 @@ public class Profiles
     {
         if (GetNames().Count <= 1) return false;
         
-        var c = Current;
-        dbs.Remove(c);
-        UnityEngine.Object.DestroyImmediate(c.gameObject);
+        var currentDb = Current;
+        dbs.Remove(currentDb);
+        UnityEngine.Object.DestroyImmediate(currentDb.gameObject);
         current = dbs[0].name;
         SetCurrent(dbs[0].name);
 
@@ -75,11 +75,11 @@ public class Profiles
 
     public bool RenameCurrent(string name)
     {
-        var c = Current;
+        var currentDb = Current;
         if (HasName(name)) return false;
 
-        c.name = name;
-        c.transform.parent.gameObject.name = name;
+        currentDb.name = name;
+        currentDb.transform.parent.gameObject.name = name;
         current = name;
         return true;
     }

@@ -40,8 +40,8 @@ public class SafeZoneAnchor2 : MonoBehaviour
 
             for (int i = 0; i < instances.Count; i++)
             {
-            	var v = instances[i];
-                v.UpdateSafeZone();
+            	var anchor = instances[i];
+                anchor.UpdateSafeZone();
             }
         }
     }

@@ -103,32 +103,32 @@ public class SellButton : MonoBehaviour
         var player = topUI.moneyIcon.transform.Find("PlayerImage");
         player.gameObject.SetActive(true);
 
-        var pos1 = initialMoneyIconPosition;
-        var pos2 = Vector3.zero;
+        var homePos = initialMoneyIconPosition;
+        var lootPos = Vector3.zero;
         for (var t = Time.deltaTime; t <= 0.15f; t += Time.deltaTime)
         {
-            topUI.moneyIcon.transform.localPosition = Vector3.Lerp(pos1, pos2, t / 0.15f);
+            topUI.moneyIcon.transform.localPosition = Vector3.Lerp(homePos, lootPos, t / 0.15f);
             yield return null;
         }
 
-        topUI.moneyIcon.transform.localPosition = pos2;
+        topUI.moneyIcon.transform.localPosition = lootPos;
         yield return new WaitForSeconds(1.2f);
         player.gameObject.SetActive(false);
 
         for (var t = Time.deltaTime; t <= 0.15f; t += Time.deltaTime)
         {
-            topUI.moneyIcon.transform.localPosition = Vector3.Lerp(pos2, pos1, t / 0.15f);
+            topUI.moneyIcon.transform.localPosition = Vector3.Lerp(lootPos, homePos, t / 0.15f);
             yield return null;
         }
 
-        topUI.moneyIcon.transform.localPosition = pos1;
+        topUI.moneyIcon.transform.localPosition = homePos;
     }
 
     private IEnumerator coroLoot()
     {
         StartCoroutine(coroSingleLoot());
 
-        var allDone = false;
+        var glowPlayed = false;
 
         var worldPos = transform.position;
         worldPos.x = energySlider.transform.position.x;
@@ -170,14 +170,14 @@ public class SellButton : MonoBehaviour
 
                 var from = coin.transform.position;
 
-                var vertex = to - from;
-                var randomVert =
-                    to + new Vector3(vertex.x / 6 * UnityEngine.Random.Range(-10f, 10f), vertex.y / 6, vertex.z);
+                var path = to - from;
+                var controlPoint =
+                    to + new Vector3(path.x / 6 * UnityEngine.Random.Range(-10f, 10f), path.y / 6, path.z);
                 
                 var t = 0f;
                 while (t < 0.5f)
                 {
-                    coin.transform.position = CurveTest.quadBezier(from, randomVert, to, t / 0.5f);
+                    coin.transform.position = CurveTest.quadBezier(from, controlPoint, to, t / 0.5f);
 
                     yield return new WaitForEndOfFrame();
                     t += Time.deltaTime;
@@ -193,14 +193,14 @@ public class SellButton : MonoBehaviour
                 var to = initialCoinPosition;
                 to.z = coin.transform.position.z;
                 
-                var vertex = to - from;
-                var randomVert =
-                    to + new Vector3(vertex.x / 6 * UnityEngine.Random.Range(-10f, 10f), vertex.y / 6, vertex.z);
+                var path = to - from;
+                var controlPoint =
+                    to + new Vector3(path.x / 6 * UnityEngine.Random.Range(-10f, 10f), path.y / 6, path.z);
 
                 var t = 0f;
                 while (t < 0.5f)
                 {
-                    coin.transform.position = CurveTest.quadBezier(from, randomVert, to, t / 0.5f);
+                    coin.transform.position = CurveTest.quadBezier(from, controlPoint, to, t / 0.5f);
 
                     if (t >= 0.3f)
                     {
@@ -214,10 +214,10 @@ public class SellButton : MonoBehaviour
 
                 coin.transform.position = to;
 
-                if (allDone == false)
+                if (glowPlayed == false)
                 {
                     topUI.PlayMoneyGlow(endPoint).transform.SetAsFirstSibling();
-                    allDone = true;
+                    glowPlayed = true;
                 }
             }
 

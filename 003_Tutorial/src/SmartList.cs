@@ -45,11 +45,11 @@ public class SmartList<T> : MonoBehaviour, IOrientationChangedHandler where T : 
 
     protected void Init()
     {
-        var data = FindObjectsOfType<SmartList<T>>();
-        foreach (var d in data)
+        var lists = FindObjectsOfType<SmartList<T>>();
+        foreach (var list in lists)
         {
-            if (null == d.orientationTrigger)
-                Debug.LogError(d.gameObject.name + " has not set orientationTrigger");
+            if (null == list.orientationTrigger)
+                Debug.LogError(list.gameObject.name + " has not set orientationTrigger");
         }
         UpdateOrientation(OrientationTrigger.isHorizontal);
 

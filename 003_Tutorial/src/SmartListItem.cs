@@ -11,12 +11,12 @@ public abstract class SmartListItem : MonoBehaviour
         OnRemoved(this);
     }
 
-    RectTransform _rectTransfrom;
+    RectTransform _rectTransform;
 
     public RectTransform RectTransform()
     {
-        _rectTransfrom = _rectTransfrom ?? this.transform as RectTransform;
-        return _rectTransfrom;
+        _rectTransform = _rectTransform ?? this.transform as RectTransform;
+        return _rectTransform;
     }
 
     public virtual void Deinit() { }

@@ -25,7 +25,7 @@ public class Sound
     {
         asset.LoadAssetAsync<AudioClip>().Completed += handle =>
         {
-            OnAssetLoaded((AudioClip) handle.Result);
+            OnAssetLoaded(handle.Result);
         };
     }
 
@@ -34,8 +34,8 @@ public class Sound
         SoundManager.Instance.PlaySound(this);
     }
     
-    private void OnAssetLoaded(AudioClip obj)
+    private void OnAssetLoaded(AudioClip clip)
     {
-        _clip = obj;
+        _clip = clip;
     }
 }

@@ -63,8 +63,8 @@ public class SoundManager : MonoBehaviour
     /// <summary>Silences the music and the sounds that the player muted (PP_MUSIC_MUTE, PP_SOUND_MUTE); the rest plays at full volume.</summary>
     public void UpdateMute()
     {
-        var v = PlayerPrefs.GetInt(Settings.PP_SOUND_MUTE);
-        if (v == 1)
+        var muted = PlayerPrefs.GetInt(Settings.PP_SOUND_MUTE);
+        if (muted == 1)
         {
             _instance.soundSource.volume = 0f;
         }
@@ -72,8 +72,8 @@ public class SoundManager : MonoBehaviour
         {
             _instance.soundSource.volume = 1f;
         }
-        v = PlayerPrefs.GetInt(Settings.PP_MUSIC_MUTE);
-        if (v == 1)
+        muted = PlayerPrefs.GetInt(Settings.PP_MUSIC_MUTE);
+        if (muted == 1)
         {
             _instance.musicSource.volume = 0f;
         }
@@ -165,7 +165,7 @@ public class SoundManager : MonoBehaviour
         {
             sound.asset.LoadAssetAsync<AudioClip>().Completed += handle =>
             {
-                sound.SetClip((AudioClip)handle.Result);
+                sound.SetClip(handle.Result);
                 PlaySound(sound, oneShot, volume); 
             };
 
