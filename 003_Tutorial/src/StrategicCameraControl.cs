@@ -347,13 +347,13 @@ public class StrategicCameraControl : MonoBehaviour,IBeginDragHandler, IEndDragH
     
     void UpdateBounds() 
     {
-        var vextent = camera.orthographicSize * HorizontalMod;
-        var hextent = camera.orthographicSize * VerticalMod;
+        var widthExtent = camera.orthographicSize * HorizontalMod;
+        var heightExtent = camera.orthographicSize * VerticalMod;
 
         _horizontalExtent = Settings.CELL_WIDTH_UNITS / 2f;
         _verticalExtent = _horizontalExtent * 0.57735f;
 
-        _scrollBounds = new Bounds(MapCenter, new Vector3(Mathf.Max(0f, MapSize.x - vextent * 0.57735f), Mathf.Max(0f, MapSize.y - hextent), 0f));
+        _scrollBounds = new Bounds(MapCenter, new Vector3(Mathf.Max(0f, MapSize.x - widthExtent * 0.57735f), Mathf.Max(0f, MapSize.y - heightExtent), 0f));
     }
         
     void Move(Vector3 delta) 

@@ -13,15 +13,11 @@ public class TemplateData : ISerializationCallbackReceiver
 			int num2 = i % 8;
 			if (this.ground[i / this.height, i % this.height])
 			{
-				byte[] array = this.groundArray;
-				int num3 = num;
-				array[num3] |= (byte)(1 << num2);
+				this.groundArray[num] |= (byte)(1 << num2);
 			}
 			else
 			{
-				byte[] array2 = this.groundArray;
-				int num4 = num;
-				array2[num4] &= (byte)(~(byte)(1 << num2));
+				this.groundArray[num] &= (byte)(~(byte)(1 << num2));
 			}
 		}
 		this.obstacleArray = new int[this.obstacles.Length + 10];
@@ -95,26 +91,26 @@ public class TemplateData : ISerializationCallbackReceiver
 
 	public void Resize(Point size)
 	{
-		bool[,] array = new bool[size.x, size.y];
+		bool[,] newGround = new bool[size.x, size.y];
 		int num = Math.Min(this.width, size.x);
 		int num2 = Math.Min(this.height, size.y);
 		for (int i = 0; i < num; i++)
 		{
 			for (int j = 0; j < num2; j++)
 			{
-				array[i, j] = this.ground[i, j];
+				newGround[i, j] = this.ground[i, j];
 			}
 		}
-		ObstacleType[,] array2 = new ObstacleType[size.x, size.y];
+		ObstacleType[,] newObstacles = new ObstacleType[size.x, size.y];
 		for (int k = 0; k < num; k++)
 		{
 			for (int l = 0; l < num2; l++)
 			{
-				array2[k, l] = this.obstacles[k, l];
+				newObstacles[k, l] = this.obstacles[k, l];
 			}
 		}
-		this.ground = array;
-		this.obstacles = array2;
+		this.ground = newGround;
+		this.obstacles = newObstacles;
 		this.width = size.x;
 		this.height = size.y;
 	}

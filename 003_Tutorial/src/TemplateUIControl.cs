@@ -43,10 +43,10 @@ public class TemplateUIControl : MonoBehaviour, IBeginDragHandler, IDragHandler,
 		return _data;
 	}
 
-	public void Init(TemplateData temp, ScrollRect rect)
+	public void Init(TemplateData template, ScrollRect rect)
 	{
 		_scrollRect = rect;
-		SetData(temp);
+		SetData(template);
 		Select(false);
 	}
 

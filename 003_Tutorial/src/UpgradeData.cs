@@ -16,19 +16,18 @@ public class UpgradeData
 	public EngNotation GetModified(EngNotation value, int level)
 	{
 		return this.modifierType == ModifierType.Multiply
-			? value * Math.Pow(this.modifier, (double)level)
-			: value + new EngNotation(this.modifier * (double)level);
+			? value * Math.Pow(this.modifier, level)
+			: value + new EngNotation(this.modifier * level);
 	}
 
 	public EngNotation GetModifiedCost(int level)
 	{
-		double num = Math.Pow(this.costModifier, (double)level);
-		return this.baseCost * num;
+		return this.baseCost * Math.Pow(this.costModifier, level);
 	}
 
 	public int GetModified(int value, int level)
 	{
-		return (int)(this.modifier * (double)level + (double)value);
+		return (int)(this.modifier * level + value);
 	}
 
 	public List<string> buildings;

@@ -15,9 +15,9 @@ namespace Tutorial
         {
             List<GameEntity> list = contexts.game.GetEntities(GameMatcher.Obstacle).ToList();
 
-            List<GameEntity> forestList = list.Where(ge => ge.obstacle.isActive).ToList();
+            List<GameEntity> activeObstacles = list.Where(ge => ge.obstacle.isActive).ToList();
 
-            if (forestList.Count > 0)
+            if (activeObstacles.Count > 0)
                 return true;
 
             return false;

@@ -28,15 +28,15 @@ namespace Tutorial
                 return true;
             }
 
-            List<GameEntity> inventoryList = contexts.game.GetEntities(GameMatcher.Cell).ToList();
+            List<GameEntity> cells = contexts.game.GetEntities(GameMatcher.Cell).ToList();
 
-            if (inventoryList.Count > 0)
+            if (cells.Count > 0)
             {
                 List<GameEntity> list = contexts.game.GetEntities(GameMatcher.Obstacle).ToList();
 
-                List<GameEntity> forestList = list.Where(ge => ge.obstacle.isActive).ToList();
+                List<GameEntity> activeObstacles = list.Where(ge => ge.obstacle.isActive).ToList();
 
-                int count = inventoryList.Count - forestList.Count;
+                int count = cells.Count - activeObstacles.Count;
 
                 if (count < 1)
                     status = true;

@@ -59,9 +59,9 @@ namespace Tutorial
 
             List<GameEntity> list = Contexts.sharedInstance.game.GetEntities(GameMatcher.AllOf(GameMatcher.Ship, GameMatcher.Active)).ToList();
 
-            List<GameEntity> rndEntity = list.Where(e => !e.active.value).ToList();
+            List<GameEntity> inactiveShips = list.Where(e => !e.active.value).ToList();
 
-            if (rndEntity.Count == 0)
+            if (inactiveShips.Count == 0)
                 _refilled = true;
             if (_refilled)
                 _tutor?.NotifyChanged();

@@ -77,9 +77,9 @@ namespace Tutorial
             }
             else
             {
-                GameEntity clientEssence = entities.FirstOrDefault(b => b.upgrade.id == id);
+                GameEntity upgraded = entities.FirstOrDefault(b => b.upgrade.id == id);
 
-                if (clientEssence != null)
+                if (upgraded != null)
                 {
                     _conditionTutor.Perform(Contexts.sharedInstance);
                 }

@@ -27,11 +27,10 @@ namespace Tutorial {
             if (_listener == null)
                 return;
             // The upgrade event carries the id of the upgrade bought.
-            var linkId = id;
-            Debug.Log("LINKID: "+linkId+" ID: "+id+ " LEVEL: "+level);
+            Debug.Log("LINKID: "+id+" ID: "+id+ " LEVEL: "+level);
             // Only level 1 counts, so only the first purchase completes the step. Later upgrades
             // of the same item are ignored.
-            if (linkId == GetId() && level == 1)
+            if (id == GetId() && level == 1)
                 Done();
         }
 
