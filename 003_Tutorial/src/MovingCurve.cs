@@ -9,9 +9,7 @@ public class MovingCurve {
 	public float Length {
 		[Il2CppDummyDll.AddressAttribute(RVA = "0x7145E8", Offset = "0x7145E8", VA = "0x7145E8")]
 		get {
-			float result;
-			result = default(float);
-			return result;
+			return 0f;
 		}
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0x7144E4", Offset = "0x7144E4", VA = "0x7144E4")]

@@ -29,18 +29,13 @@ public class RefillerBuildingView: BuildingView {
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xE9F714", Offset = "0xE9F714", VA = "0xE9F714")]
 	public bool RequestRefill(Transform target) {
-		bool result;
-		result = default(bool);
-		result = target != null && TryToStartAnimation(target.position);
-		return result;
+		return target != null && TryToStartAnimation(target.position);
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xE9F7C0", Offset = "0xE9F7C0", VA = "0xE9F7C0")]
 	protected bool TryToStartAnimation(Vector3 targetPos) {
-		bool result;
-		result = default(bool);
 		// An astronaut flies from the refiller to the building it refills, and back.
 		FlyingObjectView astronaut = CreateAstronaut();
-		result = astronaut != null;
+		bool result = astronaut != null;
 		if (!result)
 			return result;
 		Vector3 there = targetPos - transform.position;
@@ -74,10 +69,7 @@ public class RefillerBuildingView: BuildingView {
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xE9FCEC", Offset = "0xE9FCEC", VA = "0xE9FCEC")]
 	private bool IsGatesOpened(int leaving, int landing) {
-		bool result;
-		result = default(bool);
-		result = leaving > 0 || landing > 0;
-		return result;
+		return leaving > 0 || landing > 0;
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xE9F888", Offset = "0xE9F888", VA = "0xE9F888")]
 	[Il2CppDummyDll.AttributeAttribute(Name = "IteratorStateMachineAttribute", RVA = "0x61780C", Offset = "0x61780C")]

@@ -92,9 +92,7 @@ public class ShipBuildingView : BuildingView, ICachedList<ConveyorView, GameEnti
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEA7A20", Offset = "0xEA7A20", VA = "0xEA7A20", Slot = "7")]
 	protected override bool TryToStartAnimation() {
-		bool result;
-		result = default(bool);
-		result = HasFuel();
+		bool result = HasFuel();
 		foreach (ConveyorView conveyor in conveyers.Items) {
 			if (result) conveyor.StartAnim(); else conveyor.StopAnim();
 		}
@@ -102,10 +100,7 @@ public class ShipBuildingView : BuildingView, ICachedList<ConveyorView, GameEnti
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEA7CC0", Offset = "0xEA7CC0", VA = "0xEA7CC0")]
 	private bool HasFuel() {
-		bool result;
-		result = default(bool);
-		result = _entity != null && _entity.hasActive && _entity.active.value;
-		return result;
+		return _entity != null && _entity.hasActive && _entity.active.value;
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEA7C2C", Offset = "0xEA7C2C", VA = "0xEA7C2C")]
 	[Il2CppDummyDll.AttributeAttribute(Name = "IteratorStateMachineAttribute", RVA = "0x617870", Offset = "0x617870")]
@@ -150,10 +145,7 @@ public class ShipBuildingView : BuildingView, ICachedList<ConveyorView, GameEnti
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEA8014", Offset = "0xEA8014", VA = "0xEA8014", Slot = "15")]
 	public bool IsCreatedFrom(ConveyorView item, GameEntity info) {
-		bool result;
-		result = default(bool);
-		result = item.entity == info;
-		return result;
+		return item.entity == info;
 	}
 	[Il2CppDummyDll.AddressAttribute(RVA = "0xEA8034", Offset = "0xEA8034", VA = "0xEA8034", Slot = "11")]
 	protected override void xpostResume() {
