@@ -10,9 +10,9 @@ public static class Settings
     /// Cell size in world units at 960 pixels per unit: 140/960 ≈ 0.146 wide and 160/960 ≈ 0.167
     /// high.
     /// </summary>
-    public const float CELL_WIDTH_UNITS = 140/960f;
+    public const float CELL_WIDTH_UNITS = CELL_WIDTH_PIXELS / PixelsPerUnit;
     public const float CELL_HEIGHT_PIXELS = 160;
-    public const float CELL_HEIGHT_UNITS = 160/960f;
+    public const float CELL_HEIGHT_UNITS = CELL_HEIGHT_PIXELS / PixelsPerUnit;
 
     public const float OBSTACLE_FREE_REMOVE_TIME_SECONDS = 10*60;
 
