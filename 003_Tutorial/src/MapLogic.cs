@@ -299,8 +299,7 @@ public partial class MapLogic
     }
 
     public bool IsValidPositionForDemolish(Point pos) {
-        GameEntity cell = this.GetBuildingAt(pos);
-        return cell != null;
+        return this.GetBuildingAt(pos) != null;
     }
 
     /// <summary>Hands fn the first research not bought yet, in queue order, and whether the player can pay for it.</summary>
@@ -408,14 +407,11 @@ public partial class MapLogic
     #region Listeners
 
     public EconomicEntity CreateEconomicListener() {
-        EconomicEntity listener = null;
-        listener = _contexts.economic.CreateEntity();
-        return listener;
+        return _contexts.economic.CreateEntity();
     }
 
     public GameEntity CreateGameListener() {
-        GameEntity listener = null;
-        listener = _contexts.game.CreateEntity();
+        GameEntity listener = _contexts.game.CreateEntity();
         listener.AddAnySaveGameListener(this);
         return listener;
     }

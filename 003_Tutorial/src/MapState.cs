@@ -211,8 +211,8 @@ public class MapState :
 
   public override void Pause()
   {
-    MapView component = ui.content.GetComponent<MapView>();
-    component.DeactivateSuperShip();
+    MapView mapView = ui.content.GetComponent<MapView>();
+    mapView.DeactivateSuperShip();
     SoundManager.Instance.SetMusicVolume(0.0f);
   }
 
