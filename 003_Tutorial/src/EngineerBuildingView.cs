@@ -136,20 +136,20 @@ public class EngineerBuildingView : BuildingView, IAnyUpgradeListener
         if (energySprite != null)
             energySprite.level = VisualUpgradeLevel;
 
-        var get = astronaut.GetComponent<AstronautEngineerView>();
+        var astronautView = astronaut.GetComponent<AstronautEngineerView>();
 
-        get.linearMoving.useFixedSpeed = true;
+        astronautView.linearMoving.useFixedSpeed = true;
 
-        _astronauts.Add(get);
+        _astronauts.Add(astronautView);
 
-        get.Init(_data, VisualUpgradeLevel);
-        get.OnLanded += AstronautReturned;
-        get.gameObject.SetActive(false);
-        _freeAstronauts.Add(get);
+        astronautView.Init(_data, VisualUpgradeLevel);
+        astronautView.OnLanded += AstronautReturned;
+        astronautView.gameObject.SetActive(false);
+        _freeAstronauts.Add(astronautView);
         
         UpdateAstronautsCount(_astronauts.Count);
 
-        return get;
+        return astronautView;
     }
 
     private bool IsGatesOpened(int leaving, int landing)

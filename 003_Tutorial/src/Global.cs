@@ -254,9 +254,9 @@ public class Global : MonoBehaviour
         if (www.isDone && www.bytes.Length > 0 && string.IsNullOrEmpty(www.error))
         {
             var imageName = url.Substring(url.LastIndexOf('/') + 1);
-            var dir = saveDir + '/' + imageName;
-            System.IO.File.WriteAllBytes(dir, www.bytes);
-            Debug.LogWarning(dir);
+            var imagePath = saveDir + '/' + imageName;
+            System.IO.File.WriteAllBytes(imagePath, www.bytes);
+            Debug.LogWarning(imagePath);
             yield return new WaitForSeconds(5);
         }
     }

@@ -9,15 +9,15 @@ public class TemplateData : ISerializationCallbackReceiver
 		this.groundArray = new byte[this.ground.Length / 8 + 10];
 		for (int i = this.ground.Length - 1; i >= 0; i--)
 		{
-			int num = i / 8;
-			int num2 = i % 8;
+			int byteIndex = i / 8;
+			int bitIndex = i % 8;
 			if (this.ground[i / this.height, i % this.height])
 			{
-				this.groundArray[num] |= (byte)(1 << num2);
+				this.groundArray[byteIndex] |= (byte)(1 << bitIndex);
 			}
 			else
 			{
-				this.groundArray[num] &= (byte)(~(byte)(1 << num2));
+				this.groundArray[byteIndex] &= (byte)(~(byte)(1 << bitIndex));
 			}
 		}
 		this.obstacleArray = new int[this.obstacles.Length + 10];
@@ -35,9 +35,9 @@ public class TemplateData : ISerializationCallbackReceiver
 		this.ground = new bool[this.width, this.height];
 		for (int i = this.width * this.height - 1; i >= 0; i--)
 		{
-			int num = i / 8;
-			int num2 = i % 8;
-			if ((this.groundArray[num] & (byte)(1 << num2)) != 0)
+			int byteIndex = i / 8;
+			int bitIndex = i % 8;
+			if ((this.groundArray[byteIndex] & (byte)(1 << bitIndex)) != 0)
 			{
 				this.ground[i / this.height, i % this.height] = true;
 			}
@@ -92,19 +92,19 @@ public class TemplateData : ISerializationCallbackReceiver
 	public void Resize(Point size)
 	{
 		bool[,] newGround = new bool[size.x, size.y];
-		int num = Math.Min(this.width, size.x);
-		int num2 = Math.Min(this.height, size.y);
-		for (int i = 0; i < num; i++)
+		int keptWidth = Math.Min(this.width, size.x);
+		int keptHeight = Math.Min(this.height, size.y);
+		for (int i = 0; i < keptWidth; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < keptHeight; j++)
 			{
 				newGround[i, j] = this.ground[i, j];
 			}
 		}
 		ObstacleType[,] newObstacles = new ObstacleType[size.x, size.y];
-		for (int k = 0; k < num; k++)
+		for (int k = 0; k < keptWidth; k++)
 		{
-			for (int l = 0; l < num2; l++)
+			for (int l = 0; l < keptHeight; l++)
 			{
 				newObstacles[k, l] = this.obstacles[k, l];
 			}

@@ -72,11 +72,11 @@ namespace Tutorial
 
         public void NextStep(Contexts contexts, IStepTutor tutor)
         {
-            Step stepData = GetCurrentStep().GetValue();
-            if (stepData.IsComplete())
+            Step currentStep = GetCurrentStep().GetValue();
+            if (currentStep.IsComplete())
             {
-                stepData.Complete(contexts, tutor);
-                stepData.End(contexts);
+                currentStep.Complete(contexts, tutor);
+                currentStep.End(contexts);
             }
 
             ++step;
